@@ -1,0 +1,24 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+using System.Windows.Media;
+
+namespace CommonConverters
+{
+    public class BoolToColorConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // The cast throws on null or a non-bool value. A new brush is made on each call.
+            if ((bool)value)
+                return new SolidColorBrush(Colors.LimeGreen);
+            return new SolidColorBrush(Colors.Silver);
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // One-way converter; any two-way binding that writes back fails here.
+            throw new NotSupportedException();
+        }
+    }
+}
