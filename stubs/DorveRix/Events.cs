@@ -1,0 +1,7 @@
+// Stand-in for the outside calculation program's DorveRix COM type library (016_DorveRix): the event interfaces that the interop part names but does not declare (names only).
+namespace DorveRix
+{
+    public partial interface _IGeoCalculationsEvents_Event { }
+    public partial interface _IRobinDocEvents_Event { }
+    public partial interface _IRobinViewEvents_Event { }
+}
