@@ -223,9 +223,8 @@ namespace KernelOM
 
         public void Dispose()
         {
-            // Performs the finalization teardown immediately and suppresses the finalizer to avoid
-            // a second run.
-            Finalize();
+            // The class declares no finalizer, so there is no teardown to run: each sink is unadvised
+            // by its remove_ call.
             GC.SuppressFinalize(this);
         }
     }

@@ -115,9 +115,8 @@ namespace KernelOM
 
         public void Dispose()
         {
-            // Runs the finalization teardown early, then suppresses the finalizer so it is not
-            // repeated.
-            Finalize();
+            // The class declares no finalizer, so there is no teardown to run: each sink is unadvised
+            // by its remove_ call.
             GC.SuppressFinalize(this);
         }
     }

@@ -115,9 +115,8 @@ namespace KernelOM
 
         public void Dispose()
         {
-            // Performs the finalization teardown now and stops the finalizer from running it
-            // again.
-            Finalize();
+            // The class declares no finalizer, so there is no teardown to run: each sink is unadvised
+            // by its remove_ call.
             GC.SuppressFinalize(this);
         }
     }

@@ -178,9 +178,8 @@ namespace KernelOM
 
         public void Dispose()
         {
-            // Runs the finalization teardown now, then suppresses the finalizer so the teardown
-            // does not run a second time.
-            Finalize();
+            // The class declares no finalizer, so there is no teardown to run: each sink is unadvised
+            // by its remove_ call.
             GC.SuppressFinalize(this);
         }
     }

@@ -115,9 +115,8 @@ namespace KernelOM
 
         public void Dispose()
         {
-            // Runs the finalization teardown now, then suppresses the finalizer so it does not run
-            // twice.
-            Finalize();
+            // The class declares no finalizer, so there is no teardown to run: each sink is unadvised
+            // by its remove_ call.
             GC.SuppressFinalize(this);
         }
     }
