@@ -190,8 +190,8 @@ namespace CorridorModel
         }
 
         /// <summary>
-        /// All offsets zero gives Center. Otherwise all offsets ≤ 0 gives Left, all ≥ 0 gives
-        /// Right, and a mix gives Center. The all-zero test must come first, or such a shape would
+        /// All offsets zero gives Both. Otherwise all offsets ≤ 0 gives Left, all ≥ 0 gives
+        /// Right, and a mix gives Both. The all-zero test must come first, or such a shape would
         /// be Left. With no points, Side is left unchanged.
         /// </summary>
         public void SetSide()
@@ -199,7 +199,7 @@ namespace CorridorModel
             if (Count > 0)
             {
                 if (CrossSectionPoints.Count(p => p.First == 0.0) == Count)
-                    Side = Side.Center;
+                    Side = Side.Both;
                 
                 else if (CrossSectionPoints.Max(p => p.First) <= 0.0)
                     Side = Side.Left;
@@ -207,7 +207,7 @@ namespace CorridorModel
                 else if (CrossSectionPoints.Min(p => p.First) >= 0.0)
                     Side = Side.Right;
                 
-                else Side = Side.Center;
+                else Side = Side.Both;
             }
         }
 

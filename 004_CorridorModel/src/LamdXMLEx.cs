@@ -16,7 +16,7 @@ namespace CorridorModel
         /// False: Only one is null.
         /// Null: both are not null, but different references.
         /// </returns>
-        public static bool? ReferenceComparison(Object o1, Object o2)
+        public static bool? ReferenceComparison(this Object o1, Object o2)
         {
             // The == here compares object references, so user-defined equality operators are not
             // used.
