@@ -136,7 +136,7 @@ namespace BrinoZa.Civil3D
                 }
             }
             GenerateBarrier(roadPart, descriptor, SectionShapeCategory.LeftBarrier, incrementAction);
-            GenerateBarrier(roadPart, descriptor, SectionShapeCategory.RigthBarrier, incrementAction);
+            GenerateBarrier(roadPart, descriptor, SectionShapeCategory.RightBarrier, incrementAction);
         }
 
         private List<RoadSection> PrepareCuttings(RoadPart roadPart, CivilBridgeDescriptor descriptor)
@@ -904,12 +904,12 @@ namespace BrinoZa.Civil3D
             pathVertices.Add(center);
             // A rotunda pillar is a circle of diameter Thickness, centered on the axis at this
             // level.
-            if(pillar.Section == PillarSectionType.Rotunda)
+            if(pillar.Section == PillarSectionType.Circular)
             {
                 var normal = new Vector3d(0, 0, 1);
                 return new Autodesk.AutoCAD.DatabaseServices.Circle(center, normal, Thalf);
             }
-            if (pillar.Section == PillarSectionType.Barbell)
+            if (pillar.Section == PillarSectionType.Rounded)
             {
                 var points = new Point3dCollection();
                 var axis = new XYZ(pillar.AxisCoordinateX, pillar.AxisCoordinateY, lvl);
@@ -1272,7 +1272,7 @@ namespace BrinoZa.Civil3D
                 { SectionShapeCategory.Deck, 20},
                 { SectionShapeCategory.Road, 20},
                 { SectionShapeCategory.LeftBarrier, 20},
-                { SectionShapeCategory.RigthBarrier, 20}
+                { SectionShapeCategory.RightBarrier, 20}
             };
         }
 

@@ -478,7 +478,7 @@ namespace REX.DBridgeContinuousGirders.Main
 			return new PillarDescriptor()
 				{
 					SectionPosition = position,
-					SectionType = PillarSectionType.Round,
+					SectionType = PillarSectionType.Circular,
 					LeftWidth = D.ValueInner * 0.5,
 					RightWidth = D.ValueInner * 0.5,
 					Thickness = D.ValueInner,

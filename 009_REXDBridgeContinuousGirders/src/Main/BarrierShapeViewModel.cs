@@ -595,9 +595,9 @@ namespace REX.DBridgeContinuousGirders.Main
 			switch (BarrierShape.SelectedIndex)
 			{
 				case 0: return BrinoZa.Core.BarrierShape.NewJersey;
-				case 1: return BrinoZa.Core.BarrierShape.FShape;
+				case 1: return BrinoZa.Core.BarrierShape.F_Shape;
 				case 2: return BrinoZa.Core.BarrierShape.Parapet;
-				case 3: return BrinoZa.Core.BarrierShape.Rectangular;
+				case 3: return BrinoZa.Core.BarrierShape.BridgeRailing;
 				default: return BrinoZa.Core.BarrierShape.NewJersey;
 			}
 		}
@@ -606,10 +606,10 @@ namespace REX.DBridgeContinuousGirders.Main
 		{
 			switch (shape)
 			{
-				case BrinoZa.Core.BarrierShape.FShape: return 1;
+				case BrinoZa.Core.BarrierShape.F_Shape: return 1;
 				case BrinoZa.Core.BarrierShape.NewJersey: return 0;
 				case BrinoZa.Core.BarrierShape.Parapet: return 2;
-				case BrinoZa.Core.BarrierShape.Rectangular: return 3;
+				case BrinoZa.Core.BarrierShape.BridgeRailing: return 3;
 				default: return 0;
 			}
 		}
@@ -649,7 +649,7 @@ namespace REX.DBridgeContinuousGirders.Main
 						descriptor.W3 = W3J.ValueInner;
 						descriptor.W4 = W4J.ValueInner;
 						break;
-					case BrinoZa.Core.BarrierShape.FShape:
+					case BrinoZa.Core.BarrierShape.F_Shape:
 						descriptor.H1 = H1F.ValueInner;
 						descriptor.H2 = H2F.ValueInner;
 						descriptor.H3 = H3F.ValueInner;
@@ -757,7 +757,7 @@ namespace REX.DBridgeContinuousGirders.Main
 						W3J.ValueInner = barrier.W3;
 						W4J.ValueInner = barrier.W4;
 						break;
-					case BrinoZa.Core.BarrierShape.FShape:
+					case BrinoZa.Core.BarrierShape.F_Shape:
 						H1F.ValueInner = barrier.H1;
 						H2F.ValueInner = barrier.H2;
 						H3F.ValueInner = barrier.H3;

@@ -207,7 +207,7 @@ namespace REX.DBridgeContinuousGirders.Main
 						// from hmin and the angle; the straight shape leaves them unchanged.
 						Haunch.UpperLeftWidth = Haunch.UpperRightWidth = Haunch.MinimumHeight / Math.Atan(A.ValueInner) + Haunch.Width * 0.5;
 						break;
-					case HaunchType.AngleStraight:
+					case HaunchType.SimpleAngle:
 						Haunch.UpperLeftWidth = Haunch.UpperRightWidth = Haunch.Hf + Haunch.Width * 0.5;
 						break;
 				}
@@ -259,7 +259,7 @@ namespace REX.DBridgeContinuousGirders.Main
 										// here; edits to hmin or w alone do not recompute them.
 										haunch.UpperLeftWidth = haunch.UpperRightWidth = haunch.MinimumHeight / Math.Atan(A.ValueInner) + haunch.Width * 0.5;
 										break;
-									case HaunchType.AngleStraight:
+									case HaunchType.SimpleAngle:
 										haunch.UpperLeftWidth = haunch.UpperRightWidth = haunch.Hf + haunch.Width * 0.5;
 										break;
 								}
@@ -305,7 +305,7 @@ namespace REX.DBridgeContinuousGirders.Main
 					case HaunchType.Angle:
 						A.ValueInner = Math.Tan(haunch.MinimumHeight / (haunch.UpperRightWidth - haunch.Width * 0.5));
 						break;
-					case HaunchType.AngleStraight:
+					case HaunchType.SimpleAngle:
 						break;
 				}
 				W.ValueInner = haunch.Width;

@@ -437,7 +437,7 @@ namespace REX.DBridgeContinuousGirders.Main
             {
                 // Switching to a common foundation drops any per-column foundations. Without
                 // force, an existing common foundation keeps its sizes.
-                case (int)BrinoZa.Core.FoundationType.Common:
+                case (int)BrinoZa.Core.FoundationType.Single:
                     foreach (var col in pierDesc.Pillars)
                         col.Foundation = null;
                     if (pierDesc.Foundation == null || force)
