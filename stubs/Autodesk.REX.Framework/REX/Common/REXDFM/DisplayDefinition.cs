@@ -1,0 +1,7 @@
+// Stand-in for the extension framework (Autodesk.REX.Framework).
+namespace REX.Common.REXDFM
+{
+    public partial class DisplayDefinition
+    {
+    }
+}

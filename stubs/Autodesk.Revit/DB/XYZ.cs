@@ -1,0 +1,7 @@
+// Stand-in for the BIM host's API.
+namespace Autodesk.Revit.DB
+{
+    public partial class XYZ
+    {
+    }
+}
