@@ -41,7 +41,17 @@ namespace BimHost
             var command = (IExternalCommand)Activator.CreateInstance(type);
             var commandData = new ExternalCommandData(new UIApplication(new Autodesk.Revit.ApplicationServices.Application(), uiDocument));
             string message = "";
-            Result result = command.Execute(commandData, ref message, new ElementSet());
+            Result result;
+            try
+            {
+                result = command.Execute(commandData, ref message, new ElementSet());
+            }
+            catch (Exception exception)
+            {
+                // The host reports a command that throws as failed.
+                result = Result.Failed;
+                message = exception.ToString();
+            }
 
             Console.WriteLine("Result: " + result);
             if (!string.IsNullOrEmpty(message))

@@ -4,10 +4,14 @@
 //       <Field name="..." type="System.String" array="true" doc="..."/>
 //     </Schema>
 //     <View id="1" name="Level 1" category="...">            (the tag is the element's class)
+//       <Parameter name="..." value="..."/>
 //       <Entity schema="guid"><Field name="...">text</Field>
 //                             <Field name="..."><Item>text</Item>...</Field></Entity>
 //     </View>
 //     <Group id="2" name="Bridge 1" members="3 4"/>
+//     <Family id="5" name="Road"><Document title="Road">...</Document></Family>  (the loaded family's document)
+//     <FamilySymbol id="6" name="Road" family="5"/>
+//     <FamilyInstance id="7" name="Road" symbol="6"/>
 //   </Document>
 // An element class adds what is its own (attributes, child elements, a nested <Document> of a
 // family) by overriding Element.WriteXml/ReadXml.
@@ -57,6 +61,7 @@ namespace Autodesk.Revit.DB
                 var x = new XElement(element.GetType().Name, new XAttribute("id", element.Id.IntegerValue));
                 x.SetAttributeValue("name", element.Name);
                 x.SetAttributeValue("category", element.CategoryName);
+                x.Add(element.ParameterValues.Select(p => new XElement("Parameter", new XAttribute("name", p.Key), new XAttribute("value", p.Value))));
                 foreach (Entity entity in element.Entities.Values)
                 {
                     var ex = new XElement("Entity", new XAttribute("schema", entity.Schema.GUID));
@@ -97,6 +102,10 @@ namespace Autodesk.Revit.DB
                 Element element = document.AddElement((Element)Activator.CreateInstance(type, true), (int)x.Attribute("id"));
                 element.Name = (string)x.Attribute("name");
                 element.CategoryName = (string)x.Attribute("category");
+                foreach (XElement px in x.Elements("Parameter"))
+                {
+                    element.ParameterValues[(string)px.Attribute("name")] = (string)px.Attribute("value");
+                }
                 foreach (XElement ex in x.Elements("Entity"))
                 {
                     var entity = new Entity(Schema.Lookup(Guid.Parse((string)ex.Attribute("schema"))));

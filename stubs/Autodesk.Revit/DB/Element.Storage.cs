@@ -1,5 +1,5 @@
 // Stand-in for the BIM host's API (Autodesk.Revit.DB): an element of a document (id, document, name,
-// category) and the extensible-storage entities kept on it, one per schema; setting or deleting one
+// category, parameter values) and the extensible-storage entities kept on it, one per schema; setting or deleting one
 // is a change of the document (inside a transaction). An element class writes what is its own to
 // the document file by overriding WriteXml/ReadXml (in a partial file of that class).
 using System;
@@ -12,6 +12,9 @@ namespace Autodesk.Revit.DB
     public partial class Element
     {
         internal string CategoryName;
+
+        /// <summary>Parameter values by parameter name, as text (the document file's Parameter tags).</summary>
+        internal readonly Dictionary<string, string> ParameterValues = new Dictionary<string, string>();
 
         public ElementId Id { get; internal set; }
 
