@@ -290,8 +290,8 @@ namespace RoadDataModel.Common
                         {
                             RoadDataModel.Topography.TopographyDefinition topography = oldProject.Topography.Clone();
                             topography.TopographySurfaceId = index;
-                            topography.TopographyLeftBottomPoint = (Point2D)null;
-                            topography.TopographyRightTopPoint = (Point2D)null;
+                            topography.TopographyLeftBottomPoint = (SpaceXYZ)null;
+                            topography.TopographyRightTopPoint = (SpaceXYZ)null;
                             newProject.Topography = topography;
                             flag2 = true;
                             break;

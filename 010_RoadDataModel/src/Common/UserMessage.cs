@@ -69,7 +69,7 @@ namespace RoadDataModel.Common
         /// </summary>
         /// <param name="message">Message</param>
         /// <param name="parameters">Parameters of the message</param>
-        public UserMessage(string message, MessageParam[] parameters)
+        public UserMessage(string message, params MessageParam[] parameters)
         {
             this.m_message = message;
             // The array is stored as given, so a null argument leaves Parameters null.

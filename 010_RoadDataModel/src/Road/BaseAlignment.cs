@@ -170,7 +170,7 @@ namespace RoadDataModel.Road
         /// <param name="length">length</param>
         /// <param name="verticalProfile">vertical profile</param>
         /// <returns>3D point</returns>
-        public SpaceXYZ GetPointAtLength(double length, List<IVerticalElement> verticalProfile)
+        public SpaceXYZ GetPointAtLength(double length, List<IVerticalElement> verticalProfile = null)
         {
             SpaceXYZ resultPoint = null;
             double longPastion = length;

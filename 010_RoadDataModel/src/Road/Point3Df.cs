@@ -27,6 +27,13 @@ namespace RoadDataModel.Road
         {
 
         }
+        /// <summary>
+        /// A missing Z is taken as 0.
+        /// </summary>
+        public Point3Df(Common.SpaceXYZ point)
+            : this(point.X, point.Y, point.Z ?? 0)
+        {
+        }
         public override string ToString()
         {
             // Each coordinate is written with four decimals using the current culture's number

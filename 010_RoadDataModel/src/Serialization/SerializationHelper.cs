@@ -25,7 +25,7 @@ namespace RoadDataModel.Serialization
             {                
                 // For data marked as the 2012 Q3 version, old field names come from a map of type
                 // name to field name to old name.
-                Dictionary<string, Dictionary<string, string>> members = BrataTroConversionBinderToQ12013.BrataTroQ3Members;
+                Dictionary<string, Dictionary<string, string>> members = DBridgeRoadDataModelConversionBinderToQ12013.DBridgeRoadDataModelQ3Members;
                                 
                 if (members != null)
                 {
