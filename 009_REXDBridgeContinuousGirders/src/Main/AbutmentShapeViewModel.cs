@@ -282,7 +282,7 @@ namespace REX.DBridgeContinuousGirders.Main
 			}
 			// The preview starts with the first combined image and is replaced in OnTypeChange.
 			_imagesList.Add(new ImagesViewModel(parent, new[] { _abutmentImages.First() }));
-			SetUnits(UnitType.Distance, _lengthUnit);
+			SetUnits(UnitType.Length, _lengthUnit);
 
 			// Event handlers do nothing until this flag is set, so building the parameters does
 			// not trigger updates.

@@ -206,10 +206,10 @@ namespace REX.DBridgeContinuousGirders.Main
         {
             switch (type)
             {
-                case UnitType.LengthUnitType:
+                case UnitType.Length:
                     LengthUnit = unit;
                     break;
-                case UnitType.AngleUnitType:
+                case UnitType.Angle:
                     AngleUnit = unit;
                     break;
                 default:

@@ -322,7 +322,7 @@ namespace REX.DBridgeContinuousGirders.Main
             CopyVisibleDefault=false;
             // Unit conversion must be set before any ValueInner is read or written. Otherwise
             // stored and displayed values would disagree.
-            SetUnits(UnitType.LongTerm, _lengthUnit);
+            SetUnits(UnitType.Length, _lengthUnit);
             // Defaults to spacing calculated from side offsets. _complete is still false here, so
             // OnTypeChange does not reconfigure parameters yet.
             Spacing.SelectedType = Spacing.Types[1];
