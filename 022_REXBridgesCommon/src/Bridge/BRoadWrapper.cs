@@ -116,7 +116,7 @@ namespace REX.Bridges.Common.Bridge
         {
             // Only roads in meters are accepted. Any other unit throws before the station is read,
             // so the values returned are always in meters.
-            if (RoadCore.LinearUnit != RoadDataModel.Common.LandXMLProject.Units.Meter)
+            if (RoadCore.LinearUnit != RoadDataModel.Common.LandXMLProject.Units.meter)
             {
                 BException.ThrowNotImplementedMethod_LinearUnitsAreNotInMeaters(System.Reflection.MethodBase.GetCurrentMethod().Name);
             }
@@ -129,7 +129,7 @@ namespace REX.Bridges.Common.Bridge
         /// <returns></returns>
         public virtual double GetRoadEndStation()
         {
-            if (RoadCore.LinearUnit != RoadDataModel.Common.LandXMLProject.Units.Meter)
+            if (RoadCore.LinearUnit != RoadDataModel.Common.LandXMLProject.Units.meter)
             {
                 BException.ThrowNotImplementedMethod_LinearUnitsAreNotInMeaters(System.Reflection.MethodBase.GetCurrentMethod().Name);
             }
@@ -138,7 +138,7 @@ namespace REX.Bridges.Common.Bridge
 
         public virtual double GetAzimuthFromCrossSection(BXyz firstPoint, BXyz secondPoint)
         {
-            if (RoadCore.LinearUnit != RoadDataModel.Common.LandXMLProject.Units.Meter)
+            if (RoadCore.LinearUnit != RoadDataModel.Common.LandXMLProject.Units.meter)
             {
                 BException.ThrowNotImplementedMethod_LinearUnitsAreNotInMeaters(System.Reflection.MethodBase.GetCurrentMethod().Name);
             }

@@ -150,10 +150,10 @@ namespace REX.Bridges.Common.Extension.Civil3D
         {
             return new LandXMLProject()
             {
-                Source = LandXMLProject.Sources.Alignment,
+                Source = LandXMLProject.Sources.Civil3D,
                 LoadTopography = false,
                 LoadSelectedRoads = true,
-                LinearUnit = LandXMLProject.Units.m,
+                LinearUnit = LandXMLProject.Units.meter,
             };
         }
 
@@ -443,24 +443,24 @@ namespace REX.Bridges.Common.Extension.Civil3D
                 switch (type)
                 {
                     case ProfileEntityType.None:
-                        pvi.Type = RoadDataModel.Road.PVI.PVIType.FixedTangent;
+                        pvi.Type = RoadDataModel.Road.PVI.PVIType.line;
                         break;
                     case ProfileEntityType.Tangent:
-                        pvi.Type = RoadDataModel.Road.PVI.PVIType.FixedTangent;
+                        pvi.Type = RoadDataModel.Road.PVI.PVIType.line;
                         pvi.Length = units.FromInterfaceLength(pvip.VerticalCurve.Length);
                         break;
                     case ProfileEntityType.ParabolaSymmetric:
-                        pvi.Type = RoadDataModel.Road.PVI.PVIType.Parabola;
+                        pvi.Type = RoadDataModel.Road.PVI.PVIType.ParaCurve;
                         pvi.Length = units.FromInterfaceLength(pvip.VerticalCurve.Length);
                         break;
                     // Asymmetric parabolas map to the same Parabola type as symmetric ones. Only
                     // the total curve length is kept.
                     case ProfileEntityType.ParabolaAsymmetric:
-                        pvi.Type = RoadDataModel.Road.PVI.PVIType.Parabola;
+                        pvi.Type = RoadDataModel.Road.PVI.PVIType.ParaCurve;
                         pvi.Length = units.FromInterfaceLength(pvip.VerticalCurve.Length);
                         break;
                     case ProfileEntityType.Circular:
-                        pvi.Type = RoadDataModel.Road.PVI.PVIType.Circular;
+                        pvi.Type = RoadDataModel.Road.PVI.PVIType.CircCurve;
                         pvi.Length = units.FromInterfaceLength(pvip.VerticalCurve.Length);
 
                         // The radius is set only when the curve really is a ProfileCircular.
@@ -727,7 +727,7 @@ namespace REX.Bridges.Common.Extension.Civil3D
             {
                 switch (p.Type)
                 {
-                    case MessageParam.ParamType.Text:
+                    case MessageParam.ParamType.String:
                         // A null value becomes an empty string, so string.Format still gets an
                         // argument for that position.
                         parameters.Add(p.Value != null ? p.Value.ToString() : "");
