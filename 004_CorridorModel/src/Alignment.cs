@@ -103,6 +103,15 @@ namespace CorridorModel
             get { return Profile.CoreCollection.FirstOrDefault(item => item.Type == GroundProfileType); }
         }
 
+        /// <summary>
+        /// Adds a region and links it to this alignment.
+        /// </summary>
+        public void AddRegion(Region region)
+        {
+            region.Alignment = this;
+            Regions.Add(region);
+        }
+
         public IEnumerable<string> GetPointCodes(Side side)
         {
             return CrossSections.SelectMany(item => item.GetPointCodes(side)).Distinct();

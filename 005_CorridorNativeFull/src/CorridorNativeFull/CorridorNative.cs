@@ -18,6 +18,7 @@ using System.Threading;
 using System.Globalization;
 using AutoCadColorConverter;
 using System.Collections;
+using Profile = Autodesk.Civil.DatabaseServices.Profile;
 
 namespace CorridorNativeFull
 {
@@ -1052,7 +1053,7 @@ namespace CorridorNativeFull
                 }
                 designShape.SetSide();
                 designShape.SetSegment(crossSect, alignment.CrossSections.LastOrDefault());
-                region.AddPart(designShape, PartType.Surface, fColorARGB, bColorARGB, true, station, station);
+                region.AddPart(designShape, PartType.Shape, fColorARGB, bColorARGB, true, station, station);
                 crossSect.DesignShapes.Add(designShape);
             }
             catch

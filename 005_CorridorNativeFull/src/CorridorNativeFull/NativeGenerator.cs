@@ -4,6 +4,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.Civil.DatabaseServices;
 
 using CorridorModel;
+using Profile = Autodesk.Civil.DatabaseServices.Profile;
 
 namespace CorridorNativeFull
 {

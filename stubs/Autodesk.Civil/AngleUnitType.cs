@@ -1,0 +1,10 @@
+// Stand-in for the CAD host's road API (Autodesk.Civil): angle units.
+namespace Autodesk.Civil
+{
+    public enum AngleUnitType
+    {
+        Radian = 0,
+        Degree = 1,
+        Grad = 2,
+    }
+}

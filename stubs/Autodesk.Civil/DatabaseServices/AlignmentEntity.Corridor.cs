@@ -1,0 +1,61 @@
+// Stand-in for the CAD host's road API (Autodesk.Civil.DatabaseServices): an alignment entity.
+using System;
+using Autodesk.AutoCAD.Geometry;
+namespace Autodesk.Civil.DatabaseServices
+{
+    /// <summary>
+    /// One entity of an alignment. A line, arc or spiral entity has one sub-entity of the same
+    /// geometry; the sub-entities are reached through the indexer.
+    /// </summary>
+    public partial class AlignmentEntity
+    {
+        internal AlignmentElement Element;
+
+        public AlignmentEntityType EntityType { get; internal set; }
+
+        public int SubEntityCount
+        {
+            get { return 1; }
+        }
+
+        public AlignmentSubEntity this[int index]
+        {
+            get
+            {
+                if (index != 0)
+                    throw new ArgumentOutOfRangeException("index");
+                switch (EntityType)
+                {
+                    case AlignmentEntityType.Line: return new AlignmentSubEntityLine { Element = Element };
+                    case AlignmentEntityType.Arc: return new AlignmentSubEntityArc { Element = Element };
+                    default: return new AlignmentSubEntitySpiral { Element = Element };
+                }
+            }
+        }
+
+        public double StartStation
+        {
+            get { return Element.StartStation; }
+        }
+
+        public double EndStation
+        {
+            get { return Element.EndStation; }
+        }
+
+        public double Length
+        {
+            get { return Element.Length; }
+        }
+
+        public Point2d StartPoint
+        {
+            get { return Element.StartPoint; }
+        }
+
+        public Point2d EndPoint
+        {
+            get { return Element.EndPoint; }
+        }
+    }
+}

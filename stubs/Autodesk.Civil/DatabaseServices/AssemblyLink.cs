@@ -1,0 +1,9 @@
+// Stand-in for the CAD host's road API (Autodesk.Civil.DatabaseServices): a link of a subassembly definition.
+namespace Autodesk.Civil.DatabaseServices
+{
+    internal class AssemblyLink
+    {
+        public string[] Codes;
+        public int[] Points;
+    }
+}
