@@ -23,7 +23,7 @@ namespace CivilInterop
 
         protected dynamic _ioApp;
 
-        protected object _aDoc;
+        protected dynamic _aDoc;
 
         #endregion
 

@@ -21,7 +21,7 @@ namespace CivilInterop
 
         protected dynamic _ieApp;
 
-        protected object _eDoc;
+        protected dynamic _eDoc;
 
         #endregion
 

@@ -19,8 +19,8 @@ namespace CorridorInterop
         private string _corridorName;
         private Model _landXML;
 
-        private object _eData;
-        private object _aData;
+        private dynamic _eData;
+        private dynamic _aData;
 
         // default events
         private static bool defaultProgress(double progress) => false;
