@@ -1,0 +1,15 @@
+// Stand-in for the CAD host's COM type library (Autodesk.AutoCAD.Interop): the application object. No COM server runs here; the interfaces only let the clients compile.
+namespace Autodesk.AutoCAD.Interop
+{
+    public partial interface AcadApplication
+    {
+        AcadDocument ActiveDocument { get; }
+
+        AcadDocuments Documents { get; }
+
+        string Caption { get; }
+
+        /// <summary>An object of another type library of the host, by program id.</summary>
+        dynamic GetInterfaceObject(string progId);
+    }
+}
