@@ -24,6 +24,11 @@ namespace BrinoZa.Components.Viewer.Data
             Unit = unit;
         }
 
+        public SpaceXYZ(double x, double y)
+            : this(x, y, 0)
+        {
+        }
+
         /// <summary>
         /// Copies only coordinates; topoPoint must not be null.
         /// </summary>
