@@ -410,7 +410,7 @@ namespace BrinoZa.ViewerAdapter
                 // Unused abutments are skipped without consuming a number, so the drawn ones stay
                 // A 1, A 2 and so on.
                 if (item.abutmentUse)
-                    DrawPier(item, BViewRoad.Marker.MarkerTypeEnum.Abatment, "A ", ref i);
+                    DrawPier(item, BViewRoad.Marker.MarkerTypeEnum.Abutment, "A ", ref i);
             }
             viewRoad.Refresh();
         }
@@ -420,7 +420,7 @@ namespace BrinoZa.ViewerAdapter
             int i = newPiers != null ? _piers.IndexOf(newPiers.GetEnumerator().Current) + 1 : 1;
             foreach (Pier item in newPiers ?? _piers)
             {
-                DrawPier(item, BViewRoad.Marker.MarkerTypeEnum.PierOnBearing, "P ", ref i);
+                DrawPier(item, BViewRoad.Marker.MarkerTypeEnum.Pier, "P ", ref i);
             }
             viewRoad.Refresh();
         }
@@ -434,8 +434,8 @@ namespace BrinoZa.ViewerAdapter
                 Name = "Alignment"
             };
             // The returned marker id replaces any id read from Index.
-            item.id = viewRoad.SetFullFreeMarker(symbol + i.ToString(), item.azimuth, 0, BViewRoad.Marker.AngleType.Bearing, item.leftPart, item.rightPart, point,
-                BViewRoad.ViewDirection.View30, type);
+            item.id = viewRoad.SetFullFreeMarker(symbol + i.ToString(), item.azimuth, 0, BViewRoad.Marker.AngleType.Azimunth, item.leftPart, item.rightPart, point,
+                BViewRoad.ViewDirection.Plane, type);
             // i is passed by ref so numbering continues across calls, giving P 1, P 2 and so on.
             i++;
         }
@@ -472,7 +472,7 @@ namespace BrinoZa.ViewerAdapter
                 points.Add(point);
 
             }
-            viewRoad.SetListSpaceXYZ("road1", 0, "Alignment", 0, points, View30);
+            viewRoad.SetListSpaceXYZ("road1", 0, "Alignment", 0, points, Plane);
         }
     }
 }
