@@ -1,0 +1,8 @@
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): type codes of typed values (the DXF group codes).
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public enum DxfCode
+    {
+        ExtendedDataAsciiString = 1000
+    }
+}

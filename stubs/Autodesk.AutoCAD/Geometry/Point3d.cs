@@ -1,0 +1,7 @@
+// Stand-in for the CAD host's .NET API.
+namespace Autodesk.AutoCAD.Geometry
+{
+    public partial struct Point3d
+    {
+    }
+}
