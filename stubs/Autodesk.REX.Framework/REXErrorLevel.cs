@@ -1,7 +1,12 @@
-// Stand-in for the extension framework (Autodesk.REX.Framework).
+// Stand-in for the extension framework (Autodesk.REX.Framework): how grave an entry of the errors list is.
 namespace Autodesk.REX.Framework
 {
     public enum REXErrorLevel
     {
+        Information,
+        Warning,
+        Error,
+        Critical,
+        FATALERROR
     }
 }

@@ -1,7 +1,30 @@
-// Stand-in for the extension framework (Autodesk.REX.Framework).
+// Stand-in for the extension framework (Autodesk.REX.Framework): the entries of an errors list.
+using System.Collections.Generic;
+
 namespace Autodesk.REX.Framework
 {
     public partial class REXErrorsEngine
     {
+        public partial class Entry
+        {
+            public string Name;
+            public string Description;
+            public string ToolTipText;
+            public object Tag;
+            public REXErrorLevel Level;
+        }
+
+        public readonly List<Entry> Entries = new List<Entry>();
+
+        public void Add(Entry entry)
+        {
+            Entries.Add(entry);
+        }
+
+        /// <summary>The entry added last (null when the list is empty).</summary>
+        public Entry Last
+        {
+            get { return Entries.Count == 0 ? null : Entries[Entries.Count - 1]; }
+        }
     }
 }

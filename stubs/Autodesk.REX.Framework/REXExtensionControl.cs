@@ -1,7 +1,19 @@
-// Stand-in for the extension framework (Autodesk.REX.Framework).
+// Stand-in for the extension framework (Autodesk.REX.Framework): a user control of an extension.
+using System.Windows.Forms;
+
 namespace Autodesk.REX.Framework
 {
-    public partial class REXExtensionControl
+    public partial class REXExtensionControl : UserControl
     {
+        public REXExtensionControl()
+        {
+        }
+
+        public REXExtensionControl(REXExtension extension)
+        {
+            ThisExtension = extension;
+        }
+
+        public REXExtension ThisExtension { get; set; }
     }
 }

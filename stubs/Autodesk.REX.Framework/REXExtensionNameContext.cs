@@ -3,5 +3,6 @@ namespace Autodesk.REX.Framework
 {
     public enum REXExtensionNameContext
     {
+        MDI
     }
 }

@@ -1,7 +1,0 @@
-// Stand-in for the extension framework (Autodesk.REX.Framework).
-namespace Autodesk.REX.Framework
-{
-    public partial class REXExtension
-    {
-    }
-}

@@ -1,0 +1,114 @@
+// Stand-in for the extension framework (Autodesk.REX.Framework): the system part of an extension: its errors list,
+// window caption, and saving/loading its data to and from files.
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+
+namespace Autodesk.REX.Framework
+{
+    public partial class REXSystem
+    {
+        readonly REXExtension _Extension;
+
+        public REXSystem(REXExtension extension)
+        {
+            _Extension = extension;
+            SystemBase = new REXSystemBase();
+        }
+
+        public REXSystemBase SystemBase { get; private set; }
+
+        public IREXSystemErrors Errors
+        {
+            get { return SystemBase.Errors; }
+        }
+
+        /// <summary>The file the data was last saved to or loaded from.</summary>
+        public string FilePath { get; private set; }
+
+        /// <summary>Writes the extension's name (and its file) in its window's caption.</summary>
+        public void SetCaption()
+        {
+            string name = _Extension.OnGetExtensionName(REXExtensionNameContext.MDI);
+            _Extension.GetForm().Text = string.IsNullOrEmpty(FilePath) ? name : name + " - " + Path.GetFileName(FilePath);
+        }
+
+        /// <summary>Saves to the last file, or to a file the user picks when there is none (or when asked to pick).</summary>
+        public bool SaveToFile(bool showDialog)
+        {
+            string path = FilePath;
+            if (showDialog || string.IsNullOrEmpty(path))
+            {
+                using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Data (*.rxd)|*.rxd", FileName = path })
+                {
+                    if (dialog.ShowDialog() != DialogResult.OK)
+                        return false;
+                    path = dialog.FileName;
+                }
+            }
+            return SaveToFile(path);
+        }
+
+        /// <summary>Writes the extension's data (REXData.OnSave) to the file.</summary>
+        public bool SaveToFile(string path)
+        {
+            REXData data = _Extension.GetData();
+            if (data == null || !_Extension.OnDataSave())
+                return false;
+            bool result;
+            Stream stream = File.Create(path);
+            try
+            {
+                IFormatter formatter = new BinaryFormatter();
+                result = data.Save(ref stream, ref formatter);
+            }
+            finally
+            {
+                stream.Dispose();
+            }
+            if (result)
+                FilePath = path;
+            _Extension.OnDataSaved(result);
+            return result;
+        }
+
+        public bool LoadFromFile(bool showDialog)
+        {
+            string path = FilePath;
+            if (showDialog || string.IsNullOrEmpty(path))
+            {
+                using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Data (*.rxd)|*.rxd", FileName = path })
+                {
+                    if (dialog.ShowDialog() != DialogResult.OK)
+                        return false;
+                    path = dialog.FileName;
+                }
+            }
+            return LoadFromFile(path);
+        }
+
+        /// <summary>Reads the extension's data (REXData.OnLoad) from the file.</summary>
+        public bool LoadFromFile(string path)
+        {
+            REXData data = _Extension.GetData();
+            if (data == null || !File.Exists(path) || !_Extension.OnDataLoad())
+                return false;
+            bool result;
+            Stream stream = File.OpenRead(path);
+            try
+            {
+                IFormatter formatter = new BinaryFormatter();
+                result = data.Load(ref stream, ref formatter);
+            }
+            finally
+            {
+                stream.Dispose();
+            }
+            if (result)
+                FilePath = path;
+            _Extension.OnDataLoaded(result);
+            return result;
+        }
+    }
+}
