@@ -1008,7 +1008,7 @@ namespace REX.Bridges.Common.Bridge
                     CopySpecialNBearings();
                 }
             }
-            else if (e.DataChangeType == DBridgeDataChangeType.ParameterValue)
+            else if (e.DataChangeType == DBridgeDataChangeType.Parameter)
             {
                 if (e.Parameter.BridgeName == "Bearings_NBearings" ||
                     e.Parameter.BridgeName == "Bearings_NBearings1" ||

@@ -1437,7 +1437,7 @@ namespace REX.Bridges.Common.Bridge
             }
         }
 
-            public REX.Common.REXApplication ThisApplication
+            public Autodesk.REX.Framework.REXApplication ThisApplication
             {
                 get
                 {
@@ -1453,7 +1453,7 @@ namespace REX.Bridges.Common.Bridge
                 }
             }
 
-            public REX.Common.REXExtension ThisExtension
+            public Autodesk.REX.Framework.REXExtension ThisExtension
             {
                 get
                 {

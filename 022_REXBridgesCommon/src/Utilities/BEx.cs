@@ -22,7 +22,7 @@ using REX.Bridges.Common.Resources.Dialogs.Common;
 
 using RDictionary = System.Collections.Generic.Dictionary<string, object>;
 using RExDFM = REX.Common.REXDFM;
-using REXLayoutItem = REX.Common.REXLayoutItem;
+using REXLayoutItem = Autodesk.REX.Framework.REXLayoutItem;
 using RException = System.Exception;
 using IUnitObject = REX.Controls.Common.IUnitObject;
 using UserValidation = REX.Controls.Common.UserValidation;

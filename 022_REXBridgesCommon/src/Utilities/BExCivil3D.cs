@@ -13,5 +13,17 @@ namespace REX.Bridges.Common.Utilities
         }
 
         #endregion
+
+        #region BXyz
+
+        /// <summary>
+        /// The point as a vector of the CAD host's geometry, coordinates unchanged.
+        /// </summary>
+        public static Autodesk.AutoCAD.Geometry.Vector3d AsVector3d(this BXyz value)
+        {
+            return new Autodesk.AutoCAD.Geometry.Vector3d(value.X, value.Y, value.Z);
+        }
+
+        #endregion
     }
 }

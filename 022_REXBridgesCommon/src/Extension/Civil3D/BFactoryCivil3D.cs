@@ -405,6 +405,20 @@ namespace REX.Bridges.Common.Extension.Civil3D
         }
 
         /// <summary>
+        /// The road is the host's own corridor, from which PrepareRoad reads it; nothing is built
+        /// for it here.
+        /// </summary>
+        public override bool Create(RoadPart road)
+        {
+            return true;
+        }
+
+        public override bool Update(RoadPart road)
+        {
+            return true;
+        }
+
+        /// <summary>
         /// Builds the road model for a corridor baseline and region. Warnings are reported before
         /// errors. Any error closes the extension, and the road part is still returned to the
         /// caller.

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using REX.Bridges.Common.Bridge;
 using REX.Bridges.Common.Bridge.Interfaces;
 using REX.Bridges.Common.Extension.Revit;
-using REX.Bridges.Common.Extension.Revit.User32.WinEvent;
+using static REX.Bridges.Common.Extension.Revit.User32.WinEvent;
 using REX.Bridges.Common.Geometry;
 using REX.Bridges.Common.Properties;
 using REX.Bridges.Common.Resources.Dialogs;

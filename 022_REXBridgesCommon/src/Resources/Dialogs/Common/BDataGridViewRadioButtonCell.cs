@@ -72,7 +72,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
 			get
 			{
 				// Null sends PaintRadioButton to the ControlPaint path.
-				if (!Application.RenderWithVisualStyles)
+				if (!System.Windows.Forms.Application.RenderWithVisualStyles)
 				{
 					return null;
 				}

@@ -19,7 +19,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
         { 
             get 
             {
-                if (!Application.RenderWithVisualStyles || 
+                if (!System.Windows.Forms.Application.RenderWithVisualStyles || 
                     !VisualStyleRenderer.IsSupported || 
                     !VisualStyleRenderer.IsElementDefined(VisualStyleElementCore)) 
                 { 
