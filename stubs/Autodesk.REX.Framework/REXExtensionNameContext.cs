@@ -1,0 +1,8 @@
+// Stand-in for the extension framework (Autodesk.REX.Framework).
+namespace Autodesk.REX.Framework
+{
+    public enum REXExtensionNameContext
+    {
+        MDI
+    }
+}
