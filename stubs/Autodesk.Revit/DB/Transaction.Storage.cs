@@ -32,10 +32,6 @@ namespace Autodesk.Revit.DB
             {
                 throw new InvalidOperationException("The transaction has already been started.");
             }
-            if (Name == null)
-            {
-                throw new InvalidOperationException("The transaction has no name.");
-            }
             _document.Open(this);
             _started = true;
         }
