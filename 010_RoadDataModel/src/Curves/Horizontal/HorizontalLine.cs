@@ -12,7 +12,7 @@ namespace RoadDataModel.Curves.Horizontal
     /// and Length is the distance between the two end points.
     /// </summary>
     [Serializable]
-    public class HorizontalLine : CoordGeomLine, ICloneable, IHorizontalElement
+    public class HorizontalLine : CoordGeomLine, ICloneable, IHorizontalElement, Common.IModifyable
     {
         #region Constructors
         /// <summary>

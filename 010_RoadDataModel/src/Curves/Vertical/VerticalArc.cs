@@ -13,7 +13,7 @@ namespace RoadDataModel.Curves.Vertical
     /// elevation, as GetZCoordinate shows.
     /// </summary>
     [Serializable]
-    public class VerticalArc : CoordGeomCurve, ICloneable, IVerticalElement
+    public class VerticalArc : CoordGeomCurve, ICloneable, IVerticalElement, Common.IModifyable
     {
         #region Props
         [SerializedName("PVI")]

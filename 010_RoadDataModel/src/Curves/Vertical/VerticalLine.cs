@@ -10,7 +10,7 @@ namespace RoadDataModel.Curves.Vertical
     /// Straight piece of the profile, with X as the distance along the road and Y as the elevation.
     /// </summary>
     [Serializable]
-    public class VerticalLine : CoordGeomLine, IVerticalElement, ICloneable
+    public class VerticalLine : CoordGeomLine, IVerticalElement, ICloneable, Common.IModifyable
     {
         #region Constructors
         /// <summary>

@@ -1,0 +1,65 @@
+using System.Linq;
+using RoadDataModel.Common;
+using RoadDataModel.Curves.Horizontal;
+using RoadDataModel.Road;
+using Xunit;
+
+namespace Tests.Road
+{
+    public class LandXMLParserTests
+    {
+        [Fact]
+        public void ReadsLineArcAndClothoidIntoStationsAndCoordinates()
+        {
+            var parser = RoadXml.Load(RoadXml.Road, out LandXMLProject project, out bool loaded);
+
+            Assert.True(loaded);
+            Assert.Empty(parser.Errors);
+            Alignment axis = project.Roads.Single().Alignments.Single();
+            Assert.Equal("Road 1", project.Roads[0].Name);
+            Assert.Equal(307.0796327, axis.Length, 6);
+            Assert.Equal(new[] { typeof(HorizontalLine), typeof(HorizontalArc), typeof(Clothoid) }, axis.HorizontalProjection.Select(e => e.GetType()));
+
+            // X is the easting, Y the northing (the file holds "northing easting").
+            AssertXY(50, 0, axis.GetPointAtLength(50));
+            // Arc midpoint: 45 degrees round the centre (100,100) from (100,0).
+            AssertXY(170.7107, 29.2893, axis.GetPointAtLength(100 + 78.5398));
+            // Clothoid halfway (l=25 of L=50, R=200): offset l^3/(6RL) = 0.2604 to the left of its tangent.
+            AssertXY(200 - 0.2604, 100 + 24.9976, axis.GetPointAtLength(257.0796 + 25));
+
+            CrossSection cs = axis.PureCrossSectionsList.Single();
+            Assert.Equal(50, cs.Sta);
+            Assert.Equal(3.5, cs.LeftOffset, 6);
+            Assert.Equal(3.5, cs.RightOffset, 6);
+            // 0.07 m down over 3.5 m: a 2 % fall to both edges.
+            Assert.Equal(2, cs.LeftSlope, 6);
+            Assert.Equal(2, cs.RightSlope, 6);
+            Assert.Equal(2, axis.VerticalProfile.Single().ProfileAlignments.Single().PVIPoits.Count);
+        }
+
+        [Fact]
+        public void UnsupportedNamespaceEndsInErrors()
+        {
+            var parser = RoadXml.Load(RoadXml.Road.Replace(RoadXml.Ns, "http://www.landxml.org/schema/LandXML-2.0"), out LandXMLProject project, out bool loaded);
+
+            Assert.False(loaded);
+            Assert.Equal("Not supported LandXML file format.", parser.Errors.Single().Message);
+            Assert.Empty(project.Roads);
+        }
+
+        [Fact]
+        public void FileWithoutUnitsEndsInErrors()
+        {
+            var parser = RoadXml.Load(RoadXml.Road.Replace("<Units><Metric linearUnit='meter'", "<Unit><Metric linearUnit='meter'").Replace("</Units>", "</Unit>"), out LandXMLProject project, out bool loaded);
+
+            Assert.False(loaded);
+            Assert.Single(parser.Errors);
+        }
+
+        internal static void AssertXY(double x, double y, SpaceXYZ p)
+        {
+            Assert.Equal(x, p.X, 3);
+            Assert.Equal(y, p.Y, 3);
+        }
+    }
+}
