@@ -50,5 +50,57 @@ namespace Tests.Road
             Assert.Equal(2.5, imported.RightSlope);
             Assert.Equal(3, part.CrossSections.Count);
         }
+
+        [Fact]
+        public void ImportWarnsOnStationsOutsideThePartOrTakenAndFailsOnMissingFile()
+        {
+            RoadXml.Load(RoadXml.Road, out LandXMLProject project, out _);
+            var errors = new List<UserMessage>();
+            AlignmentPart part = Trim(project, 50, 250, errors);
+            var warnings = new List<UserMessage>();
+
+            part.ImportCrossections(RoadXml.Write("header\n300\t0\t3\t2\t3\t2\n120\t0\t3\t2\t3\t2\n120\t0\t3\t2\t3\t2\n"), errors, warnings);
+
+            Assert.Empty(errors);
+            Assert.Equal(2, warnings.Count);
+            Assert.Equal(new double[] { 50, 120, 250 }, part.CrossSections.Select(c => c.Sta).OrderBy(s => s));
+
+            part.ImportCrossections("/nonexistent/sections.txt", errors, warnings);
+            Assert.Single(errors);
+        }
+
+        [Fact]
+        public void OverlappingOrTooLongTrimsEndInErrorsWithoutParts()
+        {
+            RoadXml.Load(RoadXml.Road, out LandXMLProject project, out _);
+            var errors = new List<UserMessage>();
+            var trims = new List<TrimDescriptor> { new TrimDescriptor(0, 0, 0.0, 100.0, null), new TrimDescriptor(0, 0, 99.0, 200.0, null) };
+
+            Assert.False(project.GenerateAlignmentParts(trims, errors, new List<UserMessage>()));
+            Assert.Equal("Alignment parts overlap at point {0};{1}", errors.Single().Message);
+
+            errors.Clear();
+            Assert.Null(Trim(project, 100, 400, errors));
+            Assert.Contains(errors, e => e.Message == "Part of aligment is longer (NEW ALIGNMENT THAN ORIGINAL)");
+            Assert.Empty(project.SelectedAlignmentParts);
+        }
+
+        /// <summary>
+        /// A new road (no LandXML source) is one line; trimming stretches it to its profile through
+        /// IModifyable.
+        /// </summary>
+        [Fact]
+        public void NewRoadProjectTrimsIntoOnePart()
+        {
+            var project = new LandXMLProject(new SpaceXYZ(0, 100, 10), new SpaceXYZ(100, 100, 12));
+            var errors = new List<UserMessage>();
+
+            AlignmentPart part = Trim(project, 0, 100, errors);
+
+            Assert.Empty(errors);
+            Assert.Equal(100, part.Length, 6);
+            LandXMLParserTests.AssertXY(100, 100, part.HorizontalProfile.Single().EndPoint);
+            Assert.Equal(11, part.GetPointAtLength(50, part.VerticalProfile).Z.Value, 6);
+        }
     }
 }

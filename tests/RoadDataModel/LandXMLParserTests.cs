@@ -38,6 +38,19 @@ namespace Tests.Road
         }
 
         [Fact]
+        public void FileInFeetIsReadInMetres()
+        {
+            var parser = RoadXml.Load(RoadXml.Road.Replace("linearUnit='meter'", "linearUnit='foot'"), out LandXMLProject project, out bool loaded);
+
+            Assert.True(loaded);
+            Assert.Equal(LandXMLProject.Units.meter, project.LinearUnit);
+            Alignment axis = project.Roads[0].Alignments[0];
+            Assert.Equal(307.0796327 * 0.3048, axis.Length, 6);
+            AssertXY(50 * 0.3048, 0, axis.GetPointAtLength(50 * 0.3048));
+            AssertXY(170.7107 * 0.3048, 29.2893 * 0.3048, axis.GetPointAtLength(178.5398 * 0.3048));
+        }
+
+        [Fact]
         public void UnsupportedNamespaceEndsInErrors()
         {
             var parser = RoadXml.Load(RoadXml.Road.Replace(RoadXml.Ns, "http://www.landxml.org/schema/LandXML-2.0"), out LandXMLProject project, out bool loaded);
