@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.IO;
 using REX.Common;
+using Autodesk.REX.Framework;
 using RoadDataModel.Curves.Horizontal;
 using RoadDataModel.Resources.Strings;
 using RoadDataModel.Common;
