@@ -9,6 +9,7 @@ namespace REX.Bridges.Common.Bridge
     using System.Runtime.Serialization;
     using REX.Bridges.Common.Bridge.Analytical;
     using REX.Bridges.Common.Bridge.ElementCategory;
+    using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
     using REX.Bridges.Common.Bridge.StringExtraction;
     using REX.Bridges.Common.Bridge.Interfaces;
     using REX.Bridges.Common.Bridge.Context;

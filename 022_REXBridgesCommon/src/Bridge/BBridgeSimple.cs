@@ -1,6 +1,7 @@
 using REX.Bridges.Common.Geometry;
 using REX.Bridges.Common.Collections;
 using REX.Bridges.Common.Bridge.ElementCategory;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 using REX.Bridges.Common.Bridge.Interfaces;
 using REX.Bridges.Common.Extension;
 using System;

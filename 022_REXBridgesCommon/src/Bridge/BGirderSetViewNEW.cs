@@ -681,5 +681,19 @@ namespace REX.Bridges.Common.Bridge
 		}
 		#endregion
 
+
+		/// <summary>
+		/// The set view holds the girders' positions only, no height; its ends do not move with a
+		/// height.
+		/// </summary>
+		protected override double GetFrontHeight()
+		{
+			return 0.0;
+		}
+
+		protected override double GetBackHeight()
+		{
+			return 0.0;
+		}
 	}
 }

@@ -829,5 +829,15 @@ namespace REX.Bridges.Common.Bridge
             }
 
         }
+
+        protected override double GetFrontHeight()
+        {
+            return FrontHeightParameterCore.Value;
+        }
+
+        protected override double GetBackHeight()
+        {
+            return BackHeightParameterCore.Value;
+        }
     }
 }

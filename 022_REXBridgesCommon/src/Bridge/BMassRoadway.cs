@@ -3,6 +3,7 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using REX.Bridges.Common.Bridge.Civil;
 using REX.Bridges.Common.Bridge.ElementCategory;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 using REX.Bridges.Common.Bridge.Interfaces;
 using REX.Bridges.Common.Bridge.Revit;
 using REX.Bridges.Common.Bridge.StringExtraction;

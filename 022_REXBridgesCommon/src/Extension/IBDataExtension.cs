@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-using REX.Common;
+using Autodesk.REX.Framework;
 
 namespace REX.Bridges.Common.Extension
 {

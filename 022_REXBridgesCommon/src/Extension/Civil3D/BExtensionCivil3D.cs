@@ -68,17 +68,9 @@ namespace REX.Bridges.Common.Extension.Civil3D
 
         public virtual bool OnInitialize() { return true; }
         public virtual void OnCreate() { }
-        public virtual void OnCreateDialogs() { }
         public virtual void OnCreateLayout() { }
         public virtual void OnSetDialogs() { }
         public virtual void OnSetData() { }
-        public virtual bool OnDataLoad() { return true; }
-        public virtual void OnDataLoaded(bool Result) { }
-        public virtual bool OnDataSave() { return true; }
-        public virtual void OnDataSaved(bool Result) { }
-        public virtual bool OnClear(out bool Implemented) { Implemented = false; return true; }
-        public virtual bool OnLoadTemplate() { return true; }
-        public virtual bool OnSaveTemplate() { return true; }
         public virtual bool OnCanRun() { return true; }
         public virtual void OnRun() { }
         public virtual void OnShowResults() { }

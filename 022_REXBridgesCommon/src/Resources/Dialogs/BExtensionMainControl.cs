@@ -4,7 +4,7 @@ using REX.Controls.Forms;
 using System.Collections.Generic;
 
 #region BEGIN_FOUNDATION_COMMON
-using REX.Common;
+using Autodesk.REX.Framework;
 #endregion
 
 namespace REX.Bridges.Common.Resources.Dialogs

@@ -7,7 +7,7 @@ namespace REX.Bridges.Common.Resources.Strings
   /// </summary>
   [System.CodeDom.Compiler.GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
   [System.Diagnostics.DebuggerNonUserCode]
-  public class Bridge
+  public partial class Bridge
   {
     private static System.Resources.ResourceManager resourceMan;
     private static System.Globalization.CultureInfo resourceCulture;

@@ -8,6 +8,7 @@ using REX.Bridges.Common.Extension;
 using REX.Bridges.Common.Geometry;
 using REX.Bridges.Common.Resources.Dialogs.Common;
 using REX.Bridges.Common.Resources.Dialogs.Road;
+using BViewRoad = REX.Bridges.Common.Resources.Dialogs.Road.BViewRoad;
 using REX.Bridges.Common.Resources.Strings;
 using REX.Bridges.Common.Utilities;
 

@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 #region BEGIN_FOUNDATION_COMMON
-using REX.Common;
+using Autodesk.REX.Framework;
 using REX.Common.REXDFM;
 #endregion
 

@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 #region BEGIN_FOUNDATION_COMMON
-using REX.Common;
+using Autodesk.REX.Framework;
 #endregion
 
 namespace REX.Bridges.Common.Resources.Dialogs.Common

@@ -1,5 +1,5 @@
 using REX.Bridges.Common.Extension;
-using REX.Common;
+using Autodesk.REX.Framework;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -2,7 +2,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
 {
 	using REX.Bridges.Common.Extension;
 	using REX.Bridges.Common.Native;
-	using REX.Common;
+	using Autodesk.REX.Framework;
 	using System;
 	using System.ComponentModel;
 	using System.Drawing;

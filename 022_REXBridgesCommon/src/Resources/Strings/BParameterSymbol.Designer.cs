@@ -1,0 +1,503 @@
+namespace REX.Bridges.Common.Resources.Strings {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    public class BParameterSymbol {
+
+        private static System.Resources.ResourceManager resourceMan;
+
+        private static System.Globalization.CultureInfo resourceCulture;
+
+        [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal BParameterSymbol() {
+        }
+
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    System.Resources.ResourceManager temp = new System.Resources.ResourceManager("REX.Bridges.Common.Resources.Strings.BParameterSymbol", typeof(BParameterSymbol).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+
+        public static string BackBearingOffsetFromCL {
+            get {
+                return ResourceManager.GetString("BackBearingOffsetFromCL", resourceCulture);
+            }
+        }
+
+        public static string BackHeight {
+            get {
+                return ResourceManager.GetString("BackHeight", resourceCulture);
+            }
+        }
+
+        public static string BackSupportCapThickness {
+            get {
+                return ResourceManager.GetString("BackSupportCapThickness", resourceCulture);
+            }
+        }
+
+        public static string BearingDepth {
+            get {
+                return ResourceManager.GetString("BearingDepth", resourceCulture);
+            }
+        }
+
+        public static string BearingHeight {
+            get {
+                return ResourceManager.GetString("BearingHeight", resourceCulture);
+            }
+        }
+
+        public static string BearingPedestalDepth1 {
+            get {
+                return ResourceManager.GetString("BearingPedestalDepth1", resourceCulture);
+            }
+        }
+
+        public static string BearingPedestalDepth2 {
+            get {
+                return ResourceManager.GetString("BearingPedestalDepth2", resourceCulture);
+            }
+        }
+
+        public static string BearingPedestalHeight1 {
+            get {
+                return ResourceManager.GetString("BearingPedestalHeight1", resourceCulture);
+            }
+        }
+
+        public static string BearingPedestalHeight2 {
+            get {
+                return ResourceManager.GetString("BearingPedestalHeight2", resourceCulture);
+            }
+        }
+
+        public static string BearingPedestalHeight3 {
+            get {
+                return ResourceManager.GetString("BearingPedestalHeight3", resourceCulture);
+            }
+        }
+
+        public static string BearingPedestalHeight4 {
+            get {
+                return ResourceManager.GetString("BearingPedestalHeight4", resourceCulture);
+            }
+        }
+
+        public static string BearingPedestalWidth {
+            get {
+                return ResourceManager.GetString("BearingPedestalWidth", resourceCulture);
+            }
+        }
+
+        public static string BearingPedestalWidth1 {
+            get {
+                return ResourceManager.GetString("BearingPedestalWidth1", resourceCulture);
+            }
+        }
+
+        public static string BearingPedestalWidth2 {
+            get {
+                return ResourceManager.GetString("BearingPedestalWidth2", resourceCulture);
+            }
+        }
+
+        public static string BearingWidth {
+            get {
+                return ResourceManager.GetString("BearingWidth", resourceCulture);
+            }
+        }
+
+        public static string BottomAngle {
+            get {
+                return ResourceManager.GetString("BottomAngle", resourceCulture);
+            }
+        }
+
+        public static string ElementDistanceOnBackSupport {
+            get {
+                return ResourceManager.GetString("ElementDistanceOnBackSupport", resourceCulture);
+            }
+        }
+
+        public static string ElementDistanceOnFrontSupport {
+            get {
+                return ResourceManager.GetString("ElementDistanceOnFrontSupport", resourceCulture);
+            }
+        }
+
+        public static string ElementDistanceOnSpan {
+            get {
+                return ResourceManager.GetString("ElementDistanceOnSpan", resourceCulture);
+            }
+        }
+
+        public static string EndOffset {
+            get {
+                return ResourceManager.GetString("EndOffset", resourceCulture);
+            }
+        }
+
+        public static string FrontBearingOffsetFromCL {
+            get {
+                return ResourceManager.GetString("FrontBearingOffsetFromCL", resourceCulture);
+            }
+        }
+
+        public static string FrontHeight {
+            get {
+                return ResourceManager.GetString("FrontHeight", resourceCulture);
+            }
+        }
+
+        public static string FrontSupportCapThickness {
+            get {
+                return ResourceManager.GetString("FrontSupportCapThickness", resourceCulture);
+            }
+        }
+
+        public static string GirderBackEndOffset {
+            get {
+                return ResourceManager.GetString("GirderBackEndOffset", resourceCulture);
+            }
+        }
+
+        public static string GirderBackHeight {
+            get {
+                return ResourceManager.GetString("GirderBackHeight", resourceCulture);
+            }
+        }
+
+        public static string GirderBackLength {
+            get {
+                return ResourceManager.GetString("GirderBackLength", resourceCulture);
+            }
+        }
+
+        public static string GirderBackLengthSegment1 {
+            get {
+                return ResourceManager.GetString("GirderBackLengthSegment1", resourceCulture);
+            }
+        }
+
+        public static string GirderBottomHeight {
+            get {
+                return ResourceManager.GetString("GirderBottomHeight", resourceCulture);
+            }
+        }
+
+        public static string GirderBottomSlopeHeight {
+            get {
+                return ResourceManager.GetString("GirderBottomSlopeHeight", resourceCulture);
+            }
+        }
+
+        public static string GirderBottomWidth {
+            get {
+                return ResourceManager.GetString("GirderBottomWidth", resourceCulture);
+            }
+        }
+
+        public static string GirderCenterWidth {
+            get {
+                return ResourceManager.GetString("GirderCenterWidth", resourceCulture);
+            }
+        }
+
+        public static string GirderDistanceAtSpan {
+            get {
+                return ResourceManager.GetString("GirderDistanceAtSpan", resourceCulture);
+            }
+        }
+
+        public static string GirderFrontEndOffset {
+            get {
+                return ResourceManager.GetString("GirderFrontEndOffset", resourceCulture);
+            }
+        }
+
+        public static string GirderFrontHeight {
+            get {
+                return ResourceManager.GetString("GirderFrontHeight", resourceCulture);
+            }
+        }
+
+        public static string GirderFrontLength {
+            get {
+                return ResourceManager.GetString("GirderFrontLength", resourceCulture);
+            }
+        }
+
+        public static string GirderFrontLengthSegment1 {
+            get {
+                return ResourceManager.GetString("GirderFrontLengthSegment1", resourceCulture);
+            }
+        }
+
+        public static string GirderHeight {
+            get {
+                return ResourceManager.GetString("GirderHeight", resourceCulture);
+            }
+        }
+
+        public static string GirderHeight1 {
+            get {
+                return ResourceManager.GetString("GirderHeight1", resourceCulture);
+            }
+        }
+
+        public static string GirderLengthSegment1 {
+            get {
+                return ResourceManager.GetString("GirderLengthSegment1", resourceCulture);
+            }
+        }
+
+        public static string GirderLengthSegment2 {
+            get {
+                return ResourceManager.GetString("GirderLengthSegment2", resourceCulture);
+            }
+        }
+
+        public static string GirderMiddleHeight {
+            get {
+                return ResourceManager.GetString("GirderMiddleHeight", resourceCulture);
+            }
+        }
+
+        public static string GirderTopHeight {
+            get {
+                return ResourceManager.GetString("GirderTopHeight", resourceCulture);
+            }
+        }
+
+        public static string GirderTopSlopeHeight {
+            get {
+                return ResourceManager.GetString("GirderTopSlopeHeight", resourceCulture);
+            }
+        }
+
+        public static string GirderTopWidth {
+            get {
+                return ResourceManager.GetString("GirderTopWidth", resourceCulture);
+            }
+        }
+
+        public static string HaunchAngle {
+            get {
+                return ResourceManager.GetString("HaunchAngle", resourceCulture);
+            }
+        }
+
+        public static string HaunchMinHeight {
+            get {
+                return ResourceManager.GetString("HaunchMinHeight", resourceCulture);
+            }
+        }
+
+        public static string HaunchWidth {
+            get {
+                return ResourceManager.GetString("HaunchWidth", resourceCulture);
+            }
+        }
+
+        public static string Height {
+            get {
+                return ResourceManager.GetString("Height", resourceCulture);
+            }
+        }
+
+        public static string LeftAlignmentOffset {
+            get {
+                return ResourceManager.GetString("LeftAlignmentOffset", resourceCulture);
+            }
+        }
+
+        public static string LeftAngle {
+            get {
+                return ResourceManager.GetString("LeftAngle", resourceCulture);
+            }
+        }
+
+        public static string LeftWidth {
+            get {
+                return ResourceManager.GetString("LeftWidth", resourceCulture);
+            }
+        }
+
+        public static string LeftmostElementOffsetOnBackSupport {
+            get {
+                return ResourceManager.GetString("LeftmostElementOffsetOnBackSupport", resourceCulture);
+            }
+        }
+
+        public static string LeftmostElementOffsetOnFrontSupport {
+            get {
+                return ResourceManager.GetString("LeftmostElementOffsetOnFrontSupport", resourceCulture);
+            }
+        }
+
+        public static string NBearings {
+            get {
+                return ResourceManager.GetString("NBearings", resourceCulture);
+            }
+        }
+
+        public static string NGirders {
+            get {
+                return ResourceManager.GetString("NGirders", resourceCulture);
+            }
+        }
+
+        public static string OffsetFromSupportStation {
+            get {
+                return ResourceManager.GetString("OffsetFromSupportStation", resourceCulture);
+            }
+        }
+
+        public static string OnSupportElementSetElementDistance {
+            get {
+                return ResourceManager.GetString("OnSupportElementSetElementDistance", resourceCulture);
+            }
+        }
+
+        public static string OnSupportElementSetLeftmostElementOffset {
+            get {
+                return ResourceManager.GetString("OnSupportElementSetLeftmostElementOffset", resourceCulture);
+            }
+        }
+
+        public static string OnSupportElementSetRightmostElementOffset {
+            get {
+                return ResourceManager.GetString("OnSupportElementSetRightmostElementOffset", resourceCulture);
+            }
+        }
+
+        public static string OnSupportElementSideOffset {
+            get {
+                return ResourceManager.GetString("OnSupportElementSideOffset", resourceCulture);
+            }
+        }
+
+        public static string OnSupportElement_OffsetFromSupportStation {
+            get {
+                return ResourceManager.GetString("OnSupportElement_OffsetFromSupportStation", resourceCulture);
+            }
+        }
+
+        public static string PierFoundationHeight {
+            get {
+                return ResourceManager.GetString("PierFoundationHeight", resourceCulture);
+            }
+        }
+
+        public static string RightAlignmentOffset {
+            get {
+                return ResourceManager.GetString("RightAlignmentOffset", resourceCulture);
+            }
+        }
+
+        public static string RightAngle {
+            get {
+                return ResourceManager.GetString("RightAngle", resourceCulture);
+            }
+        }
+
+        public static string RightWidth {
+            get {
+                return ResourceManager.GetString("RightWidth", resourceCulture);
+            }
+        }
+
+        public static string RightmostElementOffsetOnBackSupport {
+            get {
+                return ResourceManager.GetString("RightmostElementOffsetOnBackSupport", resourceCulture);
+            }
+        }
+
+        public static string RightmostElementOffsetOnFrontSupport {
+            get {
+                return ResourceManager.GetString("RightmostElementOffsetOnFrontSupport", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementBackAzimuth {
+            get {
+                return ResourceManager.GetString("SpannedElementBackAzimuth", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementBackEndOffset {
+            get {
+                return ResourceManager.GetString("SpannedElementBackEndOffset", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementBackOffsetFromSupportStation {
+            get {
+                return ResourceManager.GetString("SpannedElementBackOffsetFromSupportStation", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementBackSkewAngle {
+            get {
+                return ResourceManager.GetString("SpannedElementBackSkewAngle", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementBackStation {
+            get {
+                return ResourceManager.GetString("SpannedElementBackStation", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementFrontAzimuth {
+            get {
+                return ResourceManager.GetString("SpannedElementFrontAzimuth", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementFrontEndOffset {
+            get {
+                return ResourceManager.GetString("SpannedElementFrontEndOffset", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementFrontOffsetFromSupportStation {
+            get {
+                return ResourceManager.GetString("SpannedElementFrontOffsetFromSupportStation", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementFrontSkewAngle {
+            get {
+                return ResourceManager.GetString("SpannedElementFrontSkewAngle", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementFrontStation {
+            get {
+                return ResourceManager.GetString("SpannedElementFrontStation", resourceCulture);
+            }
+        }
+
+        public static string TopHeight {
+            get {
+                return ResourceManager.GetString("TopHeight", resourceCulture);
+            }
+        }
+    }
+}
