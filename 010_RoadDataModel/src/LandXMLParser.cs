@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
-using REX.Common;
+using Autodesk.REX.Framework;
 using RoadDataModel.Curves.Horizontal;
 using RoadDataModel.Resources.Strings;
 using RoadDataModel.Common;
