@@ -142,3 +142,4 @@ namespace RoadDataModel.Road.OffsetLimit { }
 namespace RoadDataModel.Road.Ribbon { }
 namespace RoadDataModel.Scales { }
 namespace RoadDataModel.Scales.Projections { }
+namespace RoadDataModel.Common.DbTransactionManager { }

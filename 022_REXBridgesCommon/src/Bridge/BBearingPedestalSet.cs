@@ -1,4 +1,5 @@
 using REX.Bridges.Common.Bridge.ElementCategory;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 using REX.Bridges.Common.Geometry;
 using REX.Bridges.Common.Resources.Strings;
 using System;

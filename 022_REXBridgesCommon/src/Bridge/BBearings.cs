@@ -5,6 +5,7 @@ using System.Runtime.Serialization;
 using REX.Bridges.Common.Geometry;
 using REX.Bridges.Common.Utilities;
 using REX.Bridges.Common.Bridge.ElementCategory;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 using System.Collections.ObjectModel;
 using REX.Bridges.Common.Resources.Strings;
 using REX.Bridges.Common.Bridge.Interfaces;
@@ -126,7 +127,7 @@ namespace REX.Bridges.Common.Bridge
             base.OnCreating(info, context);
 
             m_BearingSets = new List<BBearingSet>();
-            info.Deserialize(context, BearingSetsPropertyName, m_BearingSets);
+            BEx.Deserialize(info, context, BearingSetsPropertyName, m_BearingSets);
 
             foreach(BBearingSet b in m_BearingSets)
             {
@@ -912,7 +913,7 @@ namespace REX.Bridges.Common.Bridge
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             base.GetObjectData(info, context);
-            info.Serialize(context, BearingSetsPropertyName, m_BearingSets);
+            BEx.Serialize(info, context, BearingSetsPropertyName, m_BearingSets);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using REX.Bridges.Common.Bridge;
 using REX.Bridges.Common.Bridge.ElementCategory;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 using REX.Bridges.Common.Geometry;
 using REX.Bridges.Common.Resources.Strings;
 using REX.Bridges.Common.Utilities;

@@ -2111,7 +2111,7 @@ namespace REX.Bridges.Common.Bridge
 
         #endregion IntersectsHorizontal
         #region IsOnStation(Station station)
-        public virtual bool IsOnStation(double station, double skewAngle)
+        public virtual bool IsOnStation(double station, double skewAngle = 0.0)
         {
             // Station and skew are compared with the BComparer length and angle tolerances, not
             // for exact equality.

@@ -12,6 +12,11 @@ namespace REX.Bridges.Common.Bridge
 		NotVersioned = 0,
 
 		/// <summary>
+		/// 2013.01: the files written without a version.
+		/// </summary>
+		Version201301 = NotVersioned,
+
+		/// <summary>
 		/// 2013.02
 		/// </summary>
 		Version201302

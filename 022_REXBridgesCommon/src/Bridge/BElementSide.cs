@@ -62,6 +62,15 @@ namespace REX.Bridges.Common.Bridge
 
         #endregion
 
+        #region Both
+
+        /// <summary>
+        /// Left and right.
+        /// </summary>
+        Both = Left | Right,
+
+        #endregion
+
         #region Inner
 
         Inner = 1 << 0,

@@ -10,6 +10,7 @@ namespace REX.Bridges.Common.Bridge
     using REX.Bridges.Common.Bridge.Analytical;
     using REX.Bridges.Common.Bridge.Civil;
     using REX.Bridges.Common.Bridge.ElementCategory;
+    using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
     using REX.Bridges.Common.Bridge.Interfaces;
     using REX.Bridges.Common.Bridge.Revit;
     using REX.Bridges.Common.Extension.Civil3D;

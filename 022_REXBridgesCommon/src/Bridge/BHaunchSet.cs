@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using REX.Bridges.Common.Bridge.Validation;
 using REX.Bridges.Common.Bridge.ElementCategory;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 using REX.Bridges.Common.Bridge.Forms;
 using REX.Bridges.Common.Bridge.Process;
 using REX.Bridges.Common.Geometry;
@@ -152,7 +153,7 @@ namespace REX.Bridges.Common.Bridge
 					m_HaunchMinHeightParameterCore.AddValidationFunction(BParameter<IBLength>.Validations.
 					                                                     MaxLengthValue(m_HaunchMinHeightParameterCore));
 
-					m_HaunchMinHeightParameterCore.Value = REX.Bridges.Common.Bridge.BDefaultValue.Bridge.BHaunch.
+					m_HaunchMinHeightParameterCore.Value = REX.Bridges.Common.BDefaultValue.Bridge.BHaunch.
 					                                       DefaultHaunchMinHeight;
 				}
 				return m_HaunchMinHeightParameterCore;
@@ -192,7 +193,7 @@ namespace REX.Bridges.Common.Bridge
 					                                                      BParameterSymbol.HaunchWidth,
 					                                                      "Haunch");
 
-					m_HaunchWidthParameterCore.Value = REX.Bridges.Common.Bridge.BDefaultValue.Bridge.BHaunch.
+					m_HaunchWidthParameterCore.Value = REX.Bridges.Common.BDefaultValue.Bridge.BHaunch.
 					                                   DefaultHaunchWidth;
 
 					m_HaunchWidthParameterCore.AddValidationFunction(BParameter<IBLength>.Validations.
@@ -234,7 +235,7 @@ namespace REX.Bridges.Common.Bridge
 					                                                     BParameterSymbol.HaunchAngle,
 					                                                     "Haunch");
 
-					m_HaunchAngleParameterCore.Value = REX.Bridges.Common.Bridge.BDefaultValue.Bridge.BHaunch.
+					m_HaunchAngleParameterCore.Value = REX.Bridges.Common.BDefaultValue.Bridge.BHaunch.
 					                                   DefaultHaunchAngle;
 				}
 				return m_HaunchAngleParameterCore;
@@ -274,7 +275,7 @@ namespace REX.Bridges.Common.Bridge
 					                                                                HaunchHeightWithAngle,
 					                                                                "Haunch");
 
-					m_HaunchHeightWithAngleParameterCore.Value = REX.Bridges.Common.Bridge.BDefaultValue.Bridge.BHaunch.
+					m_HaunchHeightWithAngleParameterCore.Value = REX.Bridges.Common.BDefaultValue.Bridge.BHaunch.
 					                                             DefaultHaunchHeightWithAngle;
 
 					m_HaunchHeightWithAngleParameterCore.AddValidationFunction(BParameter<IBLength>.

@@ -7,6 +7,7 @@ using REX.Bridges.Common.Bridge.Analytical;
 using REX.Bridges.Common.Bridge.Civil;
 using REX.Bridges.Common.Bridge.Colors.ColorDomains;
 using REX.Bridges.Common.Bridge.ElementCategory;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 using REX.Bridges.Common.Bridge.Interfaces;
 using REX.Bridges.Common.Bridge.Revit;
 using REX.Bridges.Common.Bridge.StringExtraction;

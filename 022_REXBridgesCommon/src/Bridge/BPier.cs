@@ -2,6 +2,7 @@ namespace REX.Bridges.Common.Bridge
 {
     using Autodesk.AutoCAD.DatabaseServices;
     using REX.Bridges.Common.Bridge.ElementCategory;
+    using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
     using REX.Bridges.Common.Bridge.Interfaces;
     using REX.Bridges.Common.Bridge.Revit;
     using REX.Bridges.Common.Bridge.Civil;

@@ -44,7 +44,7 @@ namespace REX.Bridges.Common.Bridge
         /// </summary>
         /// <param name="station"></param>
         /// <param name="skewAngle"></param>
-        public virtual BCrossSection GetCrossSection(double station, double skewAngle)
+        public virtual BCrossSection GetCrossSection(double station, double skewAngle = 0.0)
         {
             // The cache is created the first time it is used.
             if (_crossSectionCache == null) { _crossSectionCache = new Dictionary<double, Dictionary<double, BCrossSection>>(); }

@@ -11,6 +11,7 @@ using REX.Bridges.Common.Geometry;
 using REX.Bridges.Common.Resources.Dialogs.Common;
 using REX.Bridges.Common.Resources.Strings;
 using REX.Bridges.Common.Bridge.ElementCategory;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 using REX.Bridges.Common.Bridge.Extensions;
 using REX.Bridges.Common.Bridge.Creation;
 using REX.Bridges.Common.Utilities;

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using REX.Bridges.Common.Bridge.Analytical;
 using REX.Bridges.Common.Bridge.ElementCategory;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 using REX.Bridges.Common.Geometry;
 using REX.Bridges.Common.Resources.Strings;
 using REX.Bridges.Common.Utilities;

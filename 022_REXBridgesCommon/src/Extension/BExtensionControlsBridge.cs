@@ -243,11 +243,11 @@ namespace REX.Bridges.Common.Extension
         }
         protected virtual System.Drawing.Image GetLayoutItemImage(string layoutItemName)
         {
-            return LayouItem.ResourceManager.GetObject(layoutItemName) as Image;
+            return Resources.Images.LayoutItem.ResourceManager.GetObject(layoutItemName) as Image;
         }
         protected virtual string GetLayoutItemText(string layoutItemName)
         {
-            return LayoutItem.ResourceManager.GetString(layoutItemName);
+            return Resources.Strings.LayoutItem.ResourceManager.GetString(layoutItemName);
         }
 
         protected virtual IBExtensionControl NewBridgeLayoutControl()

@@ -12,7 +12,7 @@ namespace REX.Bridges.Common.Bridge.Analytical
         private readonly BCurve _Curve;
         private object _AnalyticalData;
 
-        public BAnalyticalCurve(BElement element, BCurve curve, object analyticalData)
+        public BAnalyticalCurve(BElement element, BCurve curve, object analyticalData = null)
             : base(element)
         {
             _Curve = curve;

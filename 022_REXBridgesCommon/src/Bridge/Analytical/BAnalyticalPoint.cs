@@ -10,7 +10,7 @@ namespace REX.Bridges.Common.Bridge.Analytical
         private readonly BXyz _Point;
         private readonly object _AnalyticalData;
         private readonly BElementSide _Side;
-        public BAnalyticalPoint(BElement element, BXyz point, BElementSide side, object analyticalData)
+        public BAnalyticalPoint(BElement element, BXyz point, BElementSide side, object analyticalData = null)
             : base(element)
         {
             _Point = point;

@@ -169,7 +169,7 @@ namespace REX.Bridges.Common.Bridge.Validation
         /// </summary>
         private static int Compare(double value, double other, BType<IBUnit> unitType)
         {
-            if (unitType != null && unitType == typeof(IBAngle))
+            if (unitType != null && (Type)unitType == typeof(IBAngle))
             {
                 return BComparer.CompareAngle(value, other);
             }

@@ -1,14 +1,16 @@
+using System.ComponentModel;
 using System.Windows.Forms;
+using Autodesk.REX.Framework;
 using REX.Bridges.Common.Extension;
-using REX.Bridges.Common.Resources.Dialogs.Common;
 
 namespace REX.Bridges.Common.Resources.Dialogs
 {
     /// <summary>
-    /// User control of a bridge extension, and the lookups by which controls find their extension,
-    /// their parent object and their form.
+    /// User control of a bridge extension (the framework's extension control, whose extension the
+    /// designer sets), and the lookups by which controls find their extension, their parent object
+    /// and their form.
     /// </summary>
-    public class BExtensionControl : BUserControl
+    public class BExtensionControl : REXExtensionControl, IBExtensionControl
     {
         public BExtensionControl()
         {
@@ -17,6 +19,30 @@ namespace REX.Bridges.Common.Resources.Dialogs
         public BExtensionControl(BExtension extension)
             : base(extension)
         {
+        }
+
+        /// <summary>
+        /// The extension set on the control, else the one found through its parents.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual BExtension Extension
+        {
+            get
+            {
+                if (ThisExtension != null)
+                {
+                    return ThisExtension as BExtension;
+                }
+                return FindExtension(this);
+            }
+            set { ThisExtension = value; }
+        }
+
+        [Browsable(false)]
+        public virtual IBExtensionObject ExtensionParentObject
+        {
+            get { return FindExtensionParentObject(this); }
         }
 
         /// <summary>
@@ -47,7 +73,7 @@ namespace REX.Bridges.Common.Resources.Dialogs
         }
 
         /// <summary>
-        /// The nearest ancestor that is an extension object, else the extension itself.
+        /// The nearest ancestor that is an extension object, or null.
         /// </summary>
         public static IBExtensionObject FindExtensionParentObject(IBExtensionControl extensionControl)
         {
@@ -63,7 +89,7 @@ namespace REX.Bridges.Common.Resources.Dialogs
                     }
                 }
             }
-            return extensionControl.Extension;
+            return null;
         }
 
         /// <summary>
@@ -84,11 +110,12 @@ namespace REX.Bridges.Common.Resources.Dialogs
 
         /// <summary>
         /// Shows the error (none when null or empty) at the control, through the error provider of
-        /// its extension form; without such a form nothing is shown.
+        /// the extension form that holds the owner; without such a form nothing is shown.
         /// </summary>
-        public static void SetErrorText(Control control, IBExtensionControl extensionControl, string errorText)
+        public static void SetErrorText(IBExtensionControl owner, Control control, string errorText)
         {
-            var form = control.FindForm() as BExtensionForm;
+            var ownerControl = owner as Control;
+            var form = (ownerControl ?? control).FindForm() as BExtensionForm;
             if (form != null)
             {
                 form.ErrorProvider.SetError(control, errorText ?? string.Empty);

@@ -6,20 +6,22 @@ using REX.Bridges.Common.Extension;
 namespace REX.Bridges.Common.Resources.Dialogs
 {
     /// <summary>
-    /// Form of a bridge extension: knows its extension and holds the tooltip and the error
-    /// provider that the controls on it share.
+    /// Form of a bridge extension (the framework's extension form): knows its extension and holds
+    /// the tooltip and the error provider that the controls on it share.
     /// </summary>
-    public class BExtensionForm : Form, IBExtensionObject
+    public class BExtensionForm : REXExtensionForm, IBExtensionObject
     {
         private BExtension _Extension;
         private ToolTip _ToolTip;
         private ErrorProvider _ErrorProvider;
 
         public BExtensionForm()
+            : base(null)
         {
         }
 
         public BExtensionForm(BExtension extension)
+            : base(extension)
         {
             _Extension = extension;
         }
@@ -45,7 +47,7 @@ namespace REX.Bridges.Common.Resources.Dialogs
         }
 
         [Browsable(false)]
-        public virtual REXExtension ThisExtension
+        public new virtual REXExtension ThisExtension
         {
             get { return Extension; }
         }

@@ -61,5 +61,17 @@ namespace REX.Bridges.Common.Resources.Strings {
                 return ResourceManager.GetString("windowTitle", resourceCulture);
             }
         }
+
+        public static string baselinePrefix {
+            get {
+                return ResourceManager.GetString("baselinePrefix", resourceCulture);
+            }
+        }
+
+        public static string baselineSuffix {
+            get {
+                return ResourceManager.GetString("baselineSuffix", resourceCulture);
+            }
+        }
     }
 }

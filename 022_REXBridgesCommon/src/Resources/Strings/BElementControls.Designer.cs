@@ -67,5 +67,53 @@ namespace REX.Bridges.Common.Resources.Strings {
                 return ResourceManager.GetString("OKButton", resourceCulture);
             }
         }
+
+        public static string BElementCheckBoxesControl_CopyFromFirstCheckBox {
+            get {
+                return ResourceManager.GetString("BElementCheckBoxesControl_CopyFromFirstCheckBox", resourceCulture);
+            }
+        }
+
+        public static string BElementLinkLabelsControl_MoreParametersLinkLabel {
+            get {
+                return ResourceManager.GetString("BElementLinkLabelsControl_MoreParametersLinkLabel", resourceCulture);
+            }
+        }
+
+        public static string DebugMenuItem {
+            get {
+                return ResourceManager.GetString("DebugMenuItem", resourceCulture);
+            }
+        }
+
+        public static string RestoreDefaultsButton {
+            get {
+                return ResourceManager.GetString("RestoreDefaultsButton", resourceCulture);
+            }
+        }
+
+        public static string ToolsMainMenuItem {
+            get {
+                return ResourceManager.GetString("ToolsMainMenuItem", resourceCulture);
+            }
+        }
+
+        public static string UserPreferencesMenuItem {
+            get {
+                return ResourceManager.GetString("UserPreferencesMenuItem", resourceCulture);
+            }
+        }
+
+        public static string ValidateMenuItem {
+            get {
+                return ResourceManager.GetString("ValidateMenuItem", resourceCulture);
+            }
+        }
+
+        public static string ValidationsMainMenuItem {
+            get {
+                return ResourceManager.GetString("ValidationsMainMenuItem", resourceCulture);
+            }
+        }
     }
 }

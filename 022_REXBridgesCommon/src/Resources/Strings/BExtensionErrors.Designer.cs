@@ -127,5 +127,23 @@ namespace REX.Bridges.Common.Resources.Strings {
                 return ResourceManager.GetString("SerializationInfoDoesNotContaintEntry_Name", resourceCulture);
             }
         }
+
+        public static string BarrierOrDeckLoftedSolidCreationFailed {
+            get {
+                return ResourceManager.GetString("BarrierOrDeckLoftedSolidCreationFailed", resourceCulture);
+            }
+        }
+
+        public static string CivilUnableToSerializeBridgeData {
+            get {
+                return ResourceManager.GetString("CivilUnableToSerializeBridgeData", resourceCulture);
+            }
+        }
+
+        public static string CivilUnableToSerializeBridgeDescription {
+            get {
+                return ResourceManager.GetString("CivilUnableToSerializeBridgeDescription", resourceCulture);
+            }
+        }
     }
 }

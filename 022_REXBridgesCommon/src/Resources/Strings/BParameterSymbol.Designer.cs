@@ -499,5 +499,269 @@ namespace REX.Bridges.Common.Resources.Strings {
                 return ResourceManager.GetString("TopHeight", resourceCulture);
             }
         }
+
+        public static string Azimuth {
+            get {
+                return ResourceManager.GetString("Azimuth", resourceCulture);
+            }
+        }
+
+        public static string BackWallHeight {
+            get {
+                return ResourceManager.GetString("BackWallHeight", resourceCulture);
+            }
+        }
+
+        public static string BackWallLeftSlope {
+            get {
+                return ResourceManager.GetString("BackWallLeftSlope", resourceCulture);
+            }
+        }
+
+        public static string BackWallLeftSlopeAngle {
+            get {
+                return ResourceManager.GetString("BackWallLeftSlopeAngle", resourceCulture);
+            }
+        }
+
+        public static string BackWallRightSlope {
+            get {
+                return ResourceManager.GetString("BackWallRightSlope", resourceCulture);
+            }
+        }
+
+        public static string BackWallRightSlopeAngle {
+            get {
+                return ResourceManager.GetString("BackWallRightSlopeAngle", resourceCulture);
+            }
+        }
+
+        public static string BackWallThickness {
+            get {
+                return ResourceManager.GetString("BackWallThickness", resourceCulture);
+            }
+        }
+
+        public static string BearingDistance {
+            get {
+                return ResourceManager.GetString("BearingDistance", resourceCulture);
+            }
+        }
+
+        public static string BearingDistance1 {
+            get {
+                return ResourceManager.GetString("BearingDistance1", resourceCulture);
+            }
+        }
+
+        public static string BearingDistance2 {
+            get {
+                return ResourceManager.GetString("BearingDistance2", resourceCulture);
+            }
+        }
+
+        public static string BearingWallHeight {
+            get {
+                return ResourceManager.GetString("BearingWallHeight", resourceCulture);
+            }
+        }
+
+        public static string BentDepth1 {
+            get {
+                return ResourceManager.GetString("BentDepth1", resourceCulture);
+            }
+        }
+
+        public static string BentDistance {
+            get {
+                return ResourceManager.GetString("BentDistance", resourceCulture);
+            }
+        }
+
+        public static string CapHeight {
+            get {
+                return ResourceManager.GetString("CapHeight", resourceCulture);
+            }
+        }
+
+        public static string DeckOffset {
+            get {
+                return ResourceManager.GetString("DeckOffset", resourceCulture);
+            }
+        }
+
+        public static string Depth {
+            get {
+                return ResourceManager.GetString("Depth", resourceCulture);
+            }
+        }
+
+        public static string GroundLevel {
+            get {
+                return ResourceManager.GetString("GroundLevel", resourceCulture);
+            }
+        }
+
+        public static string GroundLevelOffset {
+            get {
+                return ResourceManager.GetString("GroundLevelOffset", resourceCulture);
+            }
+        }
+
+        public static string HaunchHeightWithAngle {
+            get {
+                return ResourceManager.GetString("HaunchHeightWithAngle", resourceCulture);
+            }
+        }
+
+        public static string HorizontalOffset {
+            get {
+                return ResourceManager.GetString("HorizontalOffset", resourceCulture);
+            }
+        }
+
+        public static string LeftSlope {
+            get {
+                return ResourceManager.GetString("LeftSlope", resourceCulture);
+            }
+        }
+
+        public static string LeftSlopeAngleSymbol {
+            get {
+                return ResourceManager.GetString("LeftSlopeAngleSymbol", resourceCulture);
+            }
+        }
+
+        public static string LeftmostBearingOffset {
+            get {
+                return ResourceManager.GetString("LeftmostBearingOffset", resourceCulture);
+            }
+        }
+
+        public static string LeftmostBearingOffset1 {
+            get {
+                return ResourceManager.GetString("LeftmostBearingOffset1", resourceCulture);
+            }
+        }
+
+        public static string LeftmostBearingOffset2 {
+            get {
+                return ResourceManager.GetString("LeftmostBearingOffset2", resourceCulture);
+            }
+        }
+
+        public static string MinBearingPedestalHeight {
+            get {
+                return ResourceManager.GetString("MinBearingPedestalHeight", resourceCulture);
+            }
+        }
+
+        public static string NBearings1 {
+            get {
+                return ResourceManager.GetString("NBearings1", resourceCulture);
+            }
+        }
+
+        public static string NBearings2 {
+            get {
+                return ResourceManager.GetString("NBearings2", resourceCulture);
+            }
+        }
+
+        public static string PierDepth {
+            get {
+                return ResourceManager.GetString("PierDepth", resourceCulture);
+            }
+        }
+
+        public static string RightSlope {
+            get {
+                return ResourceManager.GetString("RightSlope", resourceCulture);
+            }
+        }
+
+        public static string RightSlopeAngleSymbol {
+            get {
+                return ResourceManager.GetString("RightSlopeAngleSymbol", resourceCulture);
+            }
+        }
+
+        public static string RightmostBearingOffset {
+            get {
+                return ResourceManager.GetString("RightmostBearingOffset", resourceCulture);
+            }
+        }
+
+        public static string RightmostBearingOffset1 {
+            get {
+                return ResourceManager.GetString("RightmostBearingOffset1", resourceCulture);
+            }
+        }
+
+        public static string RightmostBearingOffset2 {
+            get {
+                return ResourceManager.GetString("RightmostBearingOffset2", resourceCulture);
+            }
+        }
+
+        public static string SkewAngle {
+            get {
+                return ResourceManager.GetString("SkewAngle", resourceCulture);
+            }
+        }
+
+        public static string Slope {
+            get {
+                return ResourceManager.GetString("Slope", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementBackSideOffset {
+            get {
+                return ResourceManager.GetString("SpannedElementBackSideOffset", resourceCulture);
+            }
+        }
+
+        public static string SpannedElementFrontSideOffset {
+            get {
+                return ResourceManager.GetString("SpannedElementFrontSideOffset", resourceCulture);
+            }
+        }
+
+        public static string Station {
+            get {
+                return ResourceManager.GetString("Station", resourceCulture);
+            }
+        }
+
+        public static string VerticalOffset {
+            get {
+                return ResourceManager.GetString("VerticalOffset", resourceCulture);
+            }
+        }
+
+        public static string WallHeight {
+            get {
+                return ResourceManager.GetString("WallHeight", resourceCulture);
+            }
+        }
+
+        public static string Width {
+            get {
+                return ResourceManager.GetString("Width", resourceCulture);
+            }
+        }
+
+        public static string WingWallLeftAngle {
+            get {
+                return ResourceManager.GetString("WingWallLeftAngle", resourceCulture);
+            }
+        }
+
+        public static string WingWallRightAngle {
+            get {
+                return ResourceManager.GetString("WingWallRightAngle", resourceCulture);
+            }
+        }
     }
 }
