@@ -1,7 +1,11 @@
-// Stand-in for the BIM host's API.
+// Stand-in for the BIM host's API (Autodesk.Revit.DB): a placed instance of a family type, at a point or along a curve.
 namespace Autodesk.Revit.DB
 {
-    public partial class FamilyInstance
+    public partial class FamilyInstance : Element
     {
+        public FamilySymbol Symbol { get; internal set; }
+        public XYZ Point { get; internal set; }
+        public Curve Curve { get; internal set; }
+        public Structure.StructuralType StructuralType { get; internal set; }
     }
 }
