@@ -16,13 +16,13 @@ namespace Autodesk.Revit.Creation
         /// <summary>Places an instance of the family type at a point.</summary>
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, StructuralType structuralType)
         {
-            return _Document.Add(new FamilyInstance { Symbol = symbol, Point = location, StructuralType = structuralType, Name = symbol.Name, TypeId = symbol.Id });
+            return _Document.Add(new FamilyInstance { SymbolId = symbol.Id, Point = location, StructuralType = structuralType, Name = symbol.Name, TypeId = symbol.Id });
         }
 
         /// <summary>Places an instance of the family type along a curve.</summary>
         public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Level level, StructuralType structuralType)
         {
-            return _Document.Add(new FamilyInstance { Symbol = symbol, Curve = curve, Point = curve.GetEndPoint(0), StructuralType = structuralType, Name = symbol.Name, TypeId = symbol.Id });
+            return _Document.Add(new FamilyInstance { SymbolId = symbol.Id, Curve = curve, Point = curve.GetEndPoint(0), StructuralType = structuralType, Name = symbol.Name, TypeId = symbol.Id });
         }
 
         public ReferencePlane NewReferencePlane2(XYZ bubbleEnd, XYZ freeEnd, XYZ thirdPoint, View view)

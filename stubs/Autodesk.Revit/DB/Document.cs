@@ -1,90 +1,67 @@
-// Stand-in for the BIM host's API (Autodesk.Revit.DB): a project or family document: its elements by id, transactions,
-// creation factories, family manager, loading families and saving to a file (a plain XML list of the
-// elements, their parameters and the family types).
+// Stand-in for the BIM host's API (Autodesk.Revit.DB): a project or family document: creation factories, family manager,
+// adding and deleting elements inside a transaction, loading families, saving to the document file.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Xml.Linq;
 
 namespace Autodesk.Revit.DB
 {
     public partial class Document
     {
-        // documents saved in this process, by full path, so that a family saved to a file can be loaded
+        // family documents saved in this process, by full path
         static readonly Dictionary<string, Document> Saved = new Dictionary<string, Document>(StringComparer.OrdinalIgnoreCase);
 
-        readonly List<Element> _Elements = new List<Element>();
-        int _NextId = 1;
-        internal int OpenTransactions;
+        Autodesk.Revit.Creation.Document _Create;
+        Autodesk.Revit.Creation.FamilyItemFactory _FamilyCreate;
+        FamilyManager _FamilyManager;
 
-        public Document(Autodesk.Revit.ApplicationServices.Application application, string title, bool isFamilyDocument)
-        {
-            Application = application;
-            Title = title;
-            IsFamilyDocument = isFamilyDocument;
-            Create = new Autodesk.Revit.Creation.Document(this);
-            FamilyCreate = new Autodesk.Revit.Creation.FamilyItemFactory(this);
-            FamilyManager = new FamilyManager(this);
-        }
+        public Autodesk.Revit.ApplicationServices.Application Application { get; internal set; }
+        public bool IsFamilyDocument { get; internal set; }
+        public Autodesk.Revit.Creation.Document Create { get { return _Create ?? (_Create = new Autodesk.Revit.Creation.Document(this)); } }
+        public Autodesk.Revit.Creation.FamilyItemFactory FamilyCreate { get { return _FamilyCreate ?? (_FamilyCreate = new Autodesk.Revit.Creation.FamilyItemFactory(this)); } }
+        public FamilyManager FamilyManager { get { return _FamilyManager ?? (_FamilyManager = new FamilyManager(this)); } }
 
-        public Autodesk.Revit.ApplicationServices.Application Application { get; private set; }
-        public string Title { get; private set; }
-        public string PathName { get; private set; } = "";
-        public bool IsFamilyDocument { get; private set; }
-        public bool IsModifiable { get { return OpenTransactions > 0; } }
-        public Autodesk.Revit.Creation.Document Create { get; private set; }
-        public Autodesk.Revit.Creation.FamilyItemFactory FamilyCreate { get; private set; }
-        public FamilyManager FamilyManager { get; private set; }
+        internal Transaction OpenTransaction { get { return _transaction; } }
 
-        public IEnumerable<Element> Elements { get { return _Elements; } }
-
-        /// <summary>Adds a new element to the document; only inside a transaction.</summary>
+        /// <summary>Adds a new element (removed again when the transaction is rolled back).</summary>
         internal T Add<T>(T element) where T : Element
         {
-            if (!IsModifiable)
-                throw new Autodesk.Revit.Exceptions.InvalidOperationException("The document is not modifiable: no transaction is open.");
-            element.Id = new ElementId(_NextId++);
-            element.Document = this;
-            _Elements.Add(element);
+            if (_transaction == null)
+                throw new InvalidOperationException("Attempt to modify the model outside of transaction.");
+            AddElement(element);
+            Change(() => RemoveElement(element));
             return element;
-        }
-
-        internal int Mark() { return _Elements.Count; }
-
-        internal void RollBackTo(int mark)
-        {
-            if (mark < _Elements.Count)
-                _Elements.RemoveRange(mark, _Elements.Count - mark);
         }
 
         public Element GetElement(ElementId id)
         {
-            return id == null ? null : _Elements.FirstOrDefault(e => e.Id == id);
+            return ElementById(id);
         }
 
-        public Element GetElement(Reference reference)
-        {
-            return reference == null ? null : GetElement(reference.ElementId);
-        }
-
-        /// <summary>An element by its unique id (the document title and the element id).</summary>
+        /// <summary>An element by its unique id.</summary>
         public Element GetElement(string uniqueId)
         {
-            return _Elements.FirstOrDefault(e => e.UniqueId == uniqueId);
+            return Elements.FirstOrDefault(e => e.UniqueId == uniqueId);
         }
 
         public ICollection<ElementId> Delete(ElementId id)
         {
-            return Delete(new[] { id });
+            return Delete(new List<ElementId> { id });
         }
 
         public ICollection<ElementId> Delete(ICollection<ElementId> ids)
         {
-            if (!IsModifiable)
-                throw new Autodesk.Revit.Exceptions.InvalidOperationException("The document is not modifiable: no transaction is open.");
-            List<ElementId> deleted = new List<ElementId>(ids);
-            _Elements.RemoveAll(e => deleted.Contains(e.Id));
+            List<ElementId> deleted = new List<ElementId>();
+            foreach (ElementId id in ids.ToList())
+            {
+                Element element = ElementById(id);
+                if (element == null)
+                    continue;
+                RemoveElement(element);
+                Change(() => AddElement(element, id.IntegerValue));
+                deleted.Add(id);
+            }
             return deleted;
         }
 
@@ -94,15 +71,17 @@ namespace Autodesk.Revit.DB
             return Add(new GeomCombination { Elements = elements.ToList(), Name = "Combination" });
         }
 
-        /// <summary>Loads the family saved at the path into this project (its types become family symbols).</summary>
+        /// <summary>Loads the family saved at the path into this project; its types become family symbols.</summary>
         public bool LoadFamily(string path, IFamilyLoadOptions options, out Family family)
         {
             family = null;
+            if (!File.Exists(path))
+                return false;
             Document familyDocument;
             if (!Saved.TryGetValue(Path.GetFullPath(path), out familyDocument))
-                return false;
+                familyDocument = DocumentFile.Load(path);
             string name = Path.GetFileNameWithoutExtension(path);
-            Family existing = _Elements.OfType<Family>().FirstOrDefault(f => f.Name == name);
+            Family existing = Elements.OfType<Family>().FirstOrDefault(f => f.Name == name);
             if (existing != null)
             {
                 bool overwrite;
@@ -113,10 +92,9 @@ namespace Autodesk.Revit.DB
                 return true;
             }
             family = Add(new Family { Name = name, FamilyDocument = familyDocument, IsConceptualMassFamily = familyDocument.IsFamilyDocument });
-            IEnumerable<string> types = familyDocument.FamilyManager.TypeNames.DefaultIfEmpty(name);
-            foreach (string typeName in types)
+            foreach (string typeName in familyDocument.FamilyManager.TypeNames.DefaultIfEmpty(name))
             {
-                FamilySymbol symbol = Add(new FamilySymbol { Name = typeName, Family = family });
+                FamilySymbol symbol = Add(new FamilySymbol { Name = typeName, FamilyId = family.Id });
                 family.SymbolIds.Add(symbol.Id);
             }
             return true;
@@ -125,22 +103,16 @@ namespace Autodesk.Revit.DB
         public void Save()
         {
             if (string.IsNullOrEmpty(PathName))
-                throw new Autodesk.Revit.Exceptions.InvalidOperationException("The document has never been saved.");
+                throw new InvalidOperationException("The document has never been saved.");
             SaveAs(PathName);
         }
 
-        /// <summary>Writes the document to the file (the elements with their kind, name and parameters, and the family types).</summary>
+        /// <summary>Writes the document file and takes its name.</summary>
         public void SaveAs(string path)
         {
             path = Path.GetFullPath(path);
-            XElement root = new XElement("Document", new XAttribute("Title", Title), new XAttribute("Family", IsFamilyDocument),
-                FamilyManager.TypeNames.Select(t => new XElement("FamilyType", new XAttribute("Name", t))),
-                FamilyManager.Parameters.Select(p => new XElement("FamilyParameter", new XAttribute("Name", p.Definition.Name), new XAttribute("Value", FamilyManager.GetValue(p) ?? ""))),
-                _Elements.Select(e => new XElement(e.GetType().Name, new XAttribute("Id", e.Id.IntegerValue), new XAttribute("Name", e.Name ?? ""),
-                    e.Parameters.Select(p => new XElement("Parameter", new XAttribute("Name", p.Definition.Name), new XAttribute("Value", p.Value ?? ""))))));
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            root.Save(path);
-            PathName = path;
+            DocumentFile.Save(this, path);
             Title = Path.GetFileName(path);
             Saved[path] = this;
         }

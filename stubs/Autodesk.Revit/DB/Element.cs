@@ -1,25 +1,31 @@
-// Stand-in for the BIM host's API (Autodesk.Revit.DB): an element of a document: id, name, type and parameters.
+// Stand-in for the BIM host's API (Autodesk.Revit.DB): an element's type, parameters and geometry references.
 using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
 {
     public partial class Element
     {
-        internal readonly List<Parameter> _Parameters = new List<Parameter>();
-
-        public ElementId Id { get; internal set; }
-        public virtual string Name { get; set; } = "";
-        public Document Document { get; internal set; }
         internal ElementId TypeId = ElementId.InvalidElementId;
+        readonly List<Parameter> _Parameters = new List<Parameter>();
 
         public ElementId GetTypeId() { return TypeId; }
 
         /// <summary>The id that stays the element's across sessions: its document's title and its id.</summary>
         public string UniqueId { get { return (Document == null ? "" : Document.Title) + "-" + Id; } }
 
-        public IList<Parameter> Parameters { get { return _Parameters; } }
+        /// <summary>The element's parameters (one for each value it stores).</summary>
+        public IList<Parameter> Parameters
+        {
+            get
+            {
+                foreach (string name in ParameterValues.Keys)
+                    if (!_Parameters.Exists(p => p.Definition.Name == name))
+                        _Parameters.Add(new Parameter(this, name, StorageType.String, ParameterType.Text));
+                return _Parameters;
+            }
+        }
 
-        /// <summary>The element's built-in parameter (created empty when first asked for).</summary>
+        /// <summary>The element's built-in parameter (an integer, 0 until set).</summary>
         public Parameter get_Parameter(BuiltInParameter parameter)
         {
             string name = parameter.ToString();
@@ -29,11 +35,7 @@ namespace Autodesk.Revit.DB
             return p;
         }
 
-        public Parameter LookupParameter(string name)
-        {
-            return _Parameters.Find(x => x.Definition.Name == name);
-        }
-
+        /// <summary>The curve a reference to this element points at.</summary>
         public GeometryObject GetGeometryObjectFromReference(Reference reference)
         {
             CurveElement curve = this as CurveElement;

@@ -3,7 +3,7 @@ namespace Autodesk.Revit.DB
 {
     public partial class FamilyInstance : Element
     {
-        public FamilySymbol Symbol { get; internal set; }
+        public FamilySymbol Symbol { get { return Document == null ? null : Document.ElementById(SymbolId) as FamilySymbol; } }
         public XYZ Point { get; internal set; }
         public Curve Curve { get; internal set; }
         public Structure.StructuralType StructuralType { get; internal set; }

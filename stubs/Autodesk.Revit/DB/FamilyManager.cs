@@ -62,7 +62,7 @@ namespace Autodesk.Revit.DB
                 _Values[_Current] = values = new Dictionary<FamilyParameter, object>();
             values[parameter] = value;
             foreach (Parameter associated in parameter.AssociatedParameters)
-                associated.Value = value;
+                associated.SetText(System.Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
         }
 
         /// <summary>The parameter's value in the current type (null when unset).</summary>

@@ -6,35 +6,43 @@ namespace Autodesk.Revit.DB
     public partial class SubTransaction : IDisposable
     {
         readonly Document _Document;
+        Transaction _Transaction;
         int _Mark;
-        TransactionStatus _Status;
 
         public SubTransaction(Document document)
         {
             _Document = document;
         }
 
-        public TransactionStatus Start()
+        public void Start()
         {
-            if (!_Document.IsModifiable)
-                throw new Autodesk.Revit.Exceptions.InvalidOperationException("A sub-transaction needs an open transaction.");
-            _Mark = _Document.Mark();
-            return _Status = TransactionStatus.Started;
+            _Transaction = _Document.OpenTransaction;
+            if (_Transaction == null)
+                throw new InvalidOperationException("A sub-transaction needs an open transaction.");
+            _Mark = _Transaction.Undo.Count;
         }
 
-        public TransactionStatus Commit() { return _Status = TransactionStatus.Committed; }
-
-        public TransactionStatus RollBack()
+        public void Commit()
         {
-            if (_Status == TransactionStatus.Started)
-                _Document.RollBackTo(_Mark);
-            return _Status = TransactionStatus.RolledBack;
+            _Transaction = null;
+        }
+
+        /// <summary>Undoes the changes made since Start.</summary>
+        public void RollBack()
+        {
+            if (_Transaction == null)
+                return;
+            for (int i = _Transaction.Undo.Count - 1; i >= _Mark; i--)
+            {
+                _Transaction.Undo[i]();
+                _Transaction.Undo.RemoveAt(i);
+            }
+            _Transaction = null;
         }
 
         public void Dispose()
         {
-            if (_Status == TransactionStatus.Started)
-                RollBack();
+            RollBack();
         }
     }
 }

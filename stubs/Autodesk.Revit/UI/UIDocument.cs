@@ -1,15 +1,19 @@
-// Stand-in for the BIM host's API (Autodesk.Revit.UI): the document open in the host's window and its selection.
+// Stand-in for the BIM host's API (Autodesk.Revit.UI): a document open in the BIM host, with the
+// user's selection.
+using Autodesk.Revit.DB;
+
 namespace Autodesk.Revit.UI
 {
     public partial class UIDocument
     {
-        public UIDocument(Autodesk.Revit.DB.Document document)
+        public UIDocument(Document document)
         {
             Document = document;
+            Selection = new Autodesk.Revit.UI.Selection.Selection();
         }
 
-        public Autodesk.Revit.DB.Document Document { get; private set; }
+        public Document Document { get; }
 
-        public Autodesk.Revit.UI.Selection.Selection Selection { get; } = new Autodesk.Revit.UI.Selection.Selection();
+        public Autodesk.Revit.UI.Selection.Selection Selection { get; }
     }
 }

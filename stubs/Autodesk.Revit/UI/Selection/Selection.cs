@@ -6,14 +6,12 @@ namespace Autodesk.Revit.UI.Selection
 {
     public partial class Selection
     {
-        readonly List<ElementId> _Ids = new List<ElementId>();
+        private readonly List<ElementId> _ids = new List<ElementId>();
 
-        public ICollection<ElementId> GetElementIds() { return _Ids; }
-
-        public void SetElementIds(ICollection<ElementId> ids)
+        /// <summary>The selection itself: clearing or adding to it changes what is selected.</summary>
+        public ICollection<ElementId> GetElementIds()
         {
-            _Ids.Clear();
-            _Ids.AddRange(ids);
+            return _ids;
         }
     }
 }
