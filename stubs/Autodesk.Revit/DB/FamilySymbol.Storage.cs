@@ -4,7 +4,7 @@ using System.Xml.Linq;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class FamilySymbol : Element
+    public partial class FamilySymbol : ElementType
     {
         internal ElementId FamilyId = ElementId.InvalidElementId;
 
