@@ -736,7 +736,7 @@ namespace REX.Bridges.Common.Bridge
                         if (deck == null || roadway == null)
                         {
                             if (this.Extension.ExtensionSettings.Debug)
-                                ElementMessages.Add(bearings.Support, null, string.Format(Validation.Validation_DeckMissingAtStation, BParameter<IBStation>.DisplayFormatValue(this.Extension, bearings.Support.Station)), Validation.ValidationError_ContactVendor);
+                                ElementMessages.Add(bearings.Support, null, string.Format(Resources.Strings.Validation.Validation_DeckMissingAtStation, BParameter<IBStation>.DisplayFormatValue(this.Extension, bearings.Support.Station)), Resources.Strings.Validation.ValidationError_ContactVendor);
                         }
                         else
                         {
@@ -1119,8 +1119,8 @@ namespace REX.Bridges.Common.Bridge
             get { return _Barriers; }
         }
 
-        private Image m_sketchImage_Barrier_Sloped = Common.Resources.Images.BElementCategoryImages.CategoryImage_Barrier_Sloped;
-        private Image m_sketchImage_Barrier_Unsloped = Common.Resources.Images.BElementCategoryImages.CategoryImage_Barrier_Unsloped;
+        private Image m_sketchImage_Barrier_Sloped = REX.Bridges.Common.Resources.Images.BElementCategoryImages.CategoryImage_Barrier_Sloped;
+        private Image m_sketchImage_Barrier_Unsloped = REX.Bridges.Common.Resources.Images.BElementCategoryImages.CategoryImage_Barrier_Unsloped;
 
 
         public virtual Image GetDeckCategoryImage(BMassDeck deck)
@@ -1183,7 +1183,7 @@ namespace REX.Bridges.Common.Bridge
             return img;
         }
 
-        private Image m_sketchImage_Bearings_StraightDoubleBS = Common.Resources.Images.BElementCategoryImages.CategoryImage_Bearings_Double;
+        private Image m_sketchImage_Bearings_StraightDoubleBS = REX.Bridges.Common.Resources.Images.BElementCategoryImages.CategoryImage_Bearings_Double;
         private Image m_sketchImage_Bearings_StraightSingleBS = BElementCategoryImages.CategoryImage_Bearings_Single;
 
         /// <summary>

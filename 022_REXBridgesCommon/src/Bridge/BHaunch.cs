@@ -654,7 +654,7 @@ namespace REX.Bridges.Common.Bridge
                 // 뭍어나온 객체를 모델 스페이스에 등록시킴
                 if (haunch != null)
                 {
-                    haunch.Color = Common.Utilities.BExCivil3D.AsCivil(BDefaultValue.Extension.Civil3D.Colors.Haunch);
+                    haunch.Color = REX.Bridges.Common.Utilities.BExCivil3D.AsCivil(BDefaultValue.Extension.Civil3D.Colors.Haunch);
                     rex.CivilBridgeEntity.Add(haunch);
                 }
                 return true;

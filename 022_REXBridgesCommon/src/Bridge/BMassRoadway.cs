@@ -62,7 +62,7 @@ namespace REX.Bridges.Common.Bridge
 
 			// The categories are preset before the end offset default is set, so the element
 			// already has its roadway type.
-			Preset(new[]
+			Preset(new BElementCategory[]
 			{
 				BElementCategory.BElement.Type.Roadway,
 				BElementCategory.Roadway.Type.ConstantHeight,

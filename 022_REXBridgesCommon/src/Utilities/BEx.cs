@@ -757,7 +757,7 @@ namespace REX.Bridges.Common.Utilities
 		{
 			if (unitObjectExtensionControl != null && unitObjectExtensionControl.Extension != null)
 			{
-				var method = typeof(RExDFM).GetMethod(
+				var method = typeof(Autodesk.REX.Framework.REXDFM).GetMethod(
 					"GetObject",
 					BindingFlags.NonPublic | BindingFlags.Instance,
 					null,

@@ -298,7 +298,7 @@ namespace REX.Bridges.Common.Extension.Civil3D
 
                         // Codes are tried in the order the preferences list them. The first code
                         // that returns any points decides the section edge.
-                        List<string> codes = section.GetListOfAllCodes();
+                        List<string> codes = section.GetListOfAllCodes().ToList();
 
                         foreach (string s in codes)
                         {

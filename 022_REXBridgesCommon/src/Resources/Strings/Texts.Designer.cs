@@ -32,6 +32,24 @@ namespace REX.Bridges.Common.Resources.Strings {
             }
         }
 
+        public static string MSG_Abutments {
+            get {
+                return ResourceManager.GetString("MSG_Abutments", resourceCulture);
+            }
+        }
+
+        public static string MSG_COPYDATACOLUMN {
+            get {
+                return ResourceManager.GetString("MSG_COPYDATACOLUMN", resourceCulture);
+            }
+        }
+
+        public static string MSG_Piers {
+            get {
+                return ResourceManager.GetString("MSG_Piers", resourceCulture);
+            }
+        }
+
         public static string Revit_Parameter_Material {
             get {
                 return ResourceManager.GetString("Revit_Parameter_Material", resourceCulture);
