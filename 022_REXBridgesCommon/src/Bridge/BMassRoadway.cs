@@ -3,6 +3,7 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using REX.Bridges.Common.Bridge.Civil;
 using REX.Bridges.Common.Bridge.ElementCategory;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 using REX.Bridges.Common.Bridge.Interfaces;
 using REX.Bridges.Common.Bridge.Revit;
 using REX.Bridges.Common.Bridge.StringExtraction;
@@ -61,7 +62,7 @@ namespace REX.Bridges.Common.Bridge
 
 			// The categories are preset before the end offset default is set, so the element
 			// already has its roadway type.
-			Preset(new[]
+			Preset(new BElementCategory[]
 			{
 				BElementCategory.BElement.Type.Roadway,
 				BElementCategory.Roadway.Type.ConstantHeight,
