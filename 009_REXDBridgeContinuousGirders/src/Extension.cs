@@ -18,6 +18,7 @@ using REX.DBridgeContinuousGirders.Resources.Strings;
 using BarrierDescriptor = BrinoZa.Core.BarrierDescriptor;
 using DECK = REX.DBridgeContinuousGirders.Main.BridgePartsViewModel;
 using RoadPart = BrinoZa.Core.RoadPart;
+using FeatureLine = BrinoZa.Core.FeatureLine;
 
 namespace REX.DBridgeContinuousGirders
 {
@@ -648,7 +649,7 @@ namespace REX.DBridgeContinuousGirders
 				if (minimalWayWidth < minimalWayWidthTool)
 				{
 					MessageBox.Show(Texts.CurvedBridge_TooSmallBridge, Texts.CurvedBridge_ValidateErrors_Warning, MessageBoxButton.OK);
-					_main.SetDefaultVaues(roadPart);
+					_main.SetDefaultVaues(roadPart, true);
 				}
 
 				_main.Bridge.SetPartsDefaults();
@@ -933,7 +934,7 @@ namespace REX.DBridgeContinuousGirders
 
 			RemoveWrongSections(sections);
 
-			var leftPoints = sections.Select(s => s.GetPointByName(leftCode ?? leftPointCodes.FirstOrDefault())).ToList();
+			var leftPoints = sections.Select(s => s.GetPointByName(leftCode ?? leftPointCodes.FirstOrDefault(), true)).ToList();
 			// Keeps asking the user for an end code until one resolves to at least one point in
 			// the sections. Cancelling leaves every point null, and RepairInputData then builds
 			// the line purely from the normal offset.

@@ -81,7 +81,7 @@ namespace Autodesk.REX.Framework
             return _Form;
         }
 
-        public REXExtensionMainControl GetControl()
+        public virtual REXExtensionControl GetControl()
         {
             return GetForm().MainControl;
         }

@@ -34,7 +34,7 @@ namespace Autodesk.REX.Framework
         public void AddLayout(REXLayoutItem item)
         {
             _Items.Add(item);
-            REXExtensionMainControl main = _Extension.GetControl();
+            REXExtensionMainControl main = _Extension.GetForm().MainControl;
             main.AddLayoutItem(item);
             if (Current == null && item.Type != REXLayoutItem.LayoutType.Category)
                 Select(item);
@@ -54,7 +54,7 @@ namespace Autodesk.REX.Framework
             if (previous != null)
                 _Extension.OnActivateLayout(previous, false);
             Current = item;
-            _Extension.GetControl().ShowLayoutItem(item);
+            _Extension.GetForm().MainControl.ShowLayoutItem(item);
             _Extension.OnActivateLayout(item, true);
         }
 
@@ -62,7 +62,7 @@ namespace Autodesk.REX.Framework
         public void Update()
         {
             if (Current != null)
-                _Extension.GetControl().ShowLayoutItem(Current);
+                _Extension.GetForm().MainControl.ShowLayoutItem(Current);
         }
     }
 }

@@ -12,7 +12,9 @@ namespace Autodesk.REX.Framework
             Category,
             Control,
             Dialog,
-            View
+            View,
+            Group,
+            System
         }
 
         public LayoutType Type;

@@ -6,6 +6,7 @@ namespace Autodesk.REX.Framework
     {
         public REXRevit(REXExtension extension)
         {
+            _Extension = extension;
             Parameters = new REXRevitParameters(extension);
         }
 

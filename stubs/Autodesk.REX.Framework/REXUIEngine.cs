@@ -16,13 +16,13 @@ namespace Autodesk.REX.Framework
         /// <summary>Hides the named menu command (or separator) of the main window.</summary>
         public void HideCommand(string name)
         {
-            foreach (ToolStripItem item in _Extension.GetControl().Menu.Items.Find(name, true))
+            foreach (ToolStripItem item in _Extension.GetForm().MainControl.Menu.Items.Find(name, true))
                 item.Visible = false;
         }
 
         public CREXToolbox.Toolbox GetToolbox()
         {
-            return _Extension.GetControl().Toolbox;
+            return _Extension.GetForm().MainControl.Toolbox;
         }
     }
 }

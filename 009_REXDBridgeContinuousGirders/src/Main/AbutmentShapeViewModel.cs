@@ -208,76 +208,76 @@ namespace REX.DBridgeContinuousGirders.Main
 			{
 				_parameterGroups.Add(new ParameterGroupViewModel(Texts.CurvedBridge_Abutment_Dimensions, new ParameterViewModel[]
 					{
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_LeftAlignmentOffset, "bl", "m", 0.3, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateBL_BR),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_RightAlignmentOffset, "br", "m", 0.3, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateBL_BR),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_GroundLevelOffset, "hg", "m", 1.5, 0.0, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateHG),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_Height, "h", "m", 5.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: false){ SourceParameter = new ParameterReference{ Type = ReferenceType.Auto, Group = 0, Param = 3 } },
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_Width, "w", "m", 10.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: false, _validationHandle: UpdateW_N){ SourceParameter = new ParameterReference { Type = ReferenceType.Auto, Group = 0, Param = 4 } },
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BackWallThickness, "t", "cm", 40.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallFrontDistance, "tf", "cm", 40.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallBackDistance, "tb", "cm", 70.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateTB),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_SideWallThickness, "st", "cm", 0.0, 0.0, double.PositiveInfinity, false, _updateable: true)
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_LeftAlignmentOffset, "bl", "m", 0.3, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateBL_BR),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_RightAlignmentOffset, "br", "m", 0.3, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateBL_BR),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_GroundLevelOffset, "hg", "m", 1.5, 0.0, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateHG),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_Height, "h", "m", 5.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: false){ SourceParameter = new ParameterReference{ Type = ReferenceType.Auto, Group = 0, Param = 3 } },
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_Width, "w", "m", 10.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: false, updateFunc: UpdateW_N){ SourceParameter = new ParameterReference { Type = ReferenceType.Auto, Group = 0, Param = 4 } },
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BackWallThickness, "t", "cm", 40.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallFrontDistance, "tf", "cm", 40.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallBackDistance, "tb", "cm", 70.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateTB),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_SideWallThickness, "st", "cm", 0.0, 0.0, double.PositiveInfinity, false, enabled: true)
 					}));
 				_parameterGroups.Add(new ParameterGroupViewModel(Texts.CurvedBridge_Abutment_WingWallsDimensions, new ParameterViewModel[]
 					{
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_LeftAngle, "al", "°", 0.0, -_angleMax, _angleMax, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_RightAngle, "ar", "°", 0.0, -_angleMax, _angleMax, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_WingWallThickness, "ws", "m", 0.3, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_WingWallLength, "ts", "m", 3.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_SlantHeight, "hd", "m", 0.6, 0.0, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BottomOffset, "hc", "m", 1.5, 0.0, double.PositiveInfinity, _editable: true, _updateable: true)
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_LeftAngle, "al", "°", 0.0, -_angleMax, _angleMax, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_RightAngle, "ar", "°", 0.0, -_angleMax, _angleMax, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_WingWallThickness, "ws", "m", 0.3, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_WingWallLength, "ts", "m", 3.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_SlantHeight, "hd", "m", 0.6, 0.0, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BottomOffset, "hc", "m", 1.5, 0.0, double.PositiveInfinity, visible: true, enabled: true)
 					}));
 				_parameterGroups.Add(new ParameterGroupViewModel(Texts.CurvedBridge_Abutment_FoundationDimensions, new ParameterViewModel[]
 					{
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationFrontOffset, "fa", "cm", 60.0, 0.0, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationBackOffset, "fb", "cm", 100.0, 0.0, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationSideOffset, "fs", "cm", 60.0, 0.0, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationHeight, "fh", "cm", 80.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true)
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationFrontOffset, "fa", "cm", 60.0, 0.0, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationBackOffset, "fb", "cm", 100.0, 0.0, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationSideOffset, "fs", "cm", 60.0, 0.0, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationHeight, "fh", "cm", 80.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true)
 					}));
 				_parameterGroups.Add(new ParameterGroupViewModel(Texts.CurvedBridge_Abutment_PilesDimensions, new ParameterViewModel[]
 					{
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallHeight, "hb", "cm", 160.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterIntViewModel(this, Texts.CurvedBridge_Abutment_NumberOfPiles, "n", 4, 1, int.MaxValue, _editable: true, _updateable: true, _validationHandle: UpdateW_N),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_ColumnDiameter, "d", "cm", 100.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateD),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_ColumnSpacing, "wn", "cm", 300.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateWN)
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallHeight, "hb", "cm", 160.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterIntViewModel(this, Texts.CurvedBridge_Abutment_NumberOfPiles, "n", 4, 1, int.MaxValue, visible: true, enabled: true, updateFunc: UpdateW_N),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_ColumnDiameter, "d", "cm", 100.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateD),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_ColumnSpacing, "wn", "cm", 300.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateWN)
 					}));
 			}
 			else
 			{
 				_parameterGroups.Add(new ParameterGroupViewModel(Texts.CurvedBridge_Abutment_Dimensions, new ParameterViewModel[]
 					{
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_LeftAlignmentOffset, "bl", "ft", 1.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateBL_BR),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_RightAlignmentOffset, "br", "ft", 1.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateBL_BR),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_GroundLevelOffset, "hg", "ft", 5.0, 0.0, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateHG),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_Height, "h", "ft", 15.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: false){ SourceParameter = new ParameterReference{ Type = ReferenceType.Auto, Group = 0, Param = 3 } },
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_Width, "w", "ft", 30.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: false){ SourceParameter = new ParameterReference { Type = ReferenceType.Auto, Group = 0, Param = 4 } },
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BackWallThickness, "t", "ft", 1.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallFrontDistance, "tf", "ft", 1.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallBackDistance, "tb", "ft", 1.75, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateTB),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_SideWallThickness, "st", "ft", 0.0, 0.0, double.PositiveInfinity, false, _updateable: true)
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_LeftAlignmentOffset, "bl", "ft", 1.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateBL_BR),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_RightAlignmentOffset, "br", "ft", 1.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateBL_BR),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_GroundLevelOffset, "hg", "ft", 5.0, 0.0, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateHG),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_Height, "h", "ft", 15.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: false){ SourceParameter = new ParameterReference{ Type = ReferenceType.Auto, Group = 0, Param = 3 } },
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_Width, "w", "ft", 30.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: false){ SourceParameter = new ParameterReference { Type = ReferenceType.Auto, Group = 0, Param = 4 } },
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BackWallThickness, "t", "ft", 1.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallFrontDistance, "tf", "ft", 1.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallBackDistance, "tb", "ft", 1.75, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateTB),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_SideWallThickness, "st", "ft", 0.0, 0.0, double.PositiveInfinity, false, enabled: true)
 					}));
 				_parameterGroups.Add(new ParameterGroupViewModel(Texts.CurvedBridge_Abutment_WingWallsDimensions, new ParameterViewModel[]
 					{
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_LeftAngle, "al", "°", 0.0, -_angleMax, _angleMax, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_RightAngle, "ar", "°", 0.0, -_angleMax, _angleMax, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_WingWallThickness, "ws", "ft", 0.5, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_WingWallLength, "ts", "ft", 10.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_SlantHeight, "hd", "ft", 2.0, 0.0, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BottomOffset, "hc", "ft", 4.0, 0.0, double.PositiveInfinity, _editable: true, _updateable: true)
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_LeftAngle, "al", "°", 0.0, -_angleMax, _angleMax, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_RightAngle, "ar", "°", 0.0, -_angleMax, _angleMax, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_WingWallThickness, "ws", "ft", 0.5, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_WingWallLength, "ts", "ft", 10.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_SlantHeight, "hd", "ft", 2.0, 0.0, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BottomOffset, "hc", "ft", 4.0, 0.0, double.PositiveInfinity, visible: true, enabled: true)
 					}));
 				_parameterGroups.Add(new ParameterGroupViewModel(Texts.CurvedBridge_Abutment_FoundationDimensions, new ParameterViewModel[]
 					{
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationFrontOffset, "fa", "ft", 2.0, 0.0, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationBackOffset, "fb", "ft", 4.0, 0.0, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationSideOffset, "fs", "ft", 2.0, 0.0, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationHeight, "fh", "ft", 3.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true)
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationFrontOffset, "fa", "ft", 2.0, 0.0, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationBackOffset, "fb", "ft", 4.0, 0.0, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationSideOffset, "fs", "ft", 2.0, 0.0, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_FoundationHeight, "fh", "ft", 3.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true)
 					}));
 				_parameterGroups.Add(new ParameterGroupViewModel(Texts.CurvedBridge_Abutment_PilesDimensions, new ParameterViewModel[]
 					{
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallHeight, "hb", "ft", 5.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true),
-						new ParameterIntViewModel(this, Texts.CurvedBridge_Abutment_NumberOfPiles, "n", 4, 1, int.MaxValue, _editable: true, _updateable: true, _validationHandle: UpdateW_N),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_ColumnDiameter, "d", "ft", 2.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateD),
-						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_ColumnSpacing, "wn", "ft", 8.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, _editable: true, _updateable: true, _validationHandle: UpdateWN)
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_BearingWallHeight, "hb", "ft", 5.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true),
+						new ParameterIntViewModel(this, Texts.CurvedBridge_Abutment_NumberOfPiles, "n", 4, 1, int.MaxValue, visible: true, enabled: true, updateFunc: UpdateW_N),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_ColumnDiameter, "d", "ft", 2.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateD),
+						new ParameterRangedViewModel(this, Texts.CurvedBridge_Abutment_ColumnSpacing, "wn", "ft", 8.0, PropertyValidation.DoubleNonZero, double.PositiveInfinity, visible: true, enabled: true, updateFunc: UpdateWN)
 					}));
 			}
 			// The preview starts with the first combined image and is replaced in OnTypeChange.

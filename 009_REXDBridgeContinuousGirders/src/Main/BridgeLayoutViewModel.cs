@@ -2,6 +2,7 @@ using CommonConverters;
 using BrinoZa.Core;
 using DBridge.Revit;
 using REX.DBridgeContinuousGirders.Resources.Strings;
+using Strings = REX.DBridgeContinuousGirders.Resources.Strings;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -439,7 +439,7 @@ namespace REX.DBridgeContinuousGirders.Main
         /// Sets parameters visibility.
         /// </summary>
         /// <param name="values">Parameter visibility values.</param>
-        public virtual void SetParametersVisibility(bool[] values)
+        public virtual void SetParametersVisibility(params bool[] values)
         {
             if (_parent != null && values.Length > 0)
             {

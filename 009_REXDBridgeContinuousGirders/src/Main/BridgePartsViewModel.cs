@@ -1,10 +1,10 @@
 using CommandHandlers;
 using BrinoZa.Core;
 using DBridge.Revit;
-using REX.DBridge;
+using DBridge;
 using REX.DBridgeContinuousGirders.Main.ViewModel.Parts.Core;
 using REX.DBridgeContinuousGirders.Resources.Strings;
-using REX.RoadDataModel;
+using RoadDataModel;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

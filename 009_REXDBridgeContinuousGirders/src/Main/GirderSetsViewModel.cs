@@ -318,7 +318,7 @@ namespace REX.DBridgeContinuousGirders.Main
             }
             // Starts with the single-span image. SelectImage replaces it once the span's position
             // is known.
-            _imagesList.Add(new ImagesViewModel(parent, _girderSetsImages[0]));
+            _imagesList.Add(new ImagesViewModel(parent, new[] { _girderSetsImages[0] }));
             CopyVisibleDefault=false;
             // Unit conversion must be set before any ValueInner is read or written. Otherwise
             // stored and displayed values would disagree.

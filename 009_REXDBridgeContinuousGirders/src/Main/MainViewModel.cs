@@ -1,6 +1,7 @@
 using CommonConverters;
 using BrinoZa.Core;
 using REX.Common;
+using Autodesk.REX.Framework;
 using REX.DBridgeContinuousGirders.Resources.Strings;
 using System;
 using System.Collections.ObjectModel;
@@ -396,7 +397,7 @@ namespace REX.DBridgeContinuousGirders.Main
             BridgePartsViewModel decksModel = _parts.FirstOrDefault(item => item.MenuName == Texts.Menu_Decks);
             if (decksModel != null)
             {
-                decksModel.UpdateLayoutDependentParameters();
+                decksModel.UpdateLayoutDependentParameters(null);
             }
         }
 

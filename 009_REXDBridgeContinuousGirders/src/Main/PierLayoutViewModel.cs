@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using CommonConverters;
 using BrinoZa.Core;
-using BrinoZa.Core.SubStructureDescriptor;
+using static BrinoZa.Core.SubStructureDescriptor;
 using Strings = REX.DBridgeContinuousGirders.Resources.Strings.Texts;
 
 namespace REX.DBridgeContinuousGirders.Main

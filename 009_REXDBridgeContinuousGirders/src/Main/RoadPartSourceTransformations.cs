@@ -6,6 +6,7 @@ using RoadDataModel.Curves.Horizontal;
 using RoadDataModel.Curves.Vertical;
 using RoadDataModel.Road;
 using GeometryTransformations = RoadDataModel.Common.GeometryTransformations;
+using CrossSection = RoadDataModel.Road.CrossSection;
 
 namespace REX.DBridgeContinuousGirders.Main
 {

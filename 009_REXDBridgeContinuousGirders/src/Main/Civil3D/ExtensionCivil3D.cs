@@ -1,5 +1,6 @@
 using CommonConverters;
 using REX.Common;
+using Autodesk.REX.Framework;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -47,7 +48,7 @@ namespace REX.DBridgeContinuousGirders.Main.Civil3D
 
         internal new Extension ThisMainExtension { get { return (Extension)base.ThisExtension; } }
 
-        internal Main.Data ThisMainData { get { return ThisMainExtension.Data; } }
+        internal Data ThisMainData { get { return ThisMainExtension.Data; } }
 
         public override bool OnInitialize()
         {

@@ -12,13 +12,13 @@ namespace REX.DBridgeContinuousGirders.Main.Controls
         /// <summary>
         /// With no settings given, a fresh SettingsViewModel is used.
         /// </summary>
-        public SettingsWindow() : this(new ViewModel.SettingsViewModel()) { }
-        public SettingsWindow(ViewModel.SettingsViewModel settings)
+        public SettingsWindow() : this(new SettingsViewModel()) { }
+        public SettingsWindow(SettingsViewModel settings)
         {
             InitializeComponent();
             DataContext = settings;
         }
-        private ViewModel.SettingsViewModel Settings { get { try { return DataContext as ViewModel.SettingsViewModel; } catch { return null; } } }
+        private SettingsViewModel Settings { get { try { return DataContext as SettingsViewModel; } catch { return null; } } }
         /// <summary>
         /// The dictionaries are updated only on OK, so Cancel leaves them unchanged.
         /// </summary>

@@ -13,7 +13,7 @@ namespace REX.DBridgeContinuousGirders.Main.Controls
         /// until one is set.
         /// </summary>
         public SingleSelectionWindow() : this(null) { }
-        public SingleSelectionWindow(ViewModel.BaseViewModel viewModel)
+        public SingleSelectionWindow(BaseViewModel viewModel)
         {
             InitializeComponent();
             DataContext = viewModel;

@@ -21,6 +21,7 @@ using System.Linq;
 using System.Windows;
 using Point3D = CorridorModel.Point3D;
 using RoadPart = RoadDataModel.Road.RoadPart;
+using GeometryTransformations = RoadDataModel.Common.GeometryTransformations;
 
 namespace REX.DBridgeContinuousGirders.Main.Revit
 {

@@ -1,6 +1,7 @@
 using BrinoZa.Civil3D;
 using BrinoZa.Core;
 using DBridge.Revit;
+using BridgeGenerator = BrinoZa.Civil3D.BridgeGenerator;
 using Forms = System.Windows.Forms;
 using System;
 using System.Collections.Generic;
