@@ -20,9 +20,14 @@ namespace Autodesk.REX.Framework
             }
         }
 
+        public UIDocument ActiveUIDocument
+        {
+            get { return UIApplication != null ? UIApplication.ActiveUIDocument : null; }
+        }
+
         public Document ActiveDocument
         {
-            get { return UIApplication != null && UIApplication.ActiveUIDocument != null ? UIApplication.ActiveUIDocument.Document : null; }
+            get { return ActiveUIDocument != null ? ActiveUIDocument.Document : null; }
         }
     }
 }

@@ -22,6 +22,8 @@ using System.Windows;
 using Point3D = CorridorModel.Point3D;
 using RoadPart = RoadDataModel.Road.RoadPart;
 using GeometryTransformations = RoadDataModel.Common.GeometryTransformations;
+using CrossSection = RoadDataModel.Road.CrossSection;
+using UnitType = Autodesk.Revit.DB.UnitType;
 
 namespace REX.DBridgeContinuousGirders.Main.Revit
 {

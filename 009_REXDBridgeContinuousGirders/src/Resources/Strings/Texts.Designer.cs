@@ -2639,6 +2639,18 @@ namespace REX.DBridgeContinuousGirders.Resources.Strings {
             }
         }
         
+        public static string CurvedBridge_ProgressHeader {
+            get {
+                return ResourceManager.GetString("CurvedBridge_ProgressHeader", resourceCulture);
+            }
+        }
+        
+        public static string CurvedBridge_ProgressText {
+            get {
+                return ResourceManager.GetString("CurvedBridge_ProgressText", resourceCulture);
+            }
+        }
+        
         public static string CurvedBridge_Roadway {
             get {
                 return ResourceManager.GetString("CurvedBridge_Roadway", resourceCulture);
