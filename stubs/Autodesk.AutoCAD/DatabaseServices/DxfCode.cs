@@ -3,6 +3,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum DxfCode
     {
-        ExtendedDataAsciiString = 1000
+        Text = 1,
+        BinaryChunk = 310,
+        ExtendedDataAsciiString = 1000,
+        ExtendedDataRegAppName = 1001
     }
 }
