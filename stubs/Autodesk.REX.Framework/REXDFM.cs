@@ -18,6 +18,8 @@ namespace Autodesk.REX.Framework
             public IUnitObject UnitObject;
             public DisplayDefinition Definition;
             public double Value;
+            // the text the DFM last wrote for Value; while the control shows it, Value stands unrounded
+            public string Text;
             private UserValidation EventUserValidate;
 
             public UserValidation Validation
@@ -121,13 +123,19 @@ namespace Autodesk.REX.Framework
         {
             UnitObjectEntry entry = Entry(unitObject, true);
             entry.Value = value;
-            SetDataText(unitObject, Format(unitObject, entry, value / Factor(entry.Definition)));
+            entry.Text = Format(unitObject, entry, value / Factor(entry.Definition));
+            SetDataText(unitObject, entry.Text);
         }
 
-        /// <summary>The control's value in base units (the last value set when its text is no number).</summary>
+        /// <summary>
+        /// The control's value in base units: the value last set while the control still shows its text, else
+        /// the text read back (the last value when the text is no number).
+        /// </summary>
         public double GetDataBase(IUnitObject unitObject)
         {
             UnitObjectEntry entry = Entry(unitObject, true);
+            if (entry.Text != null && entry.Text == unitObject.Text)
+                return entry.Value;
             double display = Parse(unitObject, unitObject.Text);
             if (!double.IsNaN(display))
                 entry.Value = display * Factor(entry.Definition);
