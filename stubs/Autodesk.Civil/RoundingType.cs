@@ -1,7 +1,11 @@
-// Stand-in for the CAD host's road API.
+// Stand-in for the CAD host's road API: how a displayed value is rounded.
 namespace Autodesk.Civil
 {
     public enum RoundingType
     {
+        NearestHundredthOrSixtyFourth,
+        RoundDown,
+        RoundUp,
+        Truncate
     }
 }

@@ -1,7 +1,10 @@
-// Stand-in for the CAD host's road API.
+// Stand-in for the CAD host's road API: how a negative value is written.
 namespace Autodesk.Civil
 {
     public enum SignType
     {
+        sbcp_UseNegativeSign,
+        sbcp_UseBracketsForNegative,
+        sbcp_DropNegativeSign
     }
 }
