@@ -5,7 +5,6 @@ namespace Autodesk.Civil
     {
         NearestHundredthOrSixtyFourth,
         RoundDown,
-        RoundUp,
-        Truncate
+        RoundUp
     }
 }

@@ -4,7 +4,6 @@ namespace Autodesk.Civil
     public enum SignType
     {
         sbcp_UseNegativeSign,
-        sbcp_UseBracketsForNegative,
-        sbcp_DropNegativeSign
+        sbcp_UseBracketsForNegative
     }
 }
