@@ -20,11 +20,5 @@ namespace Autodesk.REX.Framework
         {
             Entries.Add(entry);
         }
-
-        /// <summary>The entry added last (null when the list is empty).</summary>
-        public Entry Last
-        {
-            get { return Entries.Count == 0 ? null : Entries[Entries.Count - 1]; }
-        }
     }
 }

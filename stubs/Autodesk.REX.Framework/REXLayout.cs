@@ -25,11 +25,6 @@ namespace Autodesk.REX.Framework
             get { return _Items.Count; }
         }
 
-        public IList<REXLayoutItem> Items
-        {
-            get { return _Items.AsReadOnly(); }
-        }
-
         /// <summary>Adds an item; the first page item becomes the current one. Its controls join the main control.</summary>
         public void AddLayout(REXLayoutItem item)
         {

@@ -15,6 +15,7 @@ namespace Autodesk.REX.Framework
         {
             _Extension = extension;
             SystemBase = new REXSystemBase();
+            ((REXSystemErrors)SystemBase.Errors).ErrorSelected += (s, e) => _Extension.OnErrorSelected(e);
         }
 
         public REXSystemBase SystemBase { get; private set; }

@@ -18,7 +18,7 @@ namespace Autodesk.REX.Framework
             get
             {
                 if (_Dialog == null || _Dialog.IsDisposed)
-                    _Dialog = new REXErrorsDialog(_Engine);
+                    _Dialog = new REXErrorsDialog(_Engine, OnSelected);
                 return _Dialog;
             }
         }

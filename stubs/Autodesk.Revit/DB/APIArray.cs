@@ -9,10 +9,7 @@ namespace Autodesk.Revit.DB
         readonly List<T> _Items = new List<T>();
 
         public void Append(T item) { _Items.Add(item); }
-        public void Insert(T item, int index) { _Items.Insert(index, item); }
         public int Size { get { return _Items.Count; } }
-        public bool IsEmpty { get { return _Items.Count == 0; } }
-        public void Clear() { _Items.Clear(); }
         public T this[int index] { get { return _Items[index]; } set { _Items[index] = value; } }
         public IEnumerator<T> GetEnumerator() { return _Items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return _Items.GetEnumerator(); }

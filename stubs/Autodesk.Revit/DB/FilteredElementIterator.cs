@@ -14,7 +14,6 @@ namespace Autodesk.Revit.DB
         }
 
         public bool MoveNext() { return ++_Index < _Elements.Count; }
-        public void Reset() { _Index = -1; }
         public Element Current { get { return _Index >= 0 && _Index < _Elements.Count ? _Elements[_Index] : null; } }
     }
 }

@@ -14,10 +14,5 @@ namespace Autodesk.Revit.DB
             XYZ x = (System.Math.Abs(n.Z) < 0.9 ? XYZ.BasisZ : XYZ.BasisX).CrossProduct(n).Normalize();
             return new Plane { Origin = origin, Normal = n, XVec = x, YVec = n.CrossProduct(x) };
         }
-
-        public static Plane CreateByThreePoints(XYZ a, XYZ b, XYZ c)
-        {
-            return CreateByNormalAndOrigin((b - a).CrossProduct(c - a), a);
-        }
     }
 }

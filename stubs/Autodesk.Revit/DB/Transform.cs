@@ -58,13 +58,6 @@ namespace Autodesk.Revit.DB
         public XYZ OfVector(XYZ v) { return BasisX * v.X + BasisY * v.Y + BasisZ * v.Z; }
         public XYZ OfPoint(XYZ p) { return Origin + OfVector(p); }
 
-        public Transform Multiply(Transform right)
-        {
-            return new Transform(OfPoint(right.Origin), OfVector(right.BasisX), OfVector(right.BasisY), OfVector(right.BasisZ));
-        }
-
-        public static Transform operator *(Transform a, Transform b) { return a.Multiply(b); }
-
         /// <summary>The inverse of a rigid placement (orthonormal basis).</summary>
         public Transform Inverse
         {

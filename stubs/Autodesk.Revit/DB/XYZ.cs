@@ -26,19 +26,18 @@ namespace Autodesk.Revit.DB
         public XYZ Add(XYZ o) { return new XYZ(X + o.X, Y + o.Y, Z + o.Z); }
         public XYZ Subtract(XYZ o) { return new XYZ(X - o.X, Y - o.Y, Z - o.Z); }
         public XYZ Multiply(double f) { return new XYZ(X * f, Y * f, Z * f); }
-        public XYZ Divide(double f) { return new XYZ(X / f, Y / f, Z / f); }
         public XYZ Negate() { return new XYZ(-X, -Y, -Z); }
         public double DotProduct(XYZ o) { return X * o.X + Y * o.Y + Z * o.Z; }
         public XYZ CrossProduct(XYZ o) { return new XYZ(Y * o.Z - Z * o.Y, Z * o.X - X * o.Z, X * o.Y - Y * o.X); }
         public double DistanceTo(XYZ o) { return Subtract(o).GetLength(); }
-        public bool IsAlmostEqualTo(XYZ o) { return DistanceTo(o) < 1e-9; }
+        public bool IsAlmostEqualTo(XYZ o) { return IsAlmostEqualTo(o, 1e-9); }
+        public bool IsAlmostEqualTo(XYZ o, double tolerance) { return DistanceTo(o) <= tolerance; }
 
         public static XYZ operator +(XYZ a, XYZ b) { return a.Add(b); }
         public static XYZ operator -(XYZ a, XYZ b) { return a.Subtract(b); }
         public static XYZ operator -(XYZ a) { return a.Negate(); }
         public static XYZ operator *(XYZ a, double f) { return a.Multiply(f); }
         public static XYZ operator *(double f, XYZ a) { return a.Multiply(f); }
-        public static XYZ operator /(XYZ a, double f) { return a.Divide(f); }
 
         public override string ToString() { return "(" + X + ", " + Y + ", " + Z + ")"; }
     }

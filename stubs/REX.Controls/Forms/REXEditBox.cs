@@ -151,11 +151,6 @@ namespace REX.Controls.Forms
             _UserValidation = userValidation;
         }
 
-        public UserValidation GetUserValidation()
-        {
-            return _UserValidation;
-        }
-
         internal static int Decimals(double step)
         {
             int d = 0;
