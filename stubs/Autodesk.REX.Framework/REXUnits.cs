@@ -9,11 +9,11 @@ namespace Autodesk.REX.Framework
 {
     public partial class REXUnits
     {
-        public const string CategoryLength = "Length";
-        public const string CategoryAngle = "Angle";
-        public const string CategoryPercent = "Percent";
-        public const string CategoryNone = "None";
-        public const string CategoryText = "Text";
+        internal const string CategoryLength = "Length";
+        internal const string CategoryAngle = "Angle";
+        internal const string CategoryPercent = "Percent";
+        internal const string CategoryNone = "None";
+        internal const string CategoryText = "Text";
 
         // factor of a unit to the base unit of its kind
         static readonly Dictionary<string, double> Factors = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase)
@@ -25,7 +25,7 @@ namespace Autodesk.REX.Framework
         };
 
         /// <summary>A category's display settings: unit, rounding step and unit system.</summary>
-        public class Category
+        internal class Category
         {
             public string Unit;
             public double Precision;
@@ -50,7 +50,7 @@ namespace Autodesk.REX.Framework
         public REXUnitsBase UnitsBase { get; private set; }
 
         /// <summary>The display settings of a category (created when first asked for).</summary>
-        public Category GetCategory(string category)
+        internal Category GetCategory(string category)
         {
             Category c;
             if (!_Categories.TryGetValue(category ?? CategoryNone, out c))
@@ -91,7 +91,7 @@ namespace Autodesk.REX.Framework
         }
 
         /// <summary>Factor of a unit to its base unit; an unknown unit throws.</summary>
-        public static double Factor(string unit)
+        internal static double Factor(string unit)
         {
             double f;
             if (!Factors.TryGetValue((unit ?? "").Trim(), out f))
@@ -105,7 +105,7 @@ namespace Autodesk.REX.Framework
         }
 
         /// <summary>The unit a host product works in for a category.</summary>
-        public string InterfaceUnit(string category, REXInterfaceType product)
+        internal string InterfaceUnit(string category, REXInterfaceType product)
         {
             if (category == CategoryLength)
                 return product == REXInterfaceType.Revit ? "ft" : "m";
@@ -114,7 +114,7 @@ namespace Autodesk.REX.Framework
             return "";
         }
 
-        public string DisplayUnit(string category)
+        internal string DisplayUnit(string category)
         {
             return GetCategory(category).Unit;
         }
