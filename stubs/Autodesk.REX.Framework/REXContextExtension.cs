@@ -7,6 +7,6 @@ namespace Autodesk.REX.Framework
     public partial class REXContextExtension
     {
         public string Name = "";
-        public Dictionary<string, REXReference> References = new Dictionary<string, REXReference>();
+        public Dictionary<string, object> References = new Dictionary<string, object>();
     }
 }

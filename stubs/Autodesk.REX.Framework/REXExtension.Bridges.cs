@@ -102,6 +102,7 @@ namespace Autodesk.REX.Framework
         }
 
         public virtual void OnActivateLayout(REXLayoutItem LItem, bool Activate) { }
+        public virtual bool OnCanActivateLayout(REXLayoutItem LItem) { return true; }
         public virtual void OnErrorSelected(REXErrorsEventArgs e) { }
         public virtual void OnPreferencesChanged() { }
         public virtual string OnGetText(string Name) { return Name; }

@@ -39,7 +39,7 @@ namespace Autodesk.REX.Framework
         public void ToolboxSelectLayout(string name)
         {
             REXLayoutItem item = _Items.FirstOrDefault(i => i.Name == name);
-            if (item != null && item != Current)
+            if (item != null && item != Current && _Extension.OnCanActivateLayout(item))
                 Select(item);
         }
 

@@ -12,6 +12,11 @@ namespace Autodesk.AutoCAD.Geometry
             return m.Apply(new Point3d(X, Y, Z)) - m.Apply(new Point3d(0, 0, 0));
         }
 
+        public static Vector3d operator /(Vector3d v, double d)
+        {
+            return new Vector3d(v.X / d, v.Y / d, v.Z / d);
+        }
+
         public Vector3d CrossProduct(Vector3d v)
         {
             return new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);

@@ -10,6 +10,8 @@ namespace Autodesk.Revit.DB
 
         public ElementId GetTypeId() { return TypeId; }
 
+        public virtual Location Location { get { return null; } }
+
         /// <summary>The id that stays the element's across sessions: its document's title and its id.</summary>
         public string UniqueId { get { return (Document == null ? "" : Document.Title) + "-" + Id; } }
 

@@ -47,6 +47,12 @@ namespace REX.Controls.Forms
             return _EditBox.ValidateControl(text);
         }
 
+        /// <summary>Whether the text is a valid value (nothing is remembered).</summary>
+        public virtual bool ValidateValue(string text)
+        {
+            return _EditBox.ValidateValue(text);
+        }
+
         /// <summary>Checks the current text again.</summary>
         public virtual void RefreshValidationStatus()
         {

@@ -106,13 +106,14 @@ namespace REX.Controls.Forms
         /// <summary>Whether the text holds a number in range that the user validation accepts; a valid text is remembered.</summary>
         public virtual bool ValidateControl(string text)
         {
-            bool valid = IsValid(text);
+            bool valid = ValidateValue(text);
             if (valid && RememberCorrect)
                 CorrectValue = text;
             return valid;
         }
 
-        protected virtual bool IsValid(string text)
+        /// <summary>Whether the text is a valid value (nothing is remembered).</summary>
+        public virtual bool ValidateValue(string text)
         {
             if (DataType == EControlType.Text)
                 return text != null && (string.IsNullOrEmpty(InvalidCharacters) || text.IndexOfAny(InvalidCharacters.ToCharArray()) < 0);
