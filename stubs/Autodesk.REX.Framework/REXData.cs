@@ -14,6 +14,16 @@ namespace Autodesk.REX.Framework
 
         public REXExtension ThisExtension { get; private set; }
 
+        public REXContext ThisContext
+        {
+            get { return ThisExtension.Context; }
+        }
+
+        public REXApplication ThisApplication
+        {
+            get { return ThisExtension.ThisApplication; }
+        }
+
         protected virtual bool OnLoad(ref Stream dataStream, ref IFormatter dataFormater)
         {
             return true;

@@ -15,5 +15,15 @@ namespace Autodesk.REX.Framework
         }
 
         public REXExtension ThisExtension { get; set; }
+
+        public REXContext ThisContext
+        {
+            get { return ThisExtension == null ? null : ThisExtension.Context; }
+        }
+
+        public REXApplication ThisApplication
+        {
+            get { return ThisExtension == null ? null : ThisExtension.ThisApplication; }
+        }
     }
 }

@@ -28,7 +28,7 @@ namespace Autodesk.Revit.DB
             return new FamilyType(name);
         }
 
-        public FamilyType CurrentType { get { return _Current == null ? null : new FamilyType(_Current); } }
+        public IEnumerable<FamilyType> Types { get { return TypeNames.Select(n => new FamilyType(n)).ToList(); } }
 
         public FamilyParameter AddParameter(string name, BuiltInParameterGroup group, ParameterType type, bool isInstance)
         {
@@ -63,14 +63,6 @@ namespace Autodesk.Revit.DB
             values[parameter] = value;
             foreach (Parameter associated in parameter.AssociatedParameters)
                 associated.SetText(System.Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
-        }
-
-        /// <summary>The parameter's value in the current type (null when unset).</summary>
-        public object GetValue(FamilyParameter parameter)
-        {
-            Dictionary<FamilyParameter, object> values;
-            object value;
-            return _Current != null && _Values.TryGetValue(_Current, out values) && values.TryGetValue(parameter, out value) ? value : null;
         }
 
         /// <summary>Drives an element's parameter by the family parameter.</summary>

@@ -18,6 +18,12 @@ namespace REX.Controls.Forms
         /// <summary>Whether only the values of the list are valid.</summary>
         public bool ListValidation { get; set; }
 
+        public bool RememberCorrect
+        {
+            get { return _EditBox.RememberCorrect; }
+            set { _EditBox.RememberCorrect = value; }
+        }
+
         public string CorrectValue
         {
             get { return _EditBox.CorrectValue; }
