@@ -20,8 +20,13 @@ namespace Autodesk.REX.Framework
             };
             Split.Panel1.Controls.Add(Toolbox);
             Menu = new MenuStrip { Name = REXUI.NameMenu };
-            foreach (string name in new[] { "MenuItemFile", "MenuItemPrint", "MenuItemCalculations", "toolStripSeparator7" })
-                Menu.Items.Add(new ToolStripMenuItem(name) { Name = name });
+            ToolStripMenuItem file = new ToolStripMenuItem("File") { Name = "MenuItemFile" };
+            file.DropDownItems.Add(new ToolStripMenuItem("Open", null, (s, e) => ThisExtension.System.OpenFromMenu()) { Name = "MenuItemOpen" });
+            file.DropDownItems.Add(new ToolStripMenuItem("Save", null, (s, e) => ThisExtension.System.SaveFromMenu()) { Name = "MenuItemSave" });
+            file.DropDownItems.Add(new ToolStripSeparator { Name = "toolStripSeparator7" });
+            file.DropDownItems.Add(new ToolStripMenuItem("Print") { Name = "MenuItemPrint" });
+            Menu.Items.Add(file);
+            Menu.Items.Add(new ToolStripMenuItem("Calculations") { Name = "MenuItemCalculations" });
             Controls.Add(Split);
             Controls.Add(Menu);
         }

@@ -35,6 +35,20 @@ namespace Autodesk.REX.Framework
             _Extension.GetForm().Text = string.IsNullOrEmpty(FilePath) ? name : name + " - " + Path.GetFileName(FilePath);
         }
 
+        /// <summary>The menu's Open: asks the extension (OnDataLoad), loads a file the user picks, tells the result (OnDataLoaded).</summary>
+        internal void OpenFromMenu()
+        {
+            if (_Extension.OnDataLoad())
+                _Extension.OnDataLoaded(LoadFromFile(true));
+        }
+
+        /// <summary>The menu's Save: asks the extension (OnDataSave), saves, tells the result (OnDataSaved).</summary>
+        internal void SaveFromMenu()
+        {
+            if (_Extension.OnDataSave())
+                _Extension.OnDataSaved(SaveToFile(false));
+        }
+
         /// <summary>Saves to the last file, or to a file the user picks when there is none (or when asked to pick).</summary>
         public bool SaveToFile(bool showDialog)
         {
@@ -55,7 +69,7 @@ namespace Autodesk.REX.Framework
         public bool SaveToFile(string path)
         {
             REXData data = _Extension.GetData();
-            if (data == null || !_Extension.OnDataSave())
+            if (data == null)
                 return false;
             bool result;
             Stream stream = File.Create(path);
@@ -70,7 +84,6 @@ namespace Autodesk.REX.Framework
             }
             if (result)
                 FilePath = path;
-            _Extension.OnDataSaved(result);
             return result;
         }
 
@@ -93,7 +106,7 @@ namespace Autodesk.REX.Framework
         public bool LoadFromFile(string path)
         {
             REXData data = _Extension.GetData();
-            if (data == null || !File.Exists(path) || !_Extension.OnDataLoad())
+            if (data == null || !File.Exists(path))
                 return false;
             bool result;
             Stream stream = File.OpenRead(path);
@@ -108,7 +121,6 @@ namespace Autodesk.REX.Framework
             }
             if (result)
                 FilePath = path;
-            _Extension.OnDataLoaded(result);
             return result;
         }
     }
