@@ -2,7 +2,6 @@ namespace Autodesk.Common
 {
   using System;
   using System.Runtime.InteropServices;
-  using AResourcesControl = Autodesk.Common.AResourcesControl;
 
   /// <summary>
   /// Process-wide cache of one resource manager, built lazily on the first Get call and reused

@@ -1,0 +1,7 @@
+// Stand-in for the extension framework (Autodesk.REX.Framework).
+namespace Autodesk.REX.Framework
+{
+    public enum REXExtensionNameContext
+    {
+    }
+}
