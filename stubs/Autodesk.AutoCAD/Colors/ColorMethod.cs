@@ -1,14 +1,12 @@
-// Stand-in for the CAD host's .NET API. (Colors): how a colour is given.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.Colors): how a colour is given.
 namespace Autodesk.AutoCAD.Colors
 {
     public enum ColorMethod
     {
-        ByLayer = 192,
-        ByBlock = 193,
-        ByColor = 194,
-        ByAci = 195,
-        ByPen = 196,
-        Foreground = 197,
-        None = 200,
+        ByLayer,
+        ByBlock,
+        ByColor,
+        ByAci,
+        None
     }
 }

@@ -1,30 +1,30 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): a block table record.
+// Stand-in for the CAD host's .NET API (DatabaseServices): a block table record; model space, the only
+// one here, holds the database's entities.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    /// <summary>A block (model space is one): the ids of the entities appended to it.</summary>
     public partial class BlockTableRecord : DBObject, IEnumerable<ObjectId>
     {
         public const string ModelSpace = "*Model_Space";
 
-        private readonly List<ObjectId> _entities = new List<ObjectId>();
-
         public ObjectId AppendEntity(Entity entity)
         {
-            var id = Database.AddDBObject(entity);
-            _entities.Add(id);
-            return id;
+            entity.Database = Database;
+            Database.Entities.Add(entity);
+            return entity.ObjectId;
         }
 
-        internal void Remove(ObjectId id)
+        internal void Remove(DBObject entity)
         {
-            _entities.Remove(id);
+            Database.Entities.Remove(entity);
         }
 
         public IEnumerator<ObjectId> GetEnumerator()
         {
-            return _entities.GetEnumerator();
+            return Database.Entities.Select(item => item.ObjectId).ToList().GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()

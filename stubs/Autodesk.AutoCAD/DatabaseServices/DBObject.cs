@@ -1,17 +1,22 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): base of every database object.
+// Stand-in for the CAD host's .NET API (DatabaseServices): an object's handle and id.
 using System;
+
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    /// <summary>An object stored in a database, with the handle the database gave it.</summary>
     public partial class DBObject : IDisposable
     {
-        public long Handle { get; internal set; }
+        private static long _lastHandle;
+        private long _handle;
 
-        public Database Database { get; internal set; }
+        /// <summary>Given the first time it is asked for, in the order objects are asked.</summary>
+        public long Handle
+        {
+            get { return _handle != 0 ? _handle : (_handle = ++_lastHandle); }
+        }
 
         public ObjectId ObjectId
         {
-            get { return Database != null ? new ObjectId(this) : ObjectId.Null; }
+            get { return new ObjectId(this); }
         }
 
         public bool IsDisposed { get; private set; }

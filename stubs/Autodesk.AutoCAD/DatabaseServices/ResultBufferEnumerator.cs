@@ -1,36 +1,31 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): walks a LISP argument list.
-using System.Collections;
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): walks a result buffer's values.
 using System.Collections.Generic;
+
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public partial class ResultBufferEnumerator : IEnumerator
+    public partial class ResultBufferEnumerator
     {
-        private readonly List<TypedValue> _values;
-        private int _index = -1;
+        private readonly List<TypedValue> values;
+        private int index = -1;
 
-        public ResultBufferEnumerator(List<TypedValue> values)
+        internal ResultBufferEnumerator(List<TypedValue> values)
         {
-            _values = values;
+            this.values = values;
         }
 
         public TypedValue Current
         {
-            get { return _values[_index]; }
-        }
-
-        object IEnumerator.Current
-        {
-            get { return Current; }
+            get { return values[index]; }
         }
 
         public bool MoveNext()
         {
-            return ++_index < _values.Count;
+            return ++index < values.Count;
         }
 
         public void Reset()
         {
-            _index = -1;
+            index = -1;
         }
     }
 }

@@ -33,7 +33,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             if (add)
             {
-                _database.AddDBObject(obj);
+                if (obj.Database == null)
+                    _database.AddDBObject(obj);
                 _added.Add(obj);
             }
         }
@@ -49,9 +50,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             {
                 foreach (var obj in _added)
                 {
-                    foreach (var record in _database.Objects.OfType<BlockTableRecord>())
-                        record.Remove(obj.ObjectId);
-                    _database.Remove(obj);
+                    _database.Entities.Remove(obj);
                 }
                 _ended = true;
             }

@@ -1,4 +1,5 @@
-// Stand-in for the CAD host's .NET API. (Runtime): the interface a plug-in assembly implements; the host calls Initialize after loading it and Terminate at exit.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.Runtime): a plug-in the host initializes when it
+// loads it and terminates when it ends.
 namespace Autodesk.AutoCAD.Runtime
 {
     public partial interface IExtensionApplication

@@ -14,9 +14,11 @@ using Autodesk.Civil.Settings;
 namespace Autodesk.Civil.ApplicationServices
 {
     /// <summary>
-    /// Reads the road objects of a drawing file: the first "Civil" element anywhere in it.
+    /// Reads the road objects of a drawing: the content of its CivilDrawingData named object,
+    /// stored in the drawing file as
     ///
-    ///   &lt;Civil units="Meters" coordinateSystem="code" angleUnit="Degree" distanceUnit="Meter" ...&gt;
+    ///   &lt;Object Name="Civil" Type="Autodesk.Civil.ApplicationServices.CivilDrawingData"
+    ///      project="" units="Meters" coordinateSystem="code" angleUnit="Degree" distanceUnit="Meter" ...&gt;
     ///     &lt;CoordinateSystem code="" description="" datum=""/&gt;
     ///     &lt;ShapeStyle name="" color=""/&gt;  &lt;LinkStyle .../&gt;  &lt;FeatureLineStyle .../&gt;
     ///     &lt;CodeSetStyle name=""&gt;&lt;Item type="Shape|Link" style="" render=""/&gt;&lt;/CodeSetStyle&gt;
@@ -31,12 +33,12 @@ namespace Autodesk.Civil.ApplicationServices
     ///     &lt;Corridor name="" description="" codeSetStyle="" featureLineStyle=""&gt;
     ///       &lt;Baseline name="" alignment="" profile=""&gt;&lt;Region name="" assembly="" start="" end="" frequency=""/&gt;&lt;/Baseline&gt;
     ///     &lt;/Corridor&gt;
-    ///   &lt;/Civil&gt;
+    ///   &lt;/Object&gt;
     ///
-    /// Colours are "r,g,b", an index 1-255, or "ByLayer". A drawing without the element (or without
-    /// a file) has no road objects.
+    /// Colours are "r,g,b", an index 1-255, or "ByLayer". A drawing without the object has no road
+    /// objects. The project attribute is the drawing's project name.
     /// </summary>
-    public static class CivilDrawingReader
+    public static partial class CivilDrawingReader
     {
         public static void Read(Database database, CivilDocument document)
         {

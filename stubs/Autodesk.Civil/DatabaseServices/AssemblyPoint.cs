@@ -2,7 +2,7 @@
 namespace Autodesk.Civil.DatabaseServices
 {
     /// <summary>A point of a subassembly: codes and its offset and elevation against the profile grade.</summary>
-    internal class AssemblyPoint
+    internal partial class AssemblyPoint
     {
         public string[] Codes;
         public double Offset;

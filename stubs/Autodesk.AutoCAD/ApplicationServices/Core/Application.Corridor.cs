@@ -1,13 +1,12 @@
-// Stand-in for the CAD host's .NET API. (ApplicationServices.Core): the host application's documents.
+// Stand-in for the CAD host's .NET API (ApplicationServices.Core): the host application's documents,
+// the same collection as ApplicationServices.Application's.
 namespace Autodesk.AutoCAD.ApplicationServices.Core
 {
     public partial class Application
     {
-        private static readonly DocumentCollection _documentManager = new DocumentCollection();
-
         public static DocumentCollection DocumentManager
         {
-            get { return _documentManager; }
+            get { return Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager; }
         }
     }
 }

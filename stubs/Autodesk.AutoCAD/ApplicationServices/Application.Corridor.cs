@@ -1,0 +1,14 @@
+// Stand-in for the CAD host's .NET API (ApplicationServices): the host's version.
+using System;
+
+namespace Autodesk.AutoCAD.ApplicationServices
+{
+    public static partial class Application
+    {
+        /// <summary>Version of the host program.</summary>
+        public static Version Version
+        {
+            get { return new Version(24, 0); }
+        }
+    }
+}
