@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -42,11 +41,11 @@ namespace Autodesk.Civil.ApplicationServices
     {
         public static void Read(Database database, CivilDocument document)
         {
-            if (string.IsNullOrEmpty(database.Filename) || !File.Exists(database.Filename))
+            var data = database.NamedObjects.Values.OfType<CivilDrawingData>().FirstOrDefault();
+            if (data == null)
                 return;
-            var civil = XDocument.Load(database.Filename).Descendants("Civil").FirstOrDefault();
-            if (civil == null)
-                return;
+            var civil = data.Element;
+            database.ProjectName = (string)civil.Attribute("project") ?? string.Empty;
 
             var settings = document.Settings.DrawingSettings;
             settings.UnitZoneSettings.DrawingUnits = Enum<DrawingUnitType>(civil, "units", DrawingUnitType.Meters);
