@@ -603,14 +603,14 @@ namespace REX.AREXC3DStart
 
             if (strRes.Status == PromptStatus.OK)
             {
-                // The match is exact and case-sensitive. "Manager" loads AREXC3DMngr.dll from this
-                // assembly's folder and calls REX.AREXC3DMngr.Manager.Run. Any other input is
-                // treated as an extension name.
-                if (strRes.StringResult == "Manager")
+                // The match is exact and case-sensitive. "Manager", "Modifier" and "Remover" load
+                // AREXC3DMngr.dll from this assembly's folder and call REX.AREXC3DMngr.<name>.Run.
+                // Any other input is treated as an extension name.
+                if (strRes.StringResult == "Manager" || strRes.StringResult == "Modifier" || strRes.StringResult == "Remover")
                 {
                     string ManagerFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                     ManagerFolder = Path.Combine(ManagerFolder, OnGetAssemblyName() + ".dll");
-                    RunClass(ManagerFolder, "REX." + OnGetAssemblyName() + ".Manager", "Run");
+                    RunClass(ManagerFolder, "REX." + OnGetAssemblyName() + "." + strRes.StringResult, "Run");
                 }
                 else
                 {

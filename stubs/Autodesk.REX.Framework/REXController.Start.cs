@@ -8,10 +8,11 @@ namespace Autodesk.REX.Framework
             context.Product.ProductVersion = version;
         }
 
-        /// <summary>Name of the product folder: the host type and the version, e.g. "Civil3D 2017".</summary>
+        /// <summary>Name of the product folder: the host and the version, e.g. "CadHost 2017".</summary>
         public static string GetProductName(ref REXContext context)
         {
-            return (context.Product.Type + " " + context.Product.VersionName).Trim();
+            string host = context.Product.Type == REXInterfaceType.Civil3D ? "CadHost" : context.Product.Type == REXInterfaceType.Revit ? "BimHost" : context.Product.Type.ToString();
+            return (host + " " + context.Product.VersionName).Trim();
         }
     }
 }

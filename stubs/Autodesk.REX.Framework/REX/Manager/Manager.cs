@@ -15,7 +15,7 @@ namespace REX.Manager
                 return REXResultType.Failure;
             REXEnvironment env = new REXEnvironment(context.Control.EngineVersion);
             env.LoadSettings();
-            Console.WriteLine("Extension manager (" + context.Product.Type + " " + context.Product.VersionName + ", " + context.Control.Mode + ", " + context.Control.UnitsSystem + "): " + env.Settings.Modules.Count + " module(s) installed");
+            Console.WriteLine("Extension manager (version " + context.Product.VersionName + ", mode " + context.Control.Mode + "): " + env.Settings.Modules.Count + " module(s) installed");
             foreach (REXModule module in env.Settings.Modules)
             {
                 Console.WriteLine("  " + module.Name + " - " + module.Text);
