@@ -202,13 +202,11 @@ namespace CadHost
 
         private static TypedValue LispValue(string token)
         {
-            short shortValue;
             int intValue;
             double doubleValue;
             if (token.StartsWith("\""))
                 return new TypedValue((int)LispDataType.Text, token.Trim('"').Replace("\\\\", "\u0001").Replace("\\\"", "\"").Replace("\u0001", "\\"));
-            if (short.TryParse(token, out shortValue))
-                return new TypedValue((int)LispDataType.Int16, shortValue);
+            // Integers come as 32-bit values: some plug-ins read only Int32 (GenerateSections, PickColor).
             if (int.TryParse(token, out intValue))
                 return new TypedValue((int)LispDataType.Int32, intValue);
             if (double.TryParse(token, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out doubleValue))

@@ -20,11 +20,11 @@ namespace Tests.Start
 
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "cadhost-" + Guid.NewGuid().ToString("N"));
 
-        public CadHostSession(string mainMenuXml)
+        public CadHostSession(string mainMenuXml, string drawingXml = "<Drawing><Entities /><NamedObjects /></Drawing>")
         {
             Directory.CreateDirectory(Folder);
             File.WriteAllText(MenuFile, mainMenuXml);
-            File.WriteAllText(Path.Combine(Folder, "Drawing.xml"), "<Drawing><Entities /><NamedObjects /></Drawing>");
+            File.WriteAllText(Path.Combine(Folder, "Drawing.xml"), drawingXml);
             ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.Combine(BinFolder, "CadHost.exe") + "\" -menu \"" + MenuFile + "\" \"" + Path.Combine(Folder, "Drawing.xml") + "\"")
             {
                 UseShellExecute = false,

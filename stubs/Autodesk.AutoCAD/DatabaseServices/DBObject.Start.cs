@@ -3,6 +3,7 @@
 // as attributes; a class with more data writes and reads it by overriding WriteTo/ReadFrom.
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
 
@@ -46,7 +47,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             XElement element = new XElement(name);
             WriteTo(element);
-            element.AddFirst(new XAttribute("Type", GetType().FullName));
+            element.ReplaceAttributes(new XAttribute("Type", GetType().FullName), element.Attributes().ToList());
             return element;
         }
 

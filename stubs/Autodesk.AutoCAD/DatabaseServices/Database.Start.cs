@@ -32,7 +32,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 new XElement("NamedObjects", NamedObjects.Select(n =>
                 {
                     XElement element = n.Value.ToXml("Object");
-                    element.AddFirst(new XAttribute("Name", n.Key));
+                    element.ReplaceAttributes(new XAttribute("Name", n.Key), element.Attributes().ToList());
                     return element;
                 }))).Save(fileName);
         }

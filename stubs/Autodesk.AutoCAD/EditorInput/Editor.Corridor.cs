@@ -16,9 +16,11 @@ namespace Autodesk.AutoCAD.EditorInput
             get { return _impliedSelection; }
         }
 
+        /// <summary>The stand-in tells the new selection on the command line.</summary>
         public void SetImpliedSelection(ObjectId[] selectedObjects)
         {
             _impliedSelection = selectedObjects ?? new ObjectId[0];
+            Autodesk.AutoCAD.ApplicationServices.HostCommandLine.Out.WriteLine("Selected objects: " + _impliedSelection.Length);
         }
 
         /// <summary>A point typed as "x,y[,z]"; a cancel or an unreadable answer cancels.</summary>

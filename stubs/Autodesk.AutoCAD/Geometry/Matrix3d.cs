@@ -1,5 +1,7 @@
 // Stand-in for the CAD host's .NET API. (Geometry): a 3D transformation matrix.
 using System;
+using System.Globalization;
+using System.Linq;
 namespace Autodesk.AutoCAD.Geometry
 {
     /// <summary>
@@ -9,7 +11,7 @@ namespace Autodesk.AutoCAD.Geometry
     {
         private double[] _m;
 
-        private Matrix3d(double[] m)
+        internal Matrix3d(double[] m)
         {
             _m = m;
         }
@@ -92,7 +94,7 @@ namespace Autodesk.AutoCAD.Geometry
 
         public override string ToString()
         {
-            return string.Join(",", M);
+            return string.Join(",", M.Select(item => item.ToString("R", CultureInfo.InvariantCulture)));
         }
     }
 }
