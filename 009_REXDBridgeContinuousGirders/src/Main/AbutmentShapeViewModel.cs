@@ -282,7 +282,7 @@ namespace REX.DBridgeContinuousGirders.Main
 			}
 			// The preview starts with the first combined image and is replaced in OnTypeChange.
 			_imagesList.Add(new ImagesViewModel(parent, new[] { _abutmentImages.First() }));
-			SetUnits(UnitType.Distance, _lengthUnit);
+			SetUnits(UnitType.Length, _lengthUnit);
 
 			// Event handlers do nothing until this flag is set, so building the parameters does
 			// not trigger updates.
@@ -478,7 +478,7 @@ namespace REX.DBridgeContinuousGirders.Main
 			return new PillarDescriptor()
 				{
 					SectionPosition = position,
-					SectionType = PillarSectionType.Round,
+					SectionType = PillarSectionType.Circular,
 					LeftWidth = D.ValueInner * 0.5,
 					RightWidth = D.ValueInner * 0.5,
 					Thickness = D.ValueInner,

@@ -14,6 +14,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             entity.Database = Database;
             Database.Entities.Add(entity);
+            entity.Handle.ToString();
             return entity.ObjectId;
         }
 

@@ -8,10 +8,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private static long _lastHandle;
         private long _handle;
 
-        /// <summary>Given the first time it is asked for, in the order objects are asked.</summary>
+        /// <summary>
+        /// Given when the object enters a database (one after the other in each database), or
+        /// the first time it is asked for.
+        /// </summary>
         public long Handle
         {
-            get { return _handle != 0 ? _handle : (_handle = ++_lastHandle); }
+            get { return _handle != 0 ? _handle : (_handle = Database != null ? Database.NextHandle() : ++_lastHandle); }
         }
 
         public ObjectId ObjectId

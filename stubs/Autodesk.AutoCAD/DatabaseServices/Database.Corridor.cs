@@ -3,6 +3,7 @@
 // it (not written to the drawing file) and transactions.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.DatabaseServices
@@ -10,6 +11,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public partial class Database : IDisposable
     {
         private readonly List<DBObject> _objects = new List<DBObject>();
+        private long _lastHandle;
         private TransactionManager _transactionManager;
         private BlockTable _blockTable;
 
@@ -37,6 +39,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
             get { return _transactionManager ?? (_transactionManager = new TransactionManager(this)); }
         }
 
+        /// <summary>All objects of the database: named objects, entities and the objects kept in it.</summary>
+        public IEnumerable<DBObject> Objects
+        {
+            get { return NamedObjects.Values.Concat(Entities).Concat(_objects); }
+        }
+
+        internal long NextHandle()
+        {
+            return ++_lastHandle;
+        }
+
         /// <summary>Keeps an object in this database (kept out of the drawing file) and returns its id.</summary>
         public ObjectId AddDBObject(DBObject dbObject)
         {
@@ -44,6 +57,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             {
                 dbObject.Database = this;
                 _objects.Add(dbObject);
+                dbObject.Handle.ToString();
             }
             return dbObject.ObjectId;
         }
