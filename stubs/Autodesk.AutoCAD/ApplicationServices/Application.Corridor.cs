@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API (ApplicationServices): the host's version.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.ApplicationServices): the host's version.
 using System;
 
 namespace Autodesk.AutoCAD.ApplicationServices

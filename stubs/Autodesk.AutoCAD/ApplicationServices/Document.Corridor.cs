@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API (ApplicationServices): a drawing document's window and state.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.ApplicationServices): a drawing document's window and state.
 using System;
 using Autodesk.AutoCAD.Windows;
 

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API (Colors): how a colour is given, as flags.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.Colors): how a colour is given, as flags.
 namespace Autodesk.AutoCAD.Colors
 {
     public sealed partial class Color

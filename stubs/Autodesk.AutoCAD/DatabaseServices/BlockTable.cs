@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): the block table.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): the block table.
 using System;
 using System.Collections.Generic;
 namespace Autodesk.AutoCAD.DatabaseServices

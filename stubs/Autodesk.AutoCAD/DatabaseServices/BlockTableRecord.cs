@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API (DatabaseServices): a block table record; model space, the only
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a block table record; model space, the only
 // one here, holds the database's entities.
 using System.Collections;
 using System.Collections.Generic;

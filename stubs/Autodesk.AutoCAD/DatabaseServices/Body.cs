@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): reading bodies from a SAT file; no modeller, each body becomes a Solid3d that keeps its text.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): reading bodies from a SAT file; no modeller, each body becomes a Solid3d that keeps its text.
 using System;
 using System.IO;
 using System.Linq;

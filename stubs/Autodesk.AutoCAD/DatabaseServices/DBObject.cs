@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API (DatabaseServices): an object's handle and id.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): an object's handle and id.
 using System;
 
 namespace Autodesk.AutoCAD.DatabaseServices

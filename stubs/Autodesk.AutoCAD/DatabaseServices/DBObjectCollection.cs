@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): a list of database objects.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a list of database objects.
 using System.Collections;
 using System.Collections.Generic;
 namespace Autodesk.AutoCAD.DatabaseServices

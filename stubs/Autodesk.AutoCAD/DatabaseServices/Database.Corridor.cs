@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API (DatabaseServices): the database's file and project names, its
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): the database's file and project names, its
 // block table (model space is the database's entity list), objects that other libraries keep in
 // it (not written to the drawing file) and transactions.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API (DatabaseServices): entity transforms. The transform applied so
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): entity transforms. The transform applied so
 // far is kept and written to the drawing file (Transform, 16 numbers by rows) when not the identity.
 using System.Globalization;
 using System.Linq;

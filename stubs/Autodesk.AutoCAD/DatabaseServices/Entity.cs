@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): a drawable object with colour and layer.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a drawable object with colour and layer.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public partial class Entity : DBObject

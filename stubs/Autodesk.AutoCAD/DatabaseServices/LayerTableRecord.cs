@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): a layer with its colour.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a layer with its colour.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public partial class LayerTableRecord : DBObject

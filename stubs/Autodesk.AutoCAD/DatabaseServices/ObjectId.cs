@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): an object id.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): an object id.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): how an object is opened.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): how an object is opened.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum OpenMode

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): the orthographic views of a UCS.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): the orthographic views of a UCS.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum OrthographicView

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): a 3D solid, as a plain stand-in of a solid modeller.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a 3D solid, as a plain stand-in of a solid modeller.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     /// <summary>

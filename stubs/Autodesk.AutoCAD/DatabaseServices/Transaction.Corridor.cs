@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): a transaction on the drawing database.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a transaction on the drawing database.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (DatabaseServices): starts transactions on a database.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): starts transactions on a database.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public partial class TransactionManager

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API (EditorInput): the editor's point prompt and its implied
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.EditorInput): the editor's point prompt and its implied
 // (pick-first) selection.
 using System.Globalization;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -9,12 +9,6 @@ namespace Autodesk.AutoCAD.EditorInput
     public partial class Editor
     {
         private ObjectId[] _impliedSelection = new ObjectId[0];
-
-        /// <summary>The objects selected before a command runs.</summary>
-        public ObjectId[] ImpliedSelection
-        {
-            get { return _impliedSelection; }
-        }
 
         /// <summary>The stand-in tells the new selection on the command line.</summary>
         public void SetImpliedSelection(ObjectId[] selectedObjects)

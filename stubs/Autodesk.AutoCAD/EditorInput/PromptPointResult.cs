@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (EditorInput): the result of a point prompt.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.EditorInput): the result of a point prompt.
 using Autodesk.AutoCAD.Geometry;
 namespace Autodesk.AutoCAD.EditorInput
 {

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (Geometry): a coordinate frame.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.Geometry): a coordinate frame.
 namespace Autodesk.AutoCAD.Geometry
 {
     public partial struct CoordinateSystem3d

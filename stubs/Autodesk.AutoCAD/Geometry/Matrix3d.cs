@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (Geometry): a 3D transformation matrix.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.Geometry): a 3D transformation matrix.
 using System;
 using System.Globalization;
 using System.Linq;

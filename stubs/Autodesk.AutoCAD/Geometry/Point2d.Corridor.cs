@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (Geometry): a 2D point.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.Geometry): a 2D point.
 using System;
 namespace Autodesk.AutoCAD.Geometry
 {

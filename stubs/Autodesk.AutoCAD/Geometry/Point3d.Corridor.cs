@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (Geometry): a 3D point.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.Geometry): a 3D point.
 using System.Globalization;
 namespace Autodesk.AutoCAD.Geometry
 {

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API. (Windows): a document window.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.Windows): a document window.
 namespace Autodesk.AutoCAD.Windows
 {
     public partial class Window

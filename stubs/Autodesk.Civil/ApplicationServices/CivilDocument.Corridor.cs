@@ -19,7 +19,6 @@ namespace Autodesk.Civil.ApplicationServices
             Settings = new SettingsRoot();
             Styles = new StylesRoot();
             CorridorCollection = new List<ObjectId>();
-            AlignmentIds = new List<ObjectId>();
         }
 
         public SettingsRoot Settings { get; private set; }
@@ -27,8 +26,6 @@ namespace Autodesk.Civil.ApplicationServices
         public StylesRoot Styles { get; private set; }
 
         public List<ObjectId> CorridorCollection { get; private set; }
-
-        public List<ObjectId> AlignmentIds { get; private set; }
 
         public bool IsDisposed { get; private set; }
 

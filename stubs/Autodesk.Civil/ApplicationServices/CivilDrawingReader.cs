@@ -78,7 +78,7 @@ namespace Autodesk.Civil.ApplicationServices
             {
                 var style = new FeatureLineStyle { Name = (string)e.Attribute("name") };
                 style.Line.Color = ReadColor(e);
-                document.Styles.FeatureLineStyles.Add(styles["FeatureLineStyle:" + style.Name] = database.AddDBObject(style));
+                styles["FeatureLineStyle:" + style.Name] = database.AddDBObject(style);
             }
             foreach (var e in civil.Elements("CodeSetStyle"))
             {
@@ -124,8 +124,7 @@ namespace Autodesk.Civil.ApplicationServices
                     }
                 }
                 database.AddDBObject(alignment);
-                document.AlignmentIds.Add(alignment.ObjectId);
-                alignments[alignment.Name] = alignment;
+                    alignments[alignment.Name] = alignment;
                 foreach (var p in e.Elements("Profile"))
                 {
                     var profile = new Profile { Name = (string)p.Attribute("name"), ProfileType = Enum<ProfileType>(p, "type", ProfileType.FinishedGround) };

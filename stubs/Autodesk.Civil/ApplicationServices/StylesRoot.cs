@@ -10,7 +10,6 @@ namespace Autodesk.Civil.ApplicationServices
             CodeSetStyles = new List<ObjectId>();
             ShapeStyles = new List<ObjectId>();
             LinkStyles = new List<ObjectId>();
-            FeatureLineStyles = new List<ObjectId>();
         }
 
         public List<ObjectId> CodeSetStyles { get; private set; }
@@ -18,7 +17,5 @@ namespace Autodesk.Civil.ApplicationServices
         public List<ObjectId> ShapeStyles { get; private set; }
 
         public List<ObjectId> LinkStyles { get; private set; }
-
-        public List<ObjectId> FeatureLineStyles { get; private set; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API (ApplicationServices.Core): the host application's documents,
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.ApplicationServices.Core): the host application's documents,
 // the same collection as ApplicationServices.Application's.
 namespace Autodesk.AutoCAD.ApplicationServices.Core
 {
