@@ -10,8 +10,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public partial class DBObject
     {
-        public Database Database { get; internal set; }
-
         private static bool IsPlain(Type type)
         {
             return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal);
@@ -21,7 +19,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             foreach (PropertyInfo property in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0 && IsPlain(property.PropertyType))
+                if (property.CanRead && property.GetSetMethod() != null && property.GetIndexParameters().Length == 0 && IsPlain(property.PropertyType))
                 {
                     object value = property.GetValue(this, null);
                     if (value != null)
@@ -35,7 +33,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             foreach (XAttribute attribute in element.Attributes())
             {
                 PropertyInfo property = GetType().GetProperty(attribute.Name.LocalName, BindingFlags.Public | BindingFlags.Instance);
-                if (property == null || !property.CanWrite || !IsPlain(property.PropertyType))
+                if (property == null || property.GetSetMethod() == null || !IsPlain(property.PropertyType))
                     continue;
                 property.SetValue(this, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, attribute.Value)
                     : Convert.ChangeType(attribute.Value, property.PropertyType, CultureInfo.InvariantCulture), null);
@@ -50,10 +48,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return element;
         }
 
-        internal static DBObject FromXml(XElement element, Database database)
+        internal static DBObject FromXml(XElement element)
         {
             DBObject result = (DBObject)Activator.CreateInstance(Database.FindType((string)element.Attribute("Type")), true);
-            result.Database = database;
             result.ReadFrom(element);
             return result;
         }

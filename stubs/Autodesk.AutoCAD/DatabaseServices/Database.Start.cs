@@ -1,8 +1,7 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a drawing's database. It keeps
-// the model-space entities and the named objects, and reads and writes them as the host
-// stand-in's drawing file: plain XML, <Drawing><Entities><Entity Type=...>...</Entities>
-// <NamedObjects><Object Name=... Type=...>...</NamedObjects></Drawing>, each object as its
-// class writes itself (DBObject.WriteTo).
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a drawing's file. The host
+// stand-in's drawing file is plain XML: <Drawing><Entities><Entity Type=...>...</Entities>
+// <NamedObjects><Object Name=... Type=...>...</NamedObjects></Drawing>: the model-space entities
+// and the drawing's named objects, each as its class writes itself (DBObject.WriteTo).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,25 +12,30 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public partial class Database
     {
-        internal readonly List<DBObject> Entities = new List<DBObject>();
-        internal readonly Dictionary<string, DBObject> NamedObjects = new Dictionary<string, DBObject>();
+        /// <summary>The drawing's named objects (kept in the drawing file by name).</summary>
+        internal readonly Dictionary<string, ObjectId> NamedObjects = new Dictionary<string, ObjectId>(StringComparer.OrdinalIgnoreCase);
+
+        internal BlockTableRecord ModelSpace
+        {
+            get { return (BlockTableRecord)((BlockTable)BlockTableId.Object)[BlockTableRecord.ModelSpace].Object; }
+        }
 
         internal void ReadDrawingFile(string fileName)
         {
             XElement root = XElement.Load(fileName);
             foreach (XElement element in root.Elements("Entities").Elements("Entity"))
-                Entities.Add(DBObject.FromXml(element, this));
+                ModelSpace.AppendEntity((Entity)DBObject.FromXml(element));
             foreach (XElement element in root.Elements("NamedObjects").Elements("Object"))
-                NamedObjects[(string)element.Attribute("Name")] = DBObject.FromXml(element, this);
+                NamedObjects[(string)element.Attribute("Name")] = AddDBObject(DBObject.FromXml(element));
         }
 
         internal void WriteDrawingFile(string fileName)
         {
             new XElement("Drawing",
-                new XElement("Entities", Entities.Select(e => e.ToXml("Entity"))),
-                new XElement("NamedObjects", NamedObjects.Select(n =>
+                new XElement("Entities", ModelSpace.Select(id => id.Object).Where(o => !o.IsErased).Select(o => o.ToXml("Entity"))),
+                new XElement("NamedObjects", NamedObjects.Where(n => !n.Value.Object.IsErased).Select(n =>
                 {
-                    XElement element = n.Value.ToXml("Object");
+                    XElement element = n.Value.Object.ToXml("Object");
                     element.AddFirst(new XAttribute("Name", n.Key));
                     return element;
                 }))).Save(fileName);

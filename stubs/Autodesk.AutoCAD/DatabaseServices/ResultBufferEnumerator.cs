@@ -1,31 +1,36 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): walks a result buffer's values.
+// Stand-in for the CAD host's .NET API. (DatabaseServices): walks a LISP argument list.
+using System.Collections;
 using System.Collections.Generic;
-
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public partial class ResultBufferEnumerator
+    public partial class ResultBufferEnumerator : IEnumerator
     {
-        private readonly List<TypedValue> values;
-        private int index = -1;
+        private readonly List<TypedValue> _values;
+        private int _index = -1;
 
-        internal ResultBufferEnumerator(List<TypedValue> values)
+        public ResultBufferEnumerator(List<TypedValue> values)
         {
-            this.values = values;
+            _values = values;
         }
 
         public TypedValue Current
         {
-            get { return values[index]; }
+            get { return _values[_index]; }
+        }
+
+        object IEnumerator.Current
+        {
+            get { return Current; }
         }
 
         public bool MoveNext()
         {
-            return ++index < values.Count;
+            return ++_index < _values.Count;
         }
 
         public void Reset()
         {
-            index = -1;
+            _index = -1;
         }
     }
 }

@@ -1,6 +1,7 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a value with its type code.
+// Stand-in for the CAD host's .NET API. (DatabaseServices): a typed value.
 namespace Autodesk.AutoCAD.DatabaseServices
 {
+    /// <summary>One value of a LISP argument list with its type code.</summary>
     public partial struct TypedValue
     {
         public TypedValue(int typeCode, object value)
@@ -12,5 +13,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public short TypeCode { get; private set; }
 
         public object Value { get; private set; }
+
+        public override string ToString()
+        {
+            return "(" + TypeCode + "," + Value + ")";
+        }
     }
 }
