@@ -22,6 +22,7 @@ namespace CadHost
         private static readonly Dictionary<string, MethodInfo> lispFunctions = new Dictionary<string, MethodInfo>(StringComparer.OrdinalIgnoreCase);
         private static readonly Dictionary<Type, object> commandObjects = new Dictionary<Type, object>();
         private static readonly List<IExtensionApplication> applications = new List<IExtensionApplication>();
+        private static readonly HostCommandLine input = new HostCommandLine(Console.In);
 
         public static int Main(string[] args)
         {
@@ -39,6 +40,7 @@ namespace CadHost
             Application.SetSystemVariable("MENUNAME", Path.Combine(Path.GetDirectoryName(Path.GetFullPath(menu)), Path.GetFileNameWithoutExtension(menu)));
             if (profile != null)
                 ((Autodesk.AutoCAD.Interop.AcadApplication)Application.AcadApplication).Preferences.Profiles.ActiveProfile = profile;
+            Autodesk.AutoCAD.EditorInput.Editor.Input = input;
             Application.DocumentManager.Open(drawing);
             Output.WriteLine("Drawing: " + drawing);
 
@@ -67,7 +69,7 @@ namespace CadHost
                 return HostCommandLine.SentToExecute.Dequeue();
             if (HostCommandLine.PendingAnswers.Count > 0)
                 return HostCommandLine.PendingAnswers.Dequeue();
-            return HostCommandLine.In.ReadLine();
+            return input.Lines.ReadLine();
         }
 
         /// <summary>Runs one input line; false ends the session.</summary>

@@ -136,7 +136,7 @@ namespace Tests.Corridor
             Run(host =>
             {
                 // the dialog opens on the colour passed in, 1 = (0, 0, 1)
-                Assert.Contains("Select color <0,0,1>:", host.Output);
+                Assert.Contains("Color (0,0,1):", host.Output);
                 Assert.Equal(System.Drawing.Color.FromArgb(10, 20, 30).ToArgb().ToString(), File.ReadAllText(Path.Combine(host.Folder, "color.txt")));
             },
             "NETLOAD " + Plugin("CorridorNativeFull.dll"),

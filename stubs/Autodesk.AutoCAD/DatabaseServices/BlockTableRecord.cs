@@ -1,31 +1,30 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a block table record; model space, the only
-// one here, holds the database's entities.
+// Stand-in for the CAD host's .NET API. (DatabaseServices): a block table record.
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
-
 namespace Autodesk.AutoCAD.DatabaseServices
 {
+    /// <summary>A block (model space is one): the ids of the entities appended to it.</summary>
     public partial class BlockTableRecord : DBObject, IEnumerable<ObjectId>
     {
         public const string ModelSpace = "*Model_Space";
 
+        private readonly List<ObjectId> _entities = new List<ObjectId>();
+
         public ObjectId AppendEntity(Entity entity)
         {
-            entity.Database = Database;
-            Database.Entities.Add(entity);
-            entity.Handle.ToString();
-            return entity.ObjectId;
+            var id = Database.AddDBObject(entity);
+            _entities.Add(id);
+            return id;
         }
 
-        internal void Remove(DBObject entity)
+        internal void Remove(ObjectId id)
         {
-            Database.Entities.Remove(entity);
+            _entities.Remove(id);
         }
 
         public IEnumerator<ObjectId> GetEnumerator()
         {
-            return Database.Entities.Select(item => item.ObjectId).ToList().GetEnumerator();
+            return _entities.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()

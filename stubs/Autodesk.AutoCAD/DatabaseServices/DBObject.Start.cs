@@ -11,8 +11,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public partial class DBObject
     {
-        public Database Database { get; internal set; }
-
         private static bool IsPlain(Type type)
         {
             return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal);
@@ -22,7 +20,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             foreach (PropertyInfo property in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (property.CanRead && property.CanWrite && property.GetIndexParameters().Length == 0 && IsPlain(property.PropertyType))
+                if (property.CanRead && property.GetSetMethod() != null && property.GetIndexParameters().Length == 0 && IsPlain(property.PropertyType))
                 {
                     object value = property.GetValue(this, null);
                     if (value != null)
@@ -36,7 +34,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             foreach (XAttribute attribute in element.Attributes())
             {
                 PropertyInfo property = GetType().GetProperty(attribute.Name.LocalName, BindingFlags.Public | BindingFlags.Instance);
-                if (property == null || !property.CanWrite || !IsPlain(property.PropertyType))
+                if (property == null || property.GetSetMethod() == null || !IsPlain(property.PropertyType))
                     continue;
                 property.SetValue(this, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, attribute.Value)
                     : Convert.ChangeType(attribute.Value, property.PropertyType, CultureInfo.InvariantCulture), null);
@@ -51,10 +49,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return element;
         }
 
-        internal static DBObject FromXml(XElement element, Database database)
+        internal static DBObject FromXml(XElement element)
         {
             DBObject result = (DBObject)Activator.CreateInstance(Database.FindType((string)element.Attribute("Type")), true);
-            result.Database = database;
             result.ReadFrom(element);
             return result;
         }

@@ -1,25 +1,17 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): an object's handle and id.
+// Stand-in for the CAD host's .NET API. (DatabaseServices): base of every database object.
 using System;
-
 namespace Autodesk.AutoCAD.DatabaseServices
 {
+    /// <summary>An object stored in a database, with the handle the database gave it.</summary>
     public partial class DBObject : IDisposable
     {
-        private static long _lastHandle;
-        private long _handle;
+        public long Handle { get; internal set; }
 
-        /// <summary>
-        /// Given when the object enters a database (one after the other in each database), or
-        /// the first time it is asked for.
-        /// </summary>
-        public long Handle
-        {
-            get { return _handle != 0 ? _handle : (_handle = Database != null ? Database.NextHandle() : ++_lastHandle); }
-        }
+        public Database Database { get; internal set; }
 
         public ObjectId ObjectId
         {
-            get { return new ObjectId(this); }
+            get { return Database != null ? new ObjectId(this) : ObjectId.Null; }
         }
 
         public bool IsDisposed { get; private set; }

@@ -1,19 +1,25 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): the database's file and project names, its
-// block table (model space is the database's entity list), objects that other libraries keep in
-// it (not written to the drawing file) and transactions.
+// Stand-in for the CAD host's .NET API. (DatabaseServices): the drawing database: its objects, file name, project name and transactions.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Autodesk.AutoCAD.Geometry;
-
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public partial class Database : IDisposable
     {
         private readonly List<DBObject> _objects = new List<DBObject>();
-        private long _lastHandle;
+        private long _nextHandle = 1;
         private TransactionManager _transactionManager;
-        private BlockTable _blockTable;
+        private ObjectId _blockTableId;
+
+        /// <summary>A database of the drawing file; it starts with a block table holding model space.</summary>
+        public Database(string filename, string projectName = "")
+        {
+            Filename = filename;
+            ProjectName = projectName;
+            var blockTable = new BlockTable();
+            _blockTableId = AddDBObject(blockTable);
+            blockTable.Add(BlockTableRecord.ModelSpace, AddDBObject(new BlockTableRecord()));
+        }
 
         public string Filename { get; set; }
 
@@ -23,15 +29,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public ObjectId BlockTableId
         {
-            get
-            {
-                if (_blockTable == null)
-                {
-                    _blockTable = new BlockTable { Database = this };
-                    _blockTable.Add(BlockTableRecord.ModelSpace, new BlockTableRecord { Database = this }.ObjectId);
-                }
-                return _blockTable.ObjectId;
-            }
+            get { return _blockTableId; }
         }
 
         public TransactionManager TransactionManager
@@ -39,27 +37,28 @@ namespace Autodesk.AutoCAD.DatabaseServices
             get { return _transactionManager ?? (_transactionManager = new TransactionManager(this)); }
         }
 
-        /// <summary>All objects of the database: named objects, entities and the objects kept in it.</summary>
+        /// <summary>The objects in the order they were added.</summary>
         public IEnumerable<DBObject> Objects
         {
-            get { return NamedObjects.Values.Concat(Entities).Concat(_objects); }
+            get { return _objects; }
         }
 
-        internal long NextHandle()
-        {
-            return ++_lastHandle;
-        }
-
-        /// <summary>Keeps an object in this database (kept out of the drawing file) and returns its id.</summary>
+        /// <summary>Stores the object, gives it the next handle and returns its id.</summary>
         public ObjectId AddDBObject(DBObject dbObject)
         {
             if (dbObject.Database != this)
             {
                 dbObject.Database = this;
+                dbObject.Handle = _nextHandle++;
                 _objects.Add(dbObject);
-                dbObject.Handle.ToString();
             }
             return dbObject.ObjectId;
+        }
+
+        internal void Remove(DBObject dbObject)
+        {
+            _objects.Remove(dbObject);
+            dbObject.Database = null;
         }
 
         /// <summary>Base origin of the world UCS for an orthographic view: the world origin.</summary>

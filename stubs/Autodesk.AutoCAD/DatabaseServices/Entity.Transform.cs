@@ -1,10 +1,10 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): entity transforms. The transform applied so
-// far is kept and written to the drawing file (Transform, 16 numbers by rows) when not the identity.
+// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): entity transforms. The transform
+// applied so far is kept and written to the drawing file (Transform, 16 numbers by rows) when it
+// is not the identity.
 using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using Autodesk.AutoCAD.Geometry;
-
 namespace Autodesk.AutoCAD.DatabaseServices
 {
     public partial class Entity

@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.DatabaseServices): a transaction on the drawing database.
+// Stand-in for the CAD host's .NET API. (DatabaseServices): a transaction on the drawing database.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,8 +33,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             if (add)
             {
-                if (obj.Database == null)
-                    _database.AddDBObject(obj);
+                _database.AddDBObject(obj);
                 _added.Add(obj);
             }
         }
@@ -50,7 +49,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
             {
                 foreach (var obj in _added)
                 {
-                    _database.Entities.Remove(obj);
+                    foreach (var record in _database.Objects.OfType<BlockTableRecord>())
+                        record.Remove(obj.ObjectId);
+                    _database.Remove(obj);
                 }
                 _ended = true;
             }

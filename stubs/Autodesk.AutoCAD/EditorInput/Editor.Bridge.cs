@@ -15,7 +15,8 @@ namespace Autodesk.AutoCAD.EditorInput
         /// </summary>
         public PromptSelectionResult GetSelection(PromptSelectionOptions options, SelectionFilter filter)
         {
-            var line = ReadAnswer(options.MessageForAdding ?? string.Empty);
+            WriteMessage(options.MessageForAdding ?? string.Empty);
+            var line = Input.ReadLine();
             if (string.IsNullOrWhiteSpace(line))
             {
                 return new PromptSelectionResult(PromptStatus.Cancel, null);

@@ -1,11 +1,11 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.EditorInput): how a prompt ended.
+// Stand-in for the CAD host's .NET API. (EditorInput): the outcome of a prompt.
 namespace Autodesk.AutoCAD.EditorInput
 {
     public enum PromptStatus
     {
-        OK,
-        Cancel,
-        None,
-        Error
+        OK = 5100,
+        Cancel = -5002,
+        None = 5000,
+        Error = -5001,
     }
 }

@@ -1,8 +1,8 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.Runtime): marks a method as a typed command.
+// Stand-in for the CAD host's .NET API. (Runtime): the attribute naming a command of a plug-in.
 using System;
-
 namespace Autodesk.AutoCAD.Runtime
 {
+    /// <summary>Marks a method run by a typed command name.</summary>
     [AttributeUsage(AttributeTargets.Method)]
     public partial class CommandMethodAttribute : Attribute
     {

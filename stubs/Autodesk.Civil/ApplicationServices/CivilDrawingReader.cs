@@ -41,7 +41,7 @@ namespace Autodesk.Civil.ApplicationServices
     {
         public static void Read(Database database, CivilDocument document)
         {
-            var data = database.NamedObjects.Values.OfType<CivilDrawingData>().FirstOrDefault();
+            var data = database.NamedObjects.Values.Select(id => id.Object).OfType<CivilDrawingData>().FirstOrDefault();
             if (data == null)
                 return;
             var civil = data.Element;

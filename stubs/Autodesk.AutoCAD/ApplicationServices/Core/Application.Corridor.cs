@@ -1,12 +1,13 @@
-// Stand-in for the CAD host's .NET API (Autodesk.AutoCAD.ApplicationServices.Core): the host application's documents,
-// the same collection as ApplicationServices.Application's.
+// Stand-in for the CAD host's .NET API. (ApplicationServices.Core): the host application's documents.
 namespace Autodesk.AutoCAD.ApplicationServices.Core
 {
     public partial class Application
     {
+        private static readonly DocumentCollection _documentManager = new DocumentCollection();
+
         public static DocumentCollection DocumentManager
         {
-            get { return Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager; }
+            get { return _documentManager; }
         }
     }
 }
