@@ -6,5 +6,8 @@ namespace Autodesk.Civil
         Radian = 0,
         Degree = 1,
         Grad = 2,
+        Radians = Radian,
+        Degrees = Degree,
+        Grads = Grad,
     }
 }

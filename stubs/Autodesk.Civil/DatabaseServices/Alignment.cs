@@ -18,9 +18,9 @@ namespace Autodesk.Civil.DatabaseServices
 
         public string Name { get; set; }
 
-        public IEnumerable<AlignmentEntity> Entities
+        public AlignmentEntityCollection Entities
         {
-            get { return EntityList; }
+            get { return new AlignmentEntityCollection(EntityList); }
         }
 
         public double StartingStation

@@ -5,5 +5,7 @@ namespace Autodesk.Civil.Settings
     {
         Feet = 0,
         Meters = 1,
+        Imperial = Feet,
+        Metric = Meters,
     }
 }

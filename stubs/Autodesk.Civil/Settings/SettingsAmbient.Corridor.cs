@@ -7,7 +7,7 @@ namespace Autodesk.Civil.Settings
         {
             Angle = new SettingsUnit<AngleUnitType>();
             Direction = new SettingsUnit<AngleUnitType>();
-            Distance = new SettingsUnit<LinearUnitType>();
+            Distance = new SettingsUnitNumber<LinearUnitType>();
             Dimension = new SettingsUnit<LinearUnitType>();
             Area = new SettingsUnit<AreaUnitType>();
             Volume = new SettingsUnit<VolumeUnitType>();
