@@ -18,10 +18,17 @@ namespace Autodesk.REX.Framework
         REXRevit _Revit;
         REXExtensionForm _Form;
 
-        /// <summary>The context the extension runs in (host product, control mode, extension data).</summary>
+        /// <summary>The context the extension runs in: its application's (set by Create), else one of its own.</summary>
         public REXContext Context
         {
-            get { return _Context ?? (_Context = new REXContext()); }
+            get
+            {
+                if (_Context != null)
+                    return _Context;
+                if (ThisApplication != null && ThisApplication.Context != null)
+                    return ThisApplication.Context;
+                return _Context = new REXContext();
+            }
             set { _Context = value; }
         }
 
