@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's road API: how a displayed value is rounded.
+// Stand-in for the CAD host's road API (Autodesk.Civil): how a displayed value is rounded.
 namespace Autodesk.Civil
 {
     public enum RoundingType

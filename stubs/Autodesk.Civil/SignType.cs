@@ -1,4 +1,4 @@
-// Stand-in for the CAD host's road API: how a negative value is written.
+// Stand-in for the CAD host's road API (Autodesk.Civil): how a negative value is written.
 namespace Autodesk.Civil
 {
     public enum SignType
