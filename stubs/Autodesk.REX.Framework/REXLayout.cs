@@ -25,11 +25,6 @@ namespace Autodesk.REX.Framework
             get { return _Items.Count; }
         }
 
-        public IList<REXLayoutItem> Items
-        {
-            get { return _Items.AsReadOnly(); }
-        }
-
         /// <summary>Adds an item; the first page item becomes the current one. Its controls join the main control.</summary>
         public void AddLayout(REXLayoutItem item)
         {
@@ -44,7 +39,7 @@ namespace Autodesk.REX.Framework
         public void ToolboxSelectLayout(string name)
         {
             REXLayoutItem item = _Items.FirstOrDefault(i => i.Name == name);
-            if (item != null && item != Current)
+            if (item != null && item != Current && _Extension.OnCanActivateLayout(item))
                 Select(item);
         }
 

@@ -1,15 +1,22 @@
-// Stand-in for the CAD host's COM type library (Autodesk.AutoCAD.Interop): the application object. No COM server runs here; the interfaces only let the clients compile.
+// Stand-in for the CAD host's COM type library (Autodesk.AutoCAD.Interop): the application object's
+// documents and caption. No COM server runs here: it has no COM documents (null).
 namespace Autodesk.AutoCAD.Interop
 {
-    public partial interface AcadApplication
+    public partial class AcadApplication
     {
-        AcadDocument ActiveDocument { get; }
+        public AcadDocument ActiveDocument
+        {
+            get { return null; }
+        }
 
-        AcadDocuments Documents { get; }
+        public AcadDocuments Documents
+        {
+            get { return null; }
+        }
 
-        string Caption { get; }
-
-        /// <summary>An object of another type library of the host, by program id.</summary>
-        dynamic GetInterfaceObject(string progId);
+        public string Caption
+        {
+            get { return "CAD host"; }
+        }
     }
 }

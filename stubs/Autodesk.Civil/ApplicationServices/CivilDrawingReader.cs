@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
@@ -14,9 +13,11 @@ using Autodesk.Civil.Settings;
 namespace Autodesk.Civil.ApplicationServices
 {
     /// <summary>
-    /// Reads the road objects of a drawing file: the first "Civil" element anywhere in it.
+    /// Reads the road objects of a drawing: the content of its CivilDrawingData named object,
+    /// stored in the drawing file as
     ///
-    ///   &lt;Civil units="Meters" coordinateSystem="code" angleUnit="Degree" distanceUnit="Meter" ...&gt;
+    ///   &lt;Object Name="Civil" Type="Autodesk.Civil.ApplicationServices.CivilDrawingData"
+    ///      project="" units="Meters" coordinateSystem="code" angleUnit="Degree" distanceUnit="Meter" ...&gt;
     ///     &lt;CoordinateSystem code="" description="" datum=""/&gt;
     ///     &lt;ShapeStyle name="" color=""/&gt;  &lt;LinkStyle .../&gt;  &lt;FeatureLineStyle .../&gt;
     ///     &lt;CodeSetStyle name=""&gt;&lt;Item type="Shape|Link" style="" render=""/&gt;&lt;/CodeSetStyle&gt;
@@ -31,20 +32,20 @@ namespace Autodesk.Civil.ApplicationServices
     ///     &lt;Corridor name="" description="" codeSetStyle="" featureLineStyle=""&gt;
     ///       &lt;Baseline name="" alignment="" profile=""&gt;&lt;Region name="" assembly="" start="" end="" frequency=""/&gt;&lt;/Baseline&gt;
     ///     &lt;/Corridor&gt;
-    ///   &lt;/Civil&gt;
+    ///   &lt;/Object&gt;
     ///
-    /// Colours are "r,g,b", an index 1-255, or "ByLayer". A drawing without the element (or without
-    /// a file) has no road objects.
+    /// Colours are "r,g,b", an index 1-255, or "ByLayer". A drawing without the object has no road
+    /// objects. The project attribute is the drawing's project name.
     /// </summary>
-    public static class CivilDrawingReader
+    public static partial class CivilDrawingReader
     {
         public static void Read(Database database, CivilDocument document)
         {
-            if (string.IsNullOrEmpty(database.Filename) || !File.Exists(database.Filename))
+            var data = database.NamedObjects.Values.Select(id => id.Object).OfType<CivilDrawingData>().FirstOrDefault();
+            if (data == null)
                 return;
-            var civil = XDocument.Load(database.Filename).Descendants("Civil").FirstOrDefault();
-            if (civil == null)
-                return;
+            var civil = data.Element;
+            database.ProjectName = (string)civil.Attribute("project") ?? string.Empty;
 
             var settings = document.Settings.DrawingSettings;
             settings.UnitZoneSettings.DrawingUnits = Enum<DrawingUnitType>(civil, "units", DrawingUnitType.Meters);
@@ -77,7 +78,7 @@ namespace Autodesk.Civil.ApplicationServices
             {
                 var style = new FeatureLineStyle { Name = (string)e.Attribute("name") };
                 style.Line.Color = ReadColor(e);
-                document.Styles.FeatureLineStyles.Add(styles["FeatureLineStyle:" + style.Name] = database.AddDBObject(style));
+                styles["FeatureLineStyle:" + style.Name] = database.AddDBObject(style);
             }
             foreach (var e in civil.Elements("CodeSetStyle"))
             {
@@ -123,8 +124,7 @@ namespace Autodesk.Civil.ApplicationServices
                     }
                 }
                 database.AddDBObject(alignment);
-                document.AlignmentIds.Add(alignment.ObjectId);
-                alignments[alignment.Name] = alignment;
+                    alignments[alignment.Name] = alignment;
                 foreach (var p in e.Elements("Profile"))
                 {
                     var profile = new Profile { Name = (string)p.Attribute("name"), ProfileType = Enum<ProfileType>(p, "type", ProfileType.FinishedGround) };

@@ -9,7 +9,7 @@ namespace Autodesk.Civil.DatabaseServices
     /// and arcs are exact; a spiral's curvature changes linearly along it and its points are
     /// integrated numerically.
     /// </summary>
-    internal class AlignmentElement
+    internal partial class AlignmentElement
     {
         public double StartStation;
         public double Length;
