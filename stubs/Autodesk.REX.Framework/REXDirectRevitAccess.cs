@@ -14,7 +14,7 @@ namespace Autodesk.REX.Framework
         protected void PresetContext(ref ExternalCommandData commandData, ref string message, ref ElementSet elements, ref REXContext context)
         {
             context.Product.Type = REXInterfaceType.Revit;
-            context.Product.Objects[REXRevit.UIApplicationKey] = commandData.Application;
+            context.Product.Objects["UIApplication"] = commandData.Application;
         }
     }
 }
