@@ -53,6 +53,8 @@ namespace Autodesk.REX.Framework
                 extension.OnRun();
                 extension.OnShowResults();
             }
+            else if (Context != null)
+                Context.Extension.Result = REXResultType.Cancel;
             Close();
         }
 
