@@ -6,7 +6,7 @@ namespace REX.DBridgeContinuousGirders
   /// The entry object the hosts create: it makes the framework application (ApplicationRef) in
   /// OnCreateApplication and passes Create, Show and Close on to it.
   /// </summary>
-  public class REX_DBridgeFoundationApplication
+  public class REX_DBridgeFoundationApplication : IREXApplication
   {
     protected REXApplication ApplicationRef;
 
