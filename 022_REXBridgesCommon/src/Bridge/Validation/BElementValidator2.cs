@@ -115,6 +115,26 @@ namespace REX.Bridges.Common.Bridge.Validation
         }
 
         /// <summary>
+        /// Checks "value (comparisonType) other" for two computed values, reported on the parameter;
+        /// the values are shown in the given unit unless texts are given.
+        /// </summary>
+        /// <returns>1 when the check fails, else 0.</returns>
+        public static int Compare(BElement element, IBParameter parameter, double value, double other, BParameterComparisonType comparisonType,
+            string valueText, string otherText, Type unitType, string unitText, string details, BElementMessages messages)
+        {
+            BType<IBUnit> unit = unitType == null ? parameter.UnitType : new BType<IBUnit>(unitType);
+            if (valueText == null)
+            {
+                valueText = GetDisplayFormattedStringFor(value, unit, element.Extension);
+            }
+            if (otherText == null)
+            {
+                otherText = GetDisplayFormattedStringFor(other, unit, element.Extension);
+            }
+            return CompareCore(element, parameter, value, other, comparisonType, valueText, otherText, unitText, details, messages);
+        }
+
+        /// <summary>
         /// Checks minimum &lt;= value &lt;= maximum for the value of a parameter.
         /// </summary>
         /// <returns>1 when the check fails, else 0.</returns>
