@@ -143,3 +143,17 @@ namespace RoadDataModel.Road.Ribbon { }
 namespace RoadDataModel.Scales { }
 namespace RoadDataModel.Scales.Projections { }
 namespace RoadDataModel.Common.DbTransactionManager { }
+// Outside libraries' namespaces that only stale using directives of this part name.
+namespace Autodesk.Aec.Civil.DatabaseServices { }
+namespace Autodesk.AutoCAD.BoundaryRepresentation { }
+namespace Autodesk.Civil.DatabaseServices.Styles { }
+namespace Autodesk.REX.Foundation { }
+namespace Autodesk.REX.Framework.PartManagerInterfaceTypes { }
+namespace Autodesk.REX.Framework.PartManagerTypes { }
+namespace Autodesk.REX.Framework.Validation { }
+namespace REX.Common.REXUnits { }
+namespace REX.Controls.Common.EventArgs { }
+namespace REX.Controls.Forms.Common.Dialogs { }
+namespace REX.Controls.Properties { }
+namespace REX.Controls.REXDFM { }
+namespace REX.Controls.Viewers { }
