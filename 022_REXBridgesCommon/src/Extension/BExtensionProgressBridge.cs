@@ -1,6 +1,6 @@
 using System;
 using REX.Bridges.Common.Bridge;
-using REX.Common;
+using Autodesk.REX.Framework;
 using ProgressTexts = REX.Bridges.Common.Resources.Strings.BExtensionProgress;
 
 namespace REX.Bridges.Common.Extension

@@ -437,15 +437,15 @@ namespace REX.Bridges.Common.Extension.Civil3D
                 {
                     foreach (UserMessage lE in listWrn)
                     {
-                        Extension.Errors.Add(myRoadBuilder.Convert(lE, isErr: false));
+                        Extension.Errors.Add(myRoadBuilder.Convert(lE, isError: false));
                     }
                     foreach (UserMessage lE2 in listErr)
                     {
-                        Extension.Errors.Add(myRoadBuilder.Convert(lE2, isErr: true));
+                        Extension.Errors.Add(myRoadBuilder.Convert(lE2, isError: true));
                     }
                     if (Extension.Errors.Is)
                     {
-                        Extension.Errors.Show(show_errors_only: false);
+                        Extension.Errors.Show(false);
                     }
                     // Errors are cleared after showing, so they are not reported again by later
                     // steps.
@@ -460,7 +460,7 @@ namespace REX.Bridges.Common.Extension.Civil3D
             catch (Exception er)
             {
                 Extension.Errors.Add(new BExtensionError(null, er.Message, REXErrorLevel.Critical, er));
-                Extension.Errors.Show(show_errors_only: true);
+                Extension.Errors.Show(true);
                 Extension.Close();
             }
             return null;

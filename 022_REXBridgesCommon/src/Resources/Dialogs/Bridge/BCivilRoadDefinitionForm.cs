@@ -306,7 +306,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
                     Baseline baseline = iE.Current as Baseline;
                     if (baseline != null)
                     {
-                        Alignment alignment = ts.GetObject(baseline.AlignmentId, OpenMode.ForRead) as Alignment;
+                        CivilDB.Alignment alignment = ts.GetObject(baseline.AlignmentId, OpenMode.ForRead) as CivilDB.Alignment;
                         Profile profile = null;
                         // A baseline may have no usable profile. In that case the profile
                         // ComboItem falls back to the alignment's id with an empty name, so
