@@ -1,0 +1,34 @@
+using System.IO;
+using REX.Bridges.Common.Utilities;
+using Xunit;
+
+namespace Tests.Bridges
+{
+    public class DataSerializableTests
+    {
+        /// <summary>
+        /// The host data a bridge keeps (its extension's name for modifying it later) is written to
+        /// an .rxd file through BDataSerializable and read back by a new extension.
+        /// </summary>
+        [Fact]
+        public void HostDataIsSavedAndReadBack()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".rxd");
+            try
+            {
+                var saving = TestBridgeExtension.Initialized(bridgeParameters: false);
+                saving.Data.Other = new BSerializable<string>("Beams and girders");
+                Assert.True(saving.System.SaveToFile(path));
+
+                var loading = TestBridgeExtension.Initialized(bridgeParameters: false);
+                Assert.True(loading.System.LoadFromFile(path));
+
+                Assert.Equal("Beams and girders", ((BSerializable<string>)loading.Data.Other).Data);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
