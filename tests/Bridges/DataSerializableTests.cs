@@ -30,5 +30,27 @@ namespace Tests.Bridges
                 File.Delete(path);
             }
         }
+
+        /// <summary>
+        /// A file that holds no data of this kind is refused with an error, not loaded.
+        /// </summary>
+        [Fact]
+        public void FileOfAnotherKindIsRefusedWithAnError()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".rxd");
+            try
+            {
+                File.WriteAllText(path, "not bridge data");
+                var loading = TestBridgeExtension.Initialized(bridgeParameters: false);
+
+                Assert.False(loading.System.LoadFromFile(path));
+                Assert.Equal(1, loading.Errors.Count);
+                Assert.Null(loading.Data.Other);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
