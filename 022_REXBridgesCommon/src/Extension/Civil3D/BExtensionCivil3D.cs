@@ -42,9 +42,13 @@ namespace REX.Bridges.Common.Extension.Civil3D
         /// </summary>
         public virtual ObjectId? CivilElementId { get; set; }
 
+        /// <summary>
+        /// The CAD host has no data object of its own: BData then writes its data through the
+        /// framework's file, and the factory keeps it with the bridge's objects.
+        /// </summary>
         public virtual IBData Data
         {
-            get { return Extension.Data; }
+            get { return null; }
         }
 
         public virtual BFactoryCivil3D Factory
