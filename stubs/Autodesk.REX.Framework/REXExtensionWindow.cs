@@ -1,19 +1,26 @@
-// Stand-in for the extension framework (Autodesk.REX.Framework): the main window of an extension whose UI is WPF.
-using System.Windows;
-
+// Stand-in for the extension framework (Autodesk.REX.Framework): the framework's handle of an extension's WPF main
+// window. The window is kept as an object, so that no WPF type stands in the signatures of the extension base
+// class's virtual members (Mono, which has no WPF, loads those signatures for every extension); the handle converts
+// to the window itself.
 namespace Autodesk.REX.Framework
 {
-    public partial class REXExtensionWindow : Window
+    public partial class REXExtensionWindow
     {
-        public REXExtensionWindow()
+        readonly object _Window;
+
+        public REXExtensionWindow(object window)
         {
+            _Window = window;
         }
 
-        public REXExtensionWindow(REXExtension extension)
+        public object Window
         {
-            ThisExtension = extension;
+            get { return _Window; }
         }
 
-        public REXExtension ThisExtension { get; private set; }
+        public static implicit operator System.Windows.Window(REXExtensionWindow handle)
+        {
+            return handle == null ? null : (System.Windows.Window)handle._Window;
+        }
     }
 }
