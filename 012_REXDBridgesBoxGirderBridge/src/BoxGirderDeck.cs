@@ -368,7 +368,7 @@ namespace REX.DBridgesBoxGirder.Bridge
             List<BAnalyticalPoint> newAnalyticalPoints = new List<BAnalyticalPoint>();
             foreach (BXyz point in analyticalPoints)
             {
-                newAnalyticalPoints.Add(new BAnalyticalPoint(this, point));
+                newAnalyticalPoints.Add(new BAnalyticalPoint(this, point, BElementSide.Center));
             }
             return newAnalyticalPoints;
         }

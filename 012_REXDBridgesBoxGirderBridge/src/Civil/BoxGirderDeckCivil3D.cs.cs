@@ -84,12 +84,12 @@ namespace REX.DBridgesBoxGirder.Bridge.Civil
                     if (Element.Categories.Contains(BElementCategory.Deck.Type.ConstantHeight))
                     {
                         hasDeckType = true;
-                        deckType = BFactoryCivil3D.DeckType.Constant;
+                        deckType = BFactoryCivil3D.DeckType.ConstantHeight;
                     }
                     else if (Element.Categories.Contains(BElementCategory.Deck.Type.VariableHeight))
                     {
                         hasDeckType = true;
-                        deckType = BFactoryCivil3D.DeckType.VariableHeight;
+                        deckType = BFactoryCivil3D.DeckType.InconstHeight;
                     }
                     else if (Element.Categories.Contains(BElementCategory.Deck.Type.Flat))
                     {
@@ -97,7 +97,7 @@ namespace REX.DBridgesBoxGirder.Bridge.Civil
                         // Flat decks use a symmetric crossfall from the bottom angle: left rises
                         // by tan(angle) and right falls by the same amount.
                         slopeRight = -(slopeLeft = Math.Tan(crossSection.AngleBottom));
-                        deckType = BFactoryCivil3D.DeckType.Flat;
+                        deckType = BFactoryCivil3D.DeckType.Flat_UsedOnlySlopeRight;
                     }
                     if (hasDeckType)
                     {
@@ -123,10 +123,10 @@ namespace REX.DBridgesBoxGirder.Bridge.Civil
                         var flatSlope = Math.Tan(crossSection.AngleBottom);
                         // leftOverhang is passed for both overhang arguments, so the right
                         // overhang value is not used here.
-                        entity = factoryCivil.CreateCrossSectionForGirderDeck(newLeftSideDistance, flatSlope, newRightSideDistance, -flatSlope, elementHeight, topOffset, leftOverhang, leftOverhang, thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.Flat, slopeChanged);
+                        entity = factoryCivil.CreateCrossSectionForGirderDeck(newLeftSideDistance, flatSlope, newRightSideDistance, -flatSlope, elementHeight, topOffset, leftOverhang, leftOverhang, thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.Flat_UsedOnlySlopeRight, slopeChanged);
                         // Void depth removes the top and bottom slab thicknesses, and its top
                         // drops by thickness1 below the deck top.
-                        innerEntity = factoryCivil.CreateCrossSectionForDeck(newLeftSideDistance2, flatSlope, newRightSideDistance2, -flatSlope, elementHeight - thickness1 - thickness2, topOffset - thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.Flat, slopeChanged);
+                        innerEntity = factoryCivil.CreateCrossSectionForDeck(newLeftSideDistance2, flatSlope, newRightSideDistance2, -flatSlope, elementHeight - thickness1 - thickness2, topOffset - thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.Flat_UsedOnlySlopeRight, slopeChanged);
                         previousSlopeRight = (previousSlopeLeft = flatSlope);
                     }
                     else if (Element.Categories.Contains(BElementCategory.Deck.Type.VariableHeight))
@@ -134,8 +134,8 @@ namespace REX.DBridgesBoxGirder.Bridge.Civil
                         var slopeLeft = crossSection.SlopeLeft;
                         var slopeRight = crossSection.SlopeRight;
                         slopeChanged = slopeChanged || Math.Abs(previousSlopeLeft + previousSlopeRight) >= RDMC.Constants.DeltaInDoubleComparsion;
-                        entity = factoryCivil.CreateCrossSectionForGirderDeck(newLeftSideDistance, slopeLeft, newRightSideDistance, slopeRight, elementHeight, topOffset, leftOverhang, leftOverhang, thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.VariableHeight, slopeChanged);
-                        innerEntity = factoryCivil.CreateCrossSectionForDeck(newLeftSideDistance2, slopeLeft, newRightSideDistance2, slopeRight, elementHeight - thickness1 - thickness2, topOffset - thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.VariableHeight, slopeChanged);
+                        entity = factoryCivil.CreateCrossSectionForGirderDeck(newLeftSideDistance, slopeLeft, newRightSideDistance, slopeRight, elementHeight, topOffset, leftOverhang, leftOverhang, thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.InconstHeight, slopeChanged);
+                        innerEntity = factoryCivil.CreateCrossSectionForDeck(newLeftSideDistance2, slopeLeft, newRightSideDistance2, slopeRight, elementHeight - thickness1 - thickness2, topOffset - thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.InconstHeight, slopeChanged);
                         previousSlopeLeft = slopeLeft;
                         previousSlopeRight = slopeRight;
                     }

@@ -613,6 +613,9 @@ namespace REX.Bridges.Common.Bridge.ElementCategory
 			}
 
 			[Serializable]
+			// Named only by stale using aliases of the bridge types; nothing is taken from it.
+			public struct VoidType { }
+
 			public struct HeightType : IBElementCategoryType
 			{
 				public string Text
@@ -960,6 +963,9 @@ namespace REX.Bridges.Common.Bridge.ElementCategory
 
 
 			[Serializable]
+			// Named only by stale using aliases of the bridge types; nothing is taken from it.
+			public struct Top { }
+
 			public struct Super : IBElementCategoryType
 			{
 				public string Text
