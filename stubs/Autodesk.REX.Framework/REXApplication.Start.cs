@@ -1,6 +1,6 @@
 // Stand-in for the extension framework (Autodesk.REX.Framework): an extension's application: Create, Show and Close drive its extension
-// in the framework's order. There is no main window here: Show runs the extension as if its
-// Run button were pressed, then closes it.
+// in the framework's order. Show opens the main window (REXApplication.Life.cs), whose OK runs the
+// extension, then closes it.
 namespace Autodesk.REX.Framework
 {
     public partial class REXApplication : IREXApplication
@@ -33,7 +33,10 @@ namespace Autodesk.REX.Framework
             if (!OnCreate())
                 return false;
             REXExtension extension = GetExtension();
-            if (extension == null || !extension.OnInitialize())
+            if (extension == null)
+                return false;
+            AttachContext(extension, context);
+            if (!extension.OnInitialize())
                 return false;
             extension.OnCreate();
             extension.OnCreateDialogs();
@@ -48,11 +51,7 @@ namespace Autodesk.REX.Framework
             REXExtension extension = GetExtension();
             if (extension == null)
                 return;
-            if (extension.OnCanRun())
-            {
-                extension.OnRun();
-                extension.OnShowResults();
-            }
+            ShowMainWindow(extension);
             Close();
         }
 

@@ -2,7 +2,7 @@
 // Autodesk.Revit.DB.DocumentFile), runs one external command (a class implementing
 // IExternalCommand, from an assembly) on it as the active document, prints the command's Result
 // and, when it succeeded, saves the document.
-//   BimHost <document.xml> <assembly.dll> <Namespace.CommandClass> [-select id,id,...] [-save out.xml]
+//   BimHost <document.xml> <assembly.dll> <Namespace.CommandClass> [-select id,id,...] [-save out.xml] [-journal key=value]
 using System;
 using System.Reflection;
 using Autodesk.Revit.DB;
@@ -16,15 +16,21 @@ namespace BimHost
         {
             if (args.Length < 3)
             {
-                Console.Error.WriteLine("usage: BimHost <document.xml> <assembly.dll> <Namespace.CommandClass> [-select id,id,...] [-save out.xml]");
+                Console.Error.WriteLine("usage: BimHost <document.xml> <assembly.dll> <Namespace.CommandClass> [-select id,id,...] [-save out.xml] [-journal key=value]");
                 return 2;
             }
             string savePath = args[0];
             Document document = DocumentFile.Load(args[0]);
             var uiDocument = new UIDocument(document);
+            var commandData = new ExternalCommandData(new UIApplication(new Autodesk.Revit.ApplicationServices.Application(), uiDocument));
             for (int i = 3; i + 1 < args.Length; i += 2)
             {
-                if (args[i] == "-save")
+                if (args[i] == "-journal")
+                {
+                    string[] entry = args[i + 1].Split(new[] { '=' }, 2);
+                    commandData.JournalData[entry[0]] = entry.Length > 1 ? entry[1] : "";
+                }
+                else if (args[i] == "-save")
                 {
                     savePath = args[i + 1];
                 }
@@ -39,7 +45,6 @@ namespace BimHost
 
             Type type = Assembly.LoadFrom(args[1]).GetType(args[2], true);
             var command = (IExternalCommand)Activator.CreateInstance(type);
-            var commandData = new ExternalCommandData(new UIApplication(new Autodesk.Revit.ApplicationServices.Application(), uiDocument));
             string message = "";
             Result result;
             try
