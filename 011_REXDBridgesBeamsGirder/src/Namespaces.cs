@@ -19,6 +19,7 @@ namespace REX.Bridges.Common.Data.Serializers { }
 namespace REX.Bridges.Common.Exceptions { }
 namespace REX.Bridges.Common.GeometricalModel { }
 namespace REX.Bridges.Common.Infrastructure { }
+namespace REX.Bridges.Common.IO { }
 namespace REX.Bridges.Common.IronPython { }
 namespace REX.Bridges.Common.Load { }
 namespace REX.Bridges.Common.ModelChecking { }
@@ -32,6 +33,7 @@ namespace REX.Bridges.Common.Serialization.SerializationHelpers { }
 namespace REX.Bridges.Common.SideEffects { }
 namespace REX.Bridges.Common.Utilities.Functions { }
 namespace REX.Bridges.Common.Utilities.ProgressIndicators { }
+namespace REX.Bridges.Common.Tools { }
 namespace REX.Bridges.Common.ValueType { }
 namespace REX.Bridges.Common.i18n { }
 namespace REX.DBridgesBeamsGirder.Bridge.Bearing { }

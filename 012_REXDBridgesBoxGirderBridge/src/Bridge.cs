@@ -111,7 +111,7 @@ namespace REX.DBridgesBoxGirder.Bridge
             double offset = base.GetBearingVerticalOffsetFromPGL(station, skewAngle);
 
             //check if this is on a variable height deck, if so subtract the bottom height of the cross section as well
-            if (GetElementOrDefault<BMassDeck>(station, null).Categories.Contains(ElementCategory.BElementCategory.Deck.Type.VariableHeight))
+            if (GetElementOrDefault<BMassDeck>(station).Categories.Contains(ElementCategory.BElementCategory.Deck.Type.VariableHeight))
             {
                 // On a variable height deck the bearings sit lower by the bottom height of the
                 // cross section at this station and skew. For example, a base offset of 1.20 with

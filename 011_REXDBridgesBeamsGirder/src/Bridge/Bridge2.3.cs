@@ -495,11 +495,11 @@ namespace REX.DBridgesBeamsGirder.Bridge
             double offsetZ = 0.0;
 
             if (deckElem != null) {
-                offsetZ += deckElem.Height(station);
+                offsetZ += deckElem.GetHeight(station);
             }
 
             if (roadwayElem != null) {
-                offsetZ += roadwayElem.Height(station);
+                offsetZ += roadwayElem.GetHeight(station);
             }
 
             return offsetZ;

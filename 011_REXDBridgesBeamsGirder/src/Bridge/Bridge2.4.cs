@@ -35,6 +35,7 @@ using REX.Bridges.Common.Bridge.Interfaces;
 using REX.Bridges.Common;
 using REX.Bridges.Common.Collections;
 using REX.Bridges.Common.Utilities.ProgressIndicators;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 namespace REX.DBridgesBeamsGirder.Bridge
 {
     /// <summary>
@@ -91,12 +92,12 @@ namespace REX.DBridgesBeamsGirder.Bridge
                         {
                             ElementMessages.Add(
                                 element: centerBearingSet.Support,
-                                parameter: null,
+                                param: null,
                                 message:
                                     string.Format(Validation.Validation_DeckMissingAtStation,
                                         BParameter<IBStation>.DisplayFormatValue(Extension,
                                             centerBearingSet.Support.Station)),
-                                instructionForCorrectiveAction: Validation.ValidationError_ContactVendor);
+                                details: Validation.ValidationError_ContactVendor);
                         }
                     }
                     else
@@ -121,14 +122,14 @@ namespace REX.DBridgesBeamsGirder.Bridge
                                 // For other height types the girder depth is taken at the end that
                                 // rests on this abutment: FrontHeight at an End abutment,
                                 // BackHeight otherwise.
-                                girderHeight1 = (abutment.Side == BElementSide.End)
+                                girderHeight1 = (abutment.Side == BElementSide.Front)
                                     ? g1.FrontHeight
                                     : g1.BackHeight;
                             }
 
                             double height1 =
-                                ((BMassDeck)centerBearingDeck1)[centerBearingSet.Station] +
-                                centerBearingRoadway1[centerBearingSet.Station] +
+                                ((BMassDeck)centerBearingDeck1).GetHeight(centerBearingSet.Station) +
+                                centerBearingRoadway1.GetHeight(centerBearingSet.Station) +
                                 h1.GetHeight(centerBearingSet.Station, centerBearingSet.SkewAngle) +
                                 girderHeight1;
 
@@ -211,12 +212,12 @@ namespace REX.DBridgesBeamsGirder.Bridge
                         {
                             ElementMessages.Add(
                                 element: frontBearingSet.Support,
-                                parameter: null,
+                                param: null,
                                 message:
                                     string.Format(Validation.Validation_DeckMissingAtStation,
                                         BParameter<IBStation>.DisplayFormatValue(Extension,
                                             frontBearingSet.Support.Station)),
-                                instructionForCorrectiveAction: Validation.ValidationError_ContactVendor);
+                                details: Validation.ValidationError_ContactVendor);
                         }
                     }
                     else
@@ -229,12 +230,12 @@ namespace REX.DBridgesBeamsGirder.Bridge
                             {
                                 ElementMessages.Add(
                                     element: backBearingSet.Support,
-                                    parameter: null,
+                                    param: null,
                                     message:
                                         string.Format(Validation.Validation_DeckMissingAtStation,
                                             BParameter<IBStation>.DisplayFormatValue(Extension,
                                                 backBearingSet.Support.Station)),
-                                    instructionForCorrectiveAction: Validation.ValidationError_ContactVendor);
+                                    details: Validation.ValidationError_ContactVendor);
                             }
                         }
                         else
@@ -266,8 +267,8 @@ namespace REX.DBridgesBeamsGirder.Bridge
                                 }
 
                                 double height1 =
-                                    ((BMassDeck)frontBearingDeck)[frontBearingSet.Station] +
-                                    frontBearingRoadway[frontBearingSet.Station] +
+                                    ((BMassDeck)frontBearingDeck).GetHeight(frontBearingSet.Station) +
+                                    frontBearingRoadway.GetHeight(frontBearingSet.Station) +
                                     h1.GetHeight(frontBearingSet.Station, frontBearingSet.SkewAngle) +
                                     girderHeight1;
 
@@ -297,8 +298,8 @@ namespace REX.DBridgesBeamsGirder.Bridge
                                 }
 
                                 double height2 =
-                                    ((BMassDeck)backBearingDeck)[backBearingSet.Station] +
-                                    backBearingRoadway[backBearingSet.Station] +
+                                    ((BMassDeck)backBearingDeck).GetHeight(backBearingSet.Station) +
+                                    backBearingRoadway.GetHeight(backBearingSet.Station) +
                                     h2.GetHeight(backBearingSet.Station, backBearingSet.SkewAngle) +
                                     girderHeight2;
 

@@ -423,16 +423,16 @@ namespace REX.DBridgesBeamsGirder.Bridge
             // left or right bearing sets, and it uses the pedestal set's own element distance, not
             // the girder distance.
             bearingPedestalFits = this.IsSpaceAvailableForOnSupportElementSet(bg.CenterBearingPedestalSet,bg.CenterBearingPedestalSet.ElementDistanceParameter.Value,
-                bg.CenterBearingPedestalSet.NOfElementsParameter.Value, bg.CenterBearingPedestalSet.ElementWidthParameter.Value,
+                bg.CenterBearingPedestalSet.NumberOfElementsParameter.Value, bg.CenterBearingPedestalSet.ElementWidthParameter.Value,
                 support, out occSpace, out bearingSpace, out remainingSpace, out remainingSpaceUnderDeck);
 
             // The out values are overwritten by every call, so after the three checks occSpace and
             // the remaining-space values come from the haunch check only; the per-set required
             // spaces are kept in separate variables.
-            girdersFit = this.IsSpaceAvailableForOnSupportElementSet(girderSet, myElemDist, girderSet.NOfElementsParameter.Value, girderSet.ElementWidthParameter.Value,
+            girdersFit = this.IsSpaceAvailableForOnSupportElementSet(girderSet, myElemDist, girderSet.NumberOfElementsParameter.Value, girderSet.ElementWidthParameter.Value,
                 support, out occSpace, out girderSpace, out remainingSpace, out remainingSpaceUnderDeck);
 
-            haunchesFit = this.IsSpaceAvailableForOnSupportElementSet(haunchSet, myElemDist, haunchSet.NOfElementsParameter.Value, haunchSet.ElementWidthParameter.Value,
+            haunchesFit = this.IsSpaceAvailableForOnSupportElementSet(haunchSet, myElemDist, haunchSet.NumberOfElementsParameter.Value, haunchSet.ElementWidthParameter.Value,
                 support, out occSpace, out haunchSpace, out remainingSpace, out remainingSpaceUnderDeck);
 
             // At most one error is reported per support, however many of the three sets fail.
@@ -486,7 +486,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
 
                 // The message is attached to the girder set's back-left offset parameter whichever
                 // set failed, so the UI points to the girder offsets.
-                BParameter referenceParameter = girderSet.BackLeftElementOffsetParameter;
+                IBParameter referenceParameter = girderSet.BackLeftElementOffsetParameter;
 
                 errorMessages.Add(girderSet, referenceParameter, msg, details);
             }
@@ -521,7 +521,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
             // Haunch widths are checked against the deck's left and right alignment offsets found
             // at the set's front station.
             totErrors += this.ValidateSpannedElementSet<BHaunch>(set,
-            errorMessages, haunchWidth, deck.LeftAlignmentOffset, deck.RightAlignmentOffset);
+            errorMessages, haunchWidth, deck.LeftAlignmentOffset, deck.RightAlignmentOffset, true);
 
             return totErrors;
             

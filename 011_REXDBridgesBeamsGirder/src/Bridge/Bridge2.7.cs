@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using REX.Bridges.Common;
 using REX.Bridges.Common.Bridge;
 using REX.Bridges.Common.Bridge.ElementCategory;
 using REX.Bridges.Common.Bridge.Interfaces;
@@ -13,6 +14,7 @@ using REX.Bridges.Common.Serialization;
 using REX.Bridges.Common.Serialization.SerializationHelpers;
 using REX.Bridges.Common.SideEffects;
 using REX.Bridges.Common.Utilities;
+using REX.DBridgesBeamsGirder.Bridge.Parameters;
 
 namespace REX.DBridgesBeamsGirder.Bridge
 {
@@ -141,7 +143,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                 _haunchSets[0].GetParameterByBridgeName("HaunchWidth");
             // The girder's top width must be at least the width of the first haunch set. The width
             // is read from the first element only.
-            errors += BElementValidator2.Compare(set, topWidth, haunchWdith, BParameterComparisonType.GreaterThanOrEqualTo,
+            errors += BElementValidator2.Compare(set, topWidth, haunchWdith, BParameterComparisonType.GreaterThanOrEqual,
                                                  null,
                                                  null, null, Resources.Strings.Validation.ValidationText_HaunchMustBeAtLeastAsWideAsTopGirder, messages);
 
@@ -153,7 +155,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
             var pier = set.FrontSupport as BAbutment;
             if (pier != null)
             {
-                errors += BElementValidator2.Compare(set, front, 0, BParameterComparisonType.Equivalent, null,
+                errors += BElementValidator2.Compare(set, front, 0, BParameterComparisonType.Equal, null,
                                                      null, null, Strings.Validation.Validation_BearingsMustBePositionedOnSupport, messages);
             }
             else
@@ -176,7 +178,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
             var backPier = set.BackSupport as BAbutment;
             if (backPier != null)
             {
-                errors += BElementValidator2.Compare(set, back, 0, BParameterComparisonType.Equivalent, null,
+                errors += BElementValidator2.Compare(set, back, 0, BParameterComparisonType.Equal, null,
                                                      null, null, Strings.Validation.Validation_BearingsMustBePositionedOnSupport, messages);
             }
             else
@@ -240,7 +242,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                     string text = BElementValidator2.GetDisplayFormattedNameStringFor(set.GetParameterByBridgeName(GirderParameter.TopHeight.ToString())) + "*2";
 
                     errors += BElementValidator2.Compare(set, parameterForConstantHeight, sumToMeasure,
-                                                         constantHeight, BParameterComparisonType.EqualToOrMoreThan, text,
+                                                         constantHeight, BParameterComparisonType.GreaterThanOrEqual, text,
                                                          BElementValidator2.GetDisplayFormattedNameStringFor(parameterForConstantHeight), typeof(IBStation), "",
                                                          Resources.Strings.Validation.ValidationText_SumOfAllHeights, messages);
                 }
@@ -252,7 +254,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                                   BElementValidator2.GetDisplayFormattedNameStringFor(set.GetParameterByBridgeName(GirderParameter.BottomHeight.ToString())) + ")";
 
                     errors += BElementValidator2.Compare(set, parameterForConstantHeight, sumToMeasure,
-                                                         constantHeight, BParameterComparisonType.EqualToOrMoreThan, text,
+                                                         constantHeight, BParameterComparisonType.GreaterThanOrEqual, text,
                                                          BElementValidator2.GetDisplayFormattedNameStringFor(parameterForConstantHeight), typeof(IBStation), "",
                                                          Resources.Strings.Validation.ValidationText_SumOfAllHeights, messages);
                 }
@@ -265,7 +267,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                 string text = Strings.Validation.Sum + "(" + BElementValidator2.GetDisplayFormattedNameStringFor(set.GetParameterByBridgeName(GirderParameter.TopHeight.ToString())) +
                               "+" + BElementValidator2.GetDisplayFormattedNameStringFor(set.GetParameterByBridgeName(GirderParameter.TopSlopeHeight.ToString())) + ") *2 ";
                 errors += BElementValidator2.Compare(set, parameterForConstantHeight, sumToMeasure,
-                                                     constantHeight, BParameterComparisonType.EqualToOrMoreThan, text,
+                                                     constantHeight, BParameterComparisonType.GreaterThanOrEqual, text,
                                                      BElementValidator2.GetDisplayFormattedNameStringFor(parameterForConstantHeight), typeof(IBStation), "", Resources.Strings.Validation.ValidationText_SumOfAllHeights,
                                                      messages);
             }
@@ -279,7 +281,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                               "+" + BElementValidator2.GetDisplayFormattedNameStringFor(set.GetParameterByBridgeName(GirderParameter.TopSlopeHeight.ToString())) + "+" + BElementValidator2.GetDisplayFormattedNameStringFor(set.GetParameterByBridgeName(GirderParameter.BottomSlopeHeight.ToString())) +
                               "+" + BElementValidator2.GetDisplayFormattedNameStringFor(set.GetParameterByBridgeName(GirderParameter.BottomHeight.ToString())) + ")";
                 errors += BElementValidator2.Compare(set, parameterForConstantHeight, sumToMeasure,
-                                                     constantHeight, BParameterComparisonType.EqualToOrMoreThan, text,
+                                                     constantHeight, BParameterComparisonType.GreaterThanOrEqual, text,
                                                      BElementValidator2.GetDisplayFormattedNameStringFor(parameterForConstantHeight), typeof(IBStation), "", Resources.Strings.Validation.ValidationText_SumOfAllHeights,
                                                      messages);
             }
@@ -318,7 +320,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                     set.GetParameterByBridgeName(GirderParameter.MiddleHeight.ToString());
                 errors +=
                     BElementValidator2.Compare(set, middleHeightParameter, parameterToMeasureMinimum,
-                                               BParameterComparisonType.EqualToOrMoreThan,
+                                               BParameterComparisonType.GreaterThanOrEqual,
                                                BElementValidator2.GetDisplayFormattedNameStringFor(middleHeightParameter),
                                                BElementValidator2.GetDisplayFormattedNameStringFor(parameterToMeasureMinimum), "",
                                                Resources.Strings.Validation.ValidationText_MiddleHeightShouldBeMin, messages);
@@ -330,7 +332,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                 // is replaced by the first element's length. If the set has no elements, the value
                 // stays at -1.
                 double maxLengthToMeasure = -1;
-                foreach (var element in set.GetElements())
+                foreach (BSpannedElement element in set.GetElements())
                 {
                     if (maxLengthToMeasure < 0)
                     {
@@ -395,7 +397,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                 // message is attached to the reference-height parameter chosen earlier.
                 errors += BElementValidator2.Compare(set,
                                                      parameterForConstantHeight, sumToMeasure, maxLengthToMeasure,
-                                                     BParameterComparisonType.EqualToOrMoreThan, text, matchText,
+                                                     BParameterComparisonType.GreaterThanOrEqual, text, matchText,
                                                      typeof(IBLength), "", Resources.Strings.Validation.ValidationText_SumOfFixedLengths, messages);
             }
 
@@ -406,7 +408,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                 IBParameter arcLengthParameter =
                     set.GetParameterByBridgeName("GirderLengthSegment1");
                 errors += BElementValidator2.Compare(set, arcLengthParameter, maxParameter,
-                                                     BParameterComparisonType.LessThanOrEqualTo, null, null, null,
+                                                     BParameterComparisonType.LessThanOrEqual, null, null, null,
                                                      Resources.Strings.Validation.ValidationText_GeometryConstraint, messages);
             }
             return errors;

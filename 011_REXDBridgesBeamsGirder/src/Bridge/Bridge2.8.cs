@@ -28,6 +28,7 @@ using Math = REX.Mathematics.Math;
 using ACConstants = REX.Bridges.Common.Infrastructure.ACConstants;
 using RevitConstants = REX.Integration.Revit.Constants;
 using BGirder = REX.Bridges.Common.Bridge.BGirder;
+using BElementCategory = REX.Bridges.Common.Bridge.ElementCategory.BElementCategory;
 
 namespace REX.DBridgesBeamsGirder.Bridge
 {
@@ -256,7 +257,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                     // The back-side abutment group is marked as the first element; any other
                     // abutment group copies from _bearingGroups[0], so that entry must already
                     // exist when a non-back group is added.
-                    if (((_currentSupport as BAbutment) as BElement).Side == ElementSide.Back)
+                    if (((_currentSupport as BAbutment) as BElement).Side == BElementSide.Back)
                     {
                         bearingGroup.AsIBElementWithFirst.IsFirst = true;
                     }

@@ -15,7 +15,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
     {
         #region Variables
 
-        private static double MinSpanLenght = DefaultValue.Bridge.Bridge2.MinSpanLength;
+        private static double MinSpanLenght = BDefaultValue.Bridge.BBridge.MinSpanLength;
 
         #endregion
 

@@ -535,7 +535,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
             if (bgv.Categories.Contains(REX.Bridges.Common.Bridge.ElementCategory.BElementCategory.Girder.Type.Concrete))
             {
                 //Concrete girders don't support these heights
-                bgv.PresetInvalidCategories(true, new[] { REX.Bridges.Common.Bridge.ElementCategory.BElementCategory.Girder.HeightType.VariableHeight_OneLinearSegment,
+                bgv.PresetInvalidCategories(true, new REX.Bridges.Common.Bridge.ElementCategory.BElementCategory[] { REX.Bridges.Common.Bridge.ElementCategory.BElementCategory.Girder.HeightType.VariableHeight_OneLinearSegment,
                                                           REX.Bridges.Common.Bridge.ElementCategory.BElementCategory.Girder.HeightType.VariableHeight_TwoLines,
                                                           REX.Bridges.Common.Bridge.ElementCategory.BElementCategory.Girder.HeightType.VariableHeight_ThreeLinearSegments,
                                                           REX.Bridges.Common.Bridge.ElementCategory.BElementCategory.Girder.HeightType.VariableHeight_FiveLinearSegments,

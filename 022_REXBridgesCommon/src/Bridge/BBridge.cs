@@ -761,7 +761,7 @@ namespace REX.Bridges.Common.Bridge
         /// <param name="station">Station of the element or <code>null</code> if the station is irrelevant.</param>
         /// <param name="side">Side of the element or <code>null</code> if the side is irrelevant.</param>
         /// <returns>The element of type <paramref name="T"/> with given station and side or <code>null</code> if there is no such element.</returns>
-        public T GetElementOrDefault<T>(double? station, BElementSide? side)
+        public T GetElementOrDefault<T>(double? station = null, BElementSide? side = null)
             where T : BElement, IBCreatableElement
         {
             IEnumerable<BElement> elements = null;
