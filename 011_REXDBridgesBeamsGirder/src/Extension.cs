@@ -38,9 +38,9 @@ namespace REX.DBridgesBeamsGirder
             switch (ProductType)
             {
                 case REXInterfaceType.Revit:
-                    return new BExtensionRevit(this);
+                    return new Main.Revit.ExtensionRevit(this);
                 case REXInterfaceType.Civil3D:
-                    return new BExtensionCivil3D(this);
+                    return new Main.Civil3D.ExtensionCivil3D(this);
                 default:
                     return null;
             }
