@@ -46,6 +46,14 @@ namespace REX.DBridgesBeamsGirder
             }
         }
 
+        protected override BExtensionUnitsBridge NewUnitsBridge()
+        {
+            // In the CAD host the units are formatted as the drawing's settings say.
+            if (ProductType == REXInterfaceType.Civil3D)
+                return new BExtensionCivilUnitsBridge(this);
+            return base.NewUnitsBridge();
+        }
+
         protected override BFactory NewFactory()
         {
             switch (ProductType)

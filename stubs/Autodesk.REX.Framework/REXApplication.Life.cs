@@ -7,6 +7,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Autodesk.REX.Framework
@@ -67,7 +68,8 @@ namespace Autodesk.REX.Framework
             _Timer = new Timer { Interval = 500 };
             _Timer.Tick += (s, e) =>
             {
-                Form form = Form.ActiveForm;
+                // The last window opened is the one waiting (a window manager may not make it active).
+                Form form = Application.OpenForms.Count == 0 ? null : Application.OpenForms[Application.OpenForms.Count - 1];
                 if (form == null || !form.Visible || form == _Answered)
                     return;
                 _Answered = form;
@@ -82,13 +84,35 @@ namespace Autodesk.REX.Framework
                     }
                 }
                 Console.WriteLine("Window: " + form.Text + " -> " + answer);
-                IButtonControl button = answer == "OK" ? form.AcceptButton : form.CancelButton;
-                if (button != null)
-                    button.PerformClick();
-                else
-                    form.DialogResult = answer == "OK" ? DialogResult.OK : DialogResult.Cancel;
+                Print(form);
+                IButtonControl button = (answer == "OK" ? form.AcceptButton : form.CancelButton)
+                    ?? form.Controls.Find("Button" + answer, true).OfType<IButtonControl>().FirstOrDefault();
+                // Clicked once this tick has returned, so that windows the click opens are answered too.
+                form.BeginInvoke((MethodInvoker)delegate
+                {
+                    if (button != null)
+                        button.PerformClick();
+                    else
+                        form.DialogResult = answer == "OK" ? DialogResult.OK : DialogResult.Cancel;
+                });
             };
             _Timer.Start();
+        }
+
+        /// <summary>Prints what the window shows the user: the items of its lists and combo boxes.</summary>
+        static void Print(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                ComboBox combo = control as ComboBox;
+                ListView list = control as ListView;
+                if (combo != null && combo.Items.Count > 0)
+                    Console.WriteLine("  " + control.Name + ": " + string.Join(" | ", combo.Items.Cast<object>().Select(combo.GetItemText)));
+                else if (list != null)
+                    foreach (ListViewItem item in list.Items)
+                        Console.WriteLine("  " + string.Join(" | ", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
+                Print(control);
+            }
         }
     }
 }

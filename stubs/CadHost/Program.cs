@@ -128,6 +128,7 @@ namespace CadHost
                 while (ex is TargetInvocationException && ex.InnerException != null)
                     ex = ex.InnerException;
                 Output.WriteLine("Error: " + ex.GetType().Name + ": " + ex.Message);
+                if (Environment.GetEnvironmentVariable("CADHOST_TRACE") != null) Output.WriteLine(ex.StackTrace);
             }
         }
 
