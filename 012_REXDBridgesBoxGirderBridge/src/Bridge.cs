@@ -18,6 +18,7 @@ using REX.Bridges.Common.Extension;
 using REX.Bridges.Common.Geometry;
 using REX.Bridges.Common.ParameterDependency;
 using REX.Bridges.Common.ParameterDependency.ActionEventArgs;
+using ElementCategory = REX.Bridges.Common.Bridge.ElementCategory;
 
 namespace REX.DBridgesBoxGirder.Bridge
 {
