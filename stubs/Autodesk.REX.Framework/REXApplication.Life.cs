@@ -57,6 +57,7 @@ namespace Autodesk.REX.Framework
     internal static class REXScriptedUser
     {
         static Timer _Timer;
+        static Form _Seen;
         static Form _Answered;
         static int _Count;
 
@@ -72,6 +73,13 @@ namespace Autodesk.REX.Framework
                 Form form = Application.OpenForms.Count == 0 ? null : Application.OpenForms[Application.OpenForms.Count - 1];
                 if (form == null || !form.Visible || form == _Answered)
                     return;
+                // A window is answered on the tick after the one that first saw it, once it is drawn.
+                if (form != _Seen)
+                {
+                    _Seen = form;
+                    form.BringToFront();
+                    return;
+                }
                 _Answered = form;
                 string folder = Environment.GetEnvironmentVariable("REX_SCREENSHOTS");
                 if (!string.IsNullOrEmpty(folder))
@@ -79,7 +87,8 @@ namespace Autodesk.REX.Framework
                     Directory.CreateDirectory(folder);
                     using (Bitmap picture = new Bitmap(form.Width, form.Height))
                     {
-                        form.DrawToBitmap(picture, new Rectangle(0, 0, form.Width, form.Height));
+                        using (Graphics graphics = Graphics.FromImage(picture))
+                            graphics.CopyFromScreen(form.Location, Point.Empty, form.Size);
                         picture.Save(Path.Combine(folder, (++_Count).ToString("00") + " " + form.GetType().Name + ".png"));
                     }
                 }

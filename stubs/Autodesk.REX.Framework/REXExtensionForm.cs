@@ -1,4 +1,4 @@
-// Stand-in for the extension framework (Autodesk.REX.Framework): the window of an extension, holding its main control.
+// Stand-in for the extension framework (Autodesk.REX.Framework): the window of an extension, holding its main control, and the base of its dialogs.
 using System.Windows.Forms;
 
 namespace Autodesk.REX.Framework
@@ -8,6 +8,9 @@ namespace Autodesk.REX.Framework
         public REXExtensionForm(REXExtension extension)
         {
             ThisExtension = extension;
+            // Only the extension's own window holds the main control; its dialogs (derived forms) keep their layout.
+            if (GetType() != typeof(REXExtensionForm))
+                return;
             Width = 1000;
             Height = 700;
             MainControl = new REXExtensionMainControl(extension);
