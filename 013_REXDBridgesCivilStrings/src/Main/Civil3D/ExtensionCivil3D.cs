@@ -320,7 +320,7 @@ namespace REX.DBridgesCivilStrings.Main.Civil3D
                 Profile profile = ts.GetObject(pId, OpenMode.ForRead) as Profile;
                 // Takes the style of the first profile that is not of type FG; if every profile is
                 // FG, ProfileStyleId keeps its previous value.
-                if (profile.ProfileType != ProfileType.FG)
+                if (profile.ProfileType != ProfileType.FinishedGround)
                 {
                     sdci.ProfileStyleId = profile.StyleId;
                     profile.Dispose();
@@ -582,6 +582,63 @@ namespace REX.DBridgesCivilStrings.Main.Civil3D
                 }
 
                 return _layers;
+            }
+        }
+
+        /// <summary>
+        /// Reads the drawing's sites, alignment styles and label sets, surfaces, profile styles and
+        /// label sets, and layers into the lists above, each object by its name and id, in the
+        /// drawing's order (CreateInfo takes the first of a list as the default).
+        /// </summary>
+        private void FillDocumentInfo()
+        {
+            CivilDocument cDoc = CivilDocumentRef;
+            _sites = new BindingList<DBObjectInfo>();
+            _styles = new BindingList<DBObjectInfo>();
+            _labelSets = new BindingList<DBObjectInfo>();
+            _surfaces = new BindingList<DBObjectInfo>();
+            _profileStyles = new BindingList<DBObjectInfo>();
+            _profileLabelSets = new BindingList<DBObjectInfo>();
+            _layers = new List<DBObjectInfo>();
+            using (Transaction ts = AcadDocumentRef.Database.TransactionManager.StartTransaction())
+            {
+                foreach (ObjectId id in cDoc.GetSiteIds())
+                {
+                    _sites.Add(new DBObjectInfo(((Site) ts.GetObject(id, OpenMode.ForRead)).Name, id));
+                }
+
+                foreach (ObjectId id in cDoc.Styles.AlignmentStyles)
+                {
+                    _styles.Add(new DBObjectInfo(((Autodesk.Civil.DatabaseServices.Styles.StyleBase) ts.GetObject(id, OpenMode.ForRead)).Name, id));
+                }
+
+                foreach (ObjectId id in cDoc.Styles.LabelSetStyles.AlignmentLabelSetStyles)
+                {
+                    _labelSets.Add(new DBObjectInfo(((Autodesk.Civil.DatabaseServices.Styles.StyleBase) ts.GetObject(id, OpenMode.ForRead)).Name, id));
+                }
+
+                foreach (ObjectId id in cDoc.GetSurfaceIds())
+                {
+                    _surfaces.Add(new DBObjectInfo(((Autodesk.Civil.DatabaseServices.Surface) ts.GetObject(id, OpenMode.ForRead)).Name, id));
+                }
+
+                foreach (ObjectId id in cDoc.Styles.ProfileStyles)
+                {
+                    _profileStyles.Add(new DBObjectInfo(((Autodesk.Civil.DatabaseServices.Styles.StyleBase) ts.GetObject(id, OpenMode.ForRead)).Name, id));
+                }
+
+                foreach (ObjectId id in cDoc.Styles.LabelSetStyles.ProfileLabelSetStyles)
+                {
+                    _profileLabelSets.Add(new DBObjectInfo(((Autodesk.Civil.DatabaseServices.Styles.StyleBase) ts.GetObject(id, OpenMode.ForRead)).Name, id));
+                }
+
+                LayerTable layerTable = (LayerTable) ts.GetObject(AcadDocumentRef.Database.LayerTableId, OpenMode.ForRead);
+                foreach (ObjectId id in layerTable)
+                {
+                    _layers.Add(new DBObjectInfo(((LayerTableRecord) ts.GetObject(id, OpenMode.ForRead)).Name, id));
+                }
+
+                ts.Commit();
             }
         }
 

@@ -1,0 +1,96 @@
+using System.ComponentModel;
+using Autodesk.AutoCAD.EditorInput;
+using Autodesk.REX.Framework;
+using REX.Bridges.Common.Extension;
+using REX.Bridges.Common.Extension.Civil3D;
+using REX.DBridgesCivilStrings.Main.Civil3D;
+using REX.DBridgesCivilStrings.Strings;
+
+namespace REX.DBridgesCivilStrings
+{
+    /// <summary>
+    /// The framework extension of the bridge strings: it reads a bridge that a bridge-type extension
+    /// stored in the drawing and makes alignments and profiles from its strings. All of its work is
+    /// done by its CAD-host half, ExtensionCivil3D; it makes no bridge of its own.
+    /// </summary>
+    public class Extension : BExtension
+    {
+        public Extension(REXApplication application)
+            : base(application)
+        {
+        }
+
+        internal ExtensionCivil3D ThisExtensionCivil
+        {
+            get { return (ExtensionCivil3D)ExtensionCivil; }
+        }
+
+        /// <summary>
+        /// The bridge is read from the drawing, not edited: the bridge paths of BExtension
+        /// (creation, validation, clearing) are skipped.
+        /// </summary>
+        public override bool IsBridgeExtension
+        {
+            get { return false; }
+        }
+
+        public override bool HasUserPreferences
+        {
+            get { return false; }
+        }
+
+        protected override BData NewData()
+        {
+            return new BData(this);
+        }
+
+        protected override IBDataExtension NewExtension()
+        {
+            return new ExtensionCivil3D(this);
+        }
+
+        protected override BFactory NewFactory()
+        {
+            return new BFactoryCivil3D(this);
+        }
+
+        /// <summary>
+        /// Offers each string of the chosen bridge; a string marked to be created joins
+        /// StringsToBeCreated, one unmarked leaves it. The strings panel of the first commit is
+        /// not there, so the choice is asked on the host's command line, one string a prompt.
+        /// </summary>
+        protected override void OnSetDataBridge()
+        {
+            base.OnSetDataBridge();
+            ExtensionCivil3D civil = ThisExtensionCivil;
+            Editor editor = civil.AcadDocumentRef.Editor;
+            foreach (StringDataCreationInfo sdci in civil.AllBridgeStrings)
+            {
+                sdci.PropertyChanged += StringChanged;
+                PromptResult answer = editor.GetString(new PromptStringOptions(
+                    "\nCreate alignment " + sdci.AlignmentName + " for string " + sdci.StringFullName + "? [Yes/No] <No>: "));
+                if (answer.Status == PromptStatus.OK && answer.StringResult.Trim().ToUpperInvariant().StartsWith("Y"))
+                {
+                    sdci.ShouldBeCreated = true;
+                }
+            }
+        }
+
+        private void StringChanged(object sender, PropertyChangedEventArgs e)
+        {
+            StringDataCreationInfo sdci = (StringDataCreationInfo)sender;
+            if (e.PropertyName == StringDataCreationInfo.PropertyName_ShouldBeCreated)
+            {
+                BindingList<StringDataCreationInfo> chosen = ThisExtensionCivil.StringsToBeCreated;
+                if (sdci.ShouldBeCreated && !chosen.Contains(sdci))
+                {
+                    chosen.Add(sdci);
+                }
+                else if (!sdci.ShouldBeCreated)
+                {
+                    chosen.Remove(sdci);
+                }
+            }
+        }
+    }
+}
