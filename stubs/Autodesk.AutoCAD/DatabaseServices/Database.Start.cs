@@ -36,7 +36,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 new XElement("NamedObjects", NamedObjects.Where(n => !n.Value.Object.IsErased).Select(n =>
                 {
                     XElement element = n.Value.Object.ToXml("Object");
-                    element.AddFirst(new XAttribute("Name", n.Key));
+                    element.ReplaceAttributes(new XAttribute("Name", n.Key), element.Attributes().ToList());
                     return element;
                 }))).Save(fileName);
         }

@@ -30,9 +30,11 @@ namespace Autodesk.AutoCAD.EditorInput
             get { return _impliedSelection; }
         }
 
+        /// <summary>The stand-in tells the new selection on the command line.</summary>
         public void SetImpliedSelection(ObjectId[] selectedObjects)
         {
             _impliedSelection = selectedObjects ?? new ObjectId[0];
+            HostCommandLine.Out.WriteLine("Selected objects: " + _impliedSelection.Length);
         }
 
         public void WriteMessage(string message)

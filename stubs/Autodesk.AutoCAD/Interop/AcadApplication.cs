@@ -20,7 +20,7 @@ namespace Autodesk.AutoCAD.Interop
             get { return preferences; }
         }
 
-        public object GetInterfaceObject(string progId)
+        public dynamic GetInterfaceObject(string progId)
         {
             string wanted = Regex.Replace(progId ?? "", @"(\.\d+)+$", "");
             try { Assembly.Load("Autodesk.Civil"); }
