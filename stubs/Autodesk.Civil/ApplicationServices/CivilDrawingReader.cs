@@ -190,6 +190,7 @@ namespace Autodesk.Civil.ApplicationServices
                 }
                 document.CorridorCollection.Add(corridor.ObjectId);
             }
+            ReadStrings(database, document, civil);
         }
 
         private static ObjectId Lookup(Dictionary<string, ObjectId> ids, string key)

@@ -18,9 +18,9 @@ namespace Autodesk.Civil.DatabaseServices
 
         public string Name { get; set; }
 
-        public IEnumerable<AlignmentEntity> Entities
+        public AlignmentEntityCollection Entities
         {
-            get { return EntityList; }
+            get { return new AlignmentEntityCollection(this); }
         }
 
         public double StartingStation
@@ -33,9 +33,13 @@ namespace Autodesk.Civil.DatabaseServices
             get { return EntityList.Count > 0 ? EntityList[EntityList.Count - 1].EndStation : 0; }
         }
 
-        public IEnumerable<ObjectId> GetProfileIds()
+        public ObjectIdCollection GetProfileIds()
         {
-            return ProfileIds;
+            var ids = new ObjectIdCollection();
+            foreach (var id in ProfileIds)
+                if (!id.Object.IsErased)
+                    ids.Add(id);
+            return ids;
         }
 
         /// <summary>

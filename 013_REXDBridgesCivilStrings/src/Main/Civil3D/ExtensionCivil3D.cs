@@ -849,7 +849,7 @@ namespace REX.DBridgesCivilStrings.Main.Civil3D
                     foreach (ProfileEntity pe in fromP.Entities)
                     {
                         // Only fixed tangents are copied; other profile entity types are dropped.
-                        if (pe.EntityType == ProfileEntityType.FixedTangent)
+                        if (pe.EntityType == ProfileEntityType.Tangent)
                         {
                             ProfileTangent pt = pe as ProfileTangent;
                             toP.Entities.AddFixedTangent(new Point2d(pt.ThroughPoint1Station, pt.ThroughPoint1Elevation),

@@ -1,0 +1,15 @@
+// Stand-in for the CAD host's road API (Autodesk.Civil.DatabaseServices): an entity of a profile.
+using System;
+namespace Autodesk.Civil.DatabaseServices
+{
+    public partial class ProfileEntity : IDisposable
+    {
+        public ProfileEntityType EntityType { get; internal set; }
+
+        public int EntityId { get; internal set; }
+
+        public void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the CAD host's road API (Autodesk.Civil.DatabaseServices.Styles): the set of labels put on an alignment.
+namespace Autodesk.Civil.DatabaseServices.Styles
+{
+    public partial class AlignmentLabelSetStyle : StyleBase
+    {
+    }
+}
