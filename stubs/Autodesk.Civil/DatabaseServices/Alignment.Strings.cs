@@ -16,7 +16,6 @@ namespace Autodesk.Civil.DatabaseServices
     /// </summary>
     public partial class Alignment
     {
-        internal int NextEntityId = 1;
         private readonly ObjectIdCollection _labelIds = new ObjectIdCollection();
         private ObjectId _styleId, _siteId;
         private XElement _stored;

@@ -20,7 +20,7 @@ namespace Autodesk.Civil.DatabaseServices
 
         public AlignmentEntityCollection Entities
         {
-            get { return new AlignmentEntityCollection(this); }
+            get { return new AlignmentEntityCollection(EntityList); }
         }
 
         public double StartingStation

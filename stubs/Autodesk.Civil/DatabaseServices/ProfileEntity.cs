@@ -1,15 +1,8 @@
-// Stand-in for the CAD host's road API (Autodesk.Civil.DatabaseServices): an entity of a profile.
-using System;
+// Stand-in for the CAD host's road API (Autodesk.Civil.DatabaseServices): a vertical curve of a profile.
 namespace Autodesk.Civil.DatabaseServices
 {
-    public partial class ProfileEntity : IDisposable
+    public partial class ProfileEntity
     {
-        public ProfileEntityType EntityType { get; internal set; }
-
-        public int EntityId { get; internal set; }
-
-        public void Dispose()
-        {
-        }
+        public double Length { get; internal set; }
     }
 }

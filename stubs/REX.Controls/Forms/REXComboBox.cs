@@ -18,6 +18,12 @@ namespace REX.Controls.Forms
         /// <summary>Whether only the values of the list are valid.</summary>
         public bool ListValidation { get; set; }
 
+        public bool RememberCorrect
+        {
+            get { return _EditBox.RememberCorrect; }
+            set { _EditBox.RememberCorrect = value; }
+        }
+
         public string CorrectValue
         {
             get { return _EditBox.CorrectValue; }
@@ -45,6 +51,12 @@ namespace REX.Controls.Forms
             if (ListValidation && Items.Count > 0 && FindStringExact(ValueFormat(text)) < 0 && FindStringExact(text) < 0)
                 return false;
             return _EditBox.ValidateControl(text);
+        }
+
+        /// <summary>Whether the text is a valid value (nothing is remembered).</summary>
+        public virtual bool ValidateValue(string text)
+        {
+            return _EditBox.ValidateValue(text);
         }
 
         /// <summary>Checks the current text again.</summary>
