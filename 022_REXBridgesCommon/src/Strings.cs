@@ -9,7 +9,7 @@ namespace REX.Bridges.Common
     {
         public class BCivilIntegration : Resources.Strings.BCivilIntegration { private BCivilIntegration() { } }
 
-        public class BCivilRoadDefinitionForm : Resources.Strings.BCivilRoadDefinitionForm { private BCivilRoadDefinitionForm() { } }
+        internal class BCivilRoadDefinitionForm : Resources.Strings.BCivilRoadDefinitionForm { private BCivilRoadDefinitionForm() { } }
 
         public class BElementCategory : Resources.Strings.BElementCategory { private BElementCategory() { } }
 
@@ -31,7 +31,7 @@ namespace REX.Bridges.Common
 
         public class StringsExtraction : Resources.Strings.StringsExtraction { private StringsExtraction() { } }
 
-        public class Texts : Resources.Strings.Texts { private Texts() { } }
+        internal class Texts : Resources.Strings.Texts { private Texts() { } }
 
         public class Validation : Resources.Strings.Validation { private Validation() { } }
     }

@@ -7,6 +7,7 @@ namespace Autodesk.REX.Framework
         Warning,
         Error,
         Critical,
-        FATALERROR
+        FATALERROR,
+        REX_FATAL = FATALERROR
     }
 }

@@ -1174,7 +1174,7 @@ namespace REX.DBridgesCivilStrings.Main.Civil3D
                 // station 0. Cross sections at 120 and 150 give tangent ends at 0 and 30.
                 Point3d p3d1 = Extension.ExtensionCivil.AsPoint3d(new BXyz(start.Station - refStation,
                     points[0].Z, 0.0));
-                ObjectId profileEntityId;
+                int profileEntityId;
                 Point2d p2dStart = new Point2d(p3d1.X, p3d1.Y);
                 Point3d p3d2 = Extension.ExtensionCivil.AsPoint3d(new BXyz(end.Station - refStation,
                     points[1].Z, 0.0));

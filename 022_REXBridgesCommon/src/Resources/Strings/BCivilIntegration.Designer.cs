@@ -73,5 +73,23 @@ namespace REX.Bridges.Common.Resources.Strings {
                 return ResourceManager.GetString("baselineSuffix", resourceCulture);
             }
         }
+
+        public static string noBridgeSelected {
+            get {
+                return ResourceManager.GetString("noBridgeSelected", resourceCulture);
+            }
+        }
+
+        public static string noCorridors {
+            get {
+                return ResourceManager.GetString("noCorridors", resourceCulture);
+            }
+        }
+
+        public static string errorMessageBoxHeader {
+            get {
+                return ResourceManager.GetString("errorMessageBoxHeader", resourceCulture);
+            }
+        }
     }
 }

@@ -1,7 +1,7 @@
 namespace REX.Bridges.Common.Resources.Strings {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class BCivilRoadDefinitionForm {
+    internal class BCivilRoadDefinitionForm {
 
         private static System.Resources.ResourceManager resourceMan;
 
