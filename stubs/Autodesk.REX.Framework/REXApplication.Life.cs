@@ -67,7 +67,7 @@ namespace Autodesk.REX.Framework
             _Timer = new Timer { Interval = 500 };
             _Timer.Tick += (s, e) =>
             {
-                Form form = Form.ActiveForm;
+                Form form = Form.ActiveForm ?? (Application.OpenForms.Count > 0 ? Application.OpenForms[Application.OpenForms.Count - 1] : null);
                 if (form == null || !form.Visible || form == _Answered)
                     return;
                 _Answered = form;

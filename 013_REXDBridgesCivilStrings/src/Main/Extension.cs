@@ -44,6 +44,15 @@ namespace REX.DBridgesCivilStrings
             return new BData(this);
         }
 
+        /// <summary>
+        /// Units as the drawing gives them: the road definition form formats its stations with
+        /// this units bridge's provider.
+        /// </summary>
+        protected override BExtensionUnitsBridge NewUnitsBridge()
+        {
+            return new BExtensionCivilUnitsBridge(this);
+        }
+
         protected override IBDataExtension NewExtension()
         {
             return new ExtensionCivil3D(this);
