@@ -30,6 +30,12 @@ namespace REX.DBridgesBoxGirder
             return new BData(this);
         }
 
+        /// <summary>In the CAD host the units come from the drawing (the road definition form formats with them).</summary>
+        protected override BExtensionUnitsBridge NewUnitsBridge()
+        {
+            return ProductType == REXInterfaceType.Civil3D ? new BExtensionCivilUnitsBridge(this) : base.NewUnitsBridge();
+        }
+
         protected override IBDataExtension NewExtension()
         {
             switch (ProductType)

@@ -82,13 +82,26 @@ namespace Autodesk.REX.Framework
                     }
                 }
                 Console.WriteLine("Window: " + form.Text + " -> " + answer);
-                IButtonControl button = answer == "OK" ? form.AcceptButton : form.CancelButton;
+                IButtonControl button = (answer == "OK" ? form.AcceptButton : form.CancelButton) ?? FindButton(form, answer);
+                // The click is posted, so that a window the click opens is answered by a later tick.
                 if (button != null)
-                    button.PerformClick();
+                    form.BeginInvoke((Action)button.PerformClick);
                 else
                     form.DialogResult = answer == "OK" ? DialogResult.OK : DialogResult.Cancel;
             };
             _Timer.Start();
+        }
+
+        /// <summary>A window without accept or cancel button is answered by its button of that text.</summary>
+        static Button FindButton(Control parent, string text)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                Button button = control as Button ?? FindButton(control, text);
+                if (button != null && button.Text == text)
+                    return button;
+            }
+            return null;
         }
     }
 }

@@ -64,23 +64,35 @@ namespace REX.DBridgesCivilStrings
         }
 
         /// <summary>
-        /// Offers each string of the chosen bridge; a string marked to be created joins
-        /// StringsToBeCreated, one unmarked leaves it. The strings panel of the first commit is
-        /// not there, so the choice is asked on the host's command line, one string a prompt.
+        /// Offers the strings of the chosen bridge; a string marked to be created joins
+        /// StringsToBeCreated, one unmarked leaves it. The strings panel of the first commit is not
+        /// there, so the choice is made on the host's command line: the strings are listed by
+        /// number with the alignment each makes, and the answer names the numbers to create
+        /// ("1 3"; none when empty).
         /// </summary>
         protected override void OnSetDataBridge()
         {
             base.OnSetDataBridge();
             ExtensionCivil3D civil = ThisExtensionCivil;
             Editor editor = civil.AcadDocumentRef.Editor;
-            foreach (StringDataCreationInfo sdci in civil.AllBridgeStrings)
+            for (int i = 0; i < civil.AllBridgeStrings.Count; i++)
             {
-                sdci.PropertyChanged += StringChanged;
-                PromptResult answer = editor.GetString(new PromptStringOptions(
-                    "\nCreate alignment " + sdci.AlignmentName + " for string " + sdci.StringFullName + "? [Yes/No] <No>: "));
-                if (answer.Status == PromptStatus.OK && answer.StringResult.Trim().ToUpperInvariant().StartsWith("Y"))
+                civil.AllBridgeStrings[i].PropertyChanged += StringChanged;
+                editor.WriteMessage("\n" + (i + 1) + " " + civil.AllBridgeStrings[i].AlignmentName);
+            }
+
+            PromptResult answer = editor.GetString(new PromptStringOptions("\nStrings to create alignments of (numbers): "));
+            if (answer.Status != PromptStatus.OK)
+            {
+                return;
+            }
+
+            foreach (string item in answer.StringResult.Split(new[] { ' ', ',' }, global::System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                int number;
+                if (int.TryParse(item, out number) && number >= 1 && number <= civil.AllBridgeStrings.Count)
                 {
-                    sdci.ShouldBeCreated = true;
+                    civil.AllBridgeStrings[number - 1].ShouldBeCreated = true;
                 }
             }
         }
