@@ -36,6 +36,8 @@ namespace Tests.Start
             info.EnvironmentVariables["HOME"] = Folder;
             info.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(Folder, ".config");
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // Windows an extension shows (its main window, message boxes) are answered with OK.
+            info.EnvironmentVariables["REX_DIALOGS"] = "OK";
             process = new Process { StartInfo = info };
             process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
             process.ErrorDataReceived += (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
