@@ -30,12 +30,6 @@ namespace REX.DBridgesBoxGirder
             return new BData(this);
         }
 
-        /// <summary>In the CAD host the units come from the drawing (the road definition form formats with them).</summary>
-        protected override BExtensionUnitsBridge NewUnitsBridge()
-        {
-            return ProductType == REXInterfaceType.Civil3D ? new BExtensionCivilUnitsBridge(this) : base.NewUnitsBridge();
-        }
-
         protected override IBDataExtension NewExtension()
         {
             switch (ProductType)
@@ -47,6 +41,14 @@ namespace REX.DBridgesBoxGirder
                 default:
                     return null;
             }
+        }
+
+        protected override BExtensionUnitsBridge NewUnitsBridge()
+        {
+            // In the CAD host the units are formatted as the drawing's settings say.
+            if (ProductType == REXInterfaceType.Civil3D)
+                return new BExtensionCivilUnitsBridge(this);
+            return base.NewUnitsBridge();
         }
 
         protected override BFactory NewFactory()

@@ -52,6 +52,8 @@ namespace Autodesk.REX.Framework
             if (extension == null)
                 return;
             ShowMainWindow(extension);
+            if (!Ran && Context != null)
+                Context.Extension.Result = REXResultType.Cancel;
             Close();
         }
 

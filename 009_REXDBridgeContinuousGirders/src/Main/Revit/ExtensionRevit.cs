@@ -21,6 +21,9 @@ using System.Linq;
 using System.Windows;
 using Point3D = CorridorModel.Point3D;
 using RoadPart = RoadDataModel.Road.RoadPart;
+using GeometryTransformations = RoadDataModel.Common.GeometryTransformations;
+using CrossSection = RoadDataModel.Road.CrossSection;
+using UnitType = Autodesk.Revit.DB.UnitType;
 
 namespace REX.DBridgeContinuousGirders.Main.Revit
 {
