@@ -6,7 +6,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public void Clear()
         {
-            _ids.Clear();
+            Items.Clear();
         }
 
         public void Dispose()

@@ -1,16 +1,13 @@
 // Stand-in for the CAD host's road API (Autodesk.Civil.DatabaseServices): an alignment entity.
 using System;
-using Autodesk.AutoCAD.Geometry;
 namespace Autodesk.Civil.DatabaseServices
 {
     /// <summary>
     /// One entity of an alignment. A line, arc or spiral entity has one sub-entity of the same
     /// geometry; the sub-entities are reached through the indexer.
     /// </summary>
-    public partial class AlignmentEntity
+    public partial class AlignmentEntity : AlignmentGeometry
     {
-        internal AlignmentElement Element;
-
         public AlignmentEntityType EntityType { get; internal set; }
 
         public int SubEntityCount
@@ -31,31 +28,6 @@ namespace Autodesk.Civil.DatabaseServices
                     default: return new AlignmentSubEntitySpiral { Element = Element };
                 }
             }
-        }
-
-        public double StartStation
-        {
-            get { return Element.StartStation; }
-        }
-
-        public double EndStation
-        {
-            get { return Element.EndStation; }
-        }
-
-        public double Length
-        {
-            get { return Element.Length; }
-        }
-
-        public Point2d StartPoint
-        {
-            get { return Element.StartPoint; }
-        }
-
-        public Point2d EndPoint
-        {
-            get { return Element.EndPoint; }
         }
     }
 }
