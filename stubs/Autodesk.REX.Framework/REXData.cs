@@ -5,23 +5,10 @@ using System.Runtime.Serialization;
 
 namespace Autodesk.REX.Framework
 {
-    public partial class REXData
+    public partial class REXData : REXExtensionObject
     {
-        public REXData(REXExtension extension)
+        public REXData(REXExtension extension) : base(extension)
         {
-            ThisExtension = extension;
-        }
-
-        public REXExtension ThisExtension { get; private set; }
-
-        public REXContext ThisContext
-        {
-            get { return ThisExtension.Context; }
-        }
-
-        public REXApplication ThisApplication
-        {
-            get { return ThisExtension.ThisApplication; }
         }
 
         protected virtual bool OnLoad(ref Stream dataStream, ref IFormatter dataFormater)

@@ -52,68 +52,53 @@ namespace Autodesk.REX.Framework
         /// <summary>Saves to the last file, or to a file the user picks when there is none (or when asked to pick).</summary>
         public bool SaveToFile(bool showDialog)
         {
-            string path = FilePath;
-            if (showDialog || string.IsNullOrEmpty(path))
-            {
-                using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Data (*.rxd)|*.rxd", FileName = path })
-                {
-                    if (dialog.ShowDialog() != DialogResult.OK)
-                        return false;
-                    path = dialog.FileName;
-                }
-            }
-            return SaveToFile(path);
+            string path = PickPath(showDialog, () => new SaveFileDialog());
+            return path != null && SaveToFile(path);
         }
 
         /// <summary>Writes the extension's data (REXData.OnSave) to the file.</summary>
         public bool SaveToFile(string path)
         {
-            REXData data = _Extension.GetData();
-            if (data == null)
-                return false;
-            bool result;
-            Stream stream = File.Create(path);
-            try
-            {
-                IFormatter formatter = new BinaryFormatter();
-                result = data.Save(ref stream, ref formatter);
-            }
-            finally
-            {
-                stream.Dispose();
-            }
-            if (result)
-                FilePath = path;
-            return result;
+            return UseFile(path, false);
         }
 
         public bool LoadFromFile(bool showDialog)
         {
-            string path = FilePath;
-            if (showDialog || string.IsNullOrEmpty(path))
-            {
-                using (OpenFileDialog dialog = new OpenFileDialog { Filter = "Data (*.rxd)|*.rxd", FileName = path })
-                {
-                    if (dialog.ShowDialog() != DialogResult.OK)
-                        return false;
-                    path = dialog.FileName;
-                }
-            }
-            return LoadFromFile(path);
+            string path = PickPath(showDialog, () => new OpenFileDialog());
+            return path != null && LoadFromFile(path);
         }
 
         /// <summary>Reads the extension's data (REXData.OnLoad) from the file.</summary>
         public bool LoadFromFile(string path)
         {
+            return UseFile(path, true);
+        }
+
+        /// <summary>The last file, or the file the user picks in the dialog when there is none (or when asked to pick); null when the user cancels.</summary>
+        private string PickPath(bool showDialog, System.Func<FileDialog> newDialog)
+        {
+            if (!showDialog && !string.IsNullOrEmpty(FilePath))
+                return FilePath;
+            using (FileDialog dialog = newDialog())
+            {
+                dialog.Filter = "Data (*.rxd)|*.rxd";
+                dialog.FileName = FilePath;
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : null;
+            }
+        }
+
+        /// <summary>Reads (load) or writes the extension's data from or to the file; the file is kept as the last one when that succeeds.</summary>
+        private bool UseFile(string path, bool load)
+        {
             REXData data = _Extension.GetData();
-            if (data == null || !File.Exists(path))
+            if (data == null || (load && !File.Exists(path)))
                 return false;
             bool result;
-            Stream stream = File.OpenRead(path);
+            Stream stream = load ? File.OpenRead(path) : File.Create(path);
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                result = data.Load(ref stream, ref formatter);
+                result = load ? data.Load(ref stream, ref formatter) : data.Save(ref stream, ref formatter);
             }
             finally
             {
