@@ -22,13 +22,21 @@ namespace Autodesk.Revit.DB
 
         public virtual string Name { get; set; }
 
+        /// <summary>The element this one is made from (an instance's type, a type's family), kept in the attribute SourceAttribute names.</summary>
+        internal ElementId SourceId = ElementId.InvalidElementId;
+        internal virtual string SourceAttribute { get { return null; } }
+
         /// <summary>Written to the document file's element tag, read back before ReadXml.</summary>
         internal virtual void WriteXml(XElement x)
         {
+            if (SourceAttribute != null)
+                x.SetAttributeValue(SourceAttribute, SourceId.IntegerValue);
         }
 
         internal virtual void ReadXml(XElement x)
         {
+            if (SourceAttribute != null)
+                SourceId = new ElementId((int?)x.Attribute(SourceAttribute) ?? -1);
         }
 
         internal readonly Dictionary<Guid, Entity> Entities = new Dictionary<Guid, Entity>();
