@@ -20,11 +20,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             _Vertices.Insert(index, point);
         }
 
-        public Point2d GetPoint2dAt(int index)
-        {
-            return _Vertices[index];
-        }
-
         /// <summary>The vertex in world coordinates: X and Y along the plane's axes.</summary>
         public Point3d GetPoint3dAt(int index)
         {

@@ -13,8 +13,6 @@ namespace Autodesk.AutoCAD.EditorInput
     /// </summary>
     public partial class Editor
     {
-        private ObjectId[] _impliedSelection = new ObjectId[0];
-
         public Editor(Document document)
         {
             Document = document;
@@ -24,17 +22,10 @@ namespace Autodesk.AutoCAD.EditorInput
 
         public Document Document { get; private set; }
 
-        /// <summary>The objects selected before a command runs.</summary>
-        public ObjectId[] ImpliedSelection
-        {
-            get { return _impliedSelection; }
-        }
-
         /// <summary>The stand-in tells the new selection on the command line.</summary>
         public void SetImpliedSelection(ObjectId[] selectedObjects)
         {
-            _impliedSelection = selectedObjects ?? new ObjectId[0];
-            HostCommandLine.Out.WriteLine("Selected objects: " + _impliedSelection.Length);
+            HostCommandLine.Out.WriteLine("Selected objects: " + (selectedObjects ?? new ObjectId[0]).Length);
         }
 
         public void WriteMessage(string message)

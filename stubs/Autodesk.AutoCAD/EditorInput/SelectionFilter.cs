@@ -13,11 +13,6 @@ namespace Autodesk.AutoCAD.EditorInput
             _values = values;
         }
 
-        public TypedValue[] GetFilter()
-        {
-            return _values;
-        }
-
         /// <summary>
         /// An empty filter takes every object; code 0 names an object type (class name, any
         /// case). Other codes are not evaluated by this stand-in.

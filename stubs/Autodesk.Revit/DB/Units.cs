@@ -1,5 +1,5 @@
 // Stand-in for the BIM host's API (Autodesk.Revit.DB): the units a document shows its quantities in (lengths in
-// decimal feet and angles in degrees until set otherwise).
+// decimal feet and angles in degrees).
 using System.Collections.Generic;
 
 namespace Autodesk.Revit.DB
@@ -15,11 +15,6 @@ namespace Autodesk.Revit.DB
         public FormatOptions GetFormatOptions(UnitType unitType)
         {
             return _Options[unitType];
-        }
-
-        public void SetFormatOptions(UnitType unitType, FormatOptions options)
-        {
-            _Options[unitType] = options;
         }
     }
 }
