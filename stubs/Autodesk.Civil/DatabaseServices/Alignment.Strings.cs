@@ -135,7 +135,7 @@ namespace Autodesk.Civil.DatabaseServices
             return property != null ? (string)property.GetValue(o, null) : null;
         }
 
-        private static string Text(Point2d p)
+        internal static string Text(Point2d p)
         {
             return p.X.ToString("R", CultureInfo.InvariantCulture) + "," + p.Y.ToString("R", CultureInfo.InvariantCulture);
         }

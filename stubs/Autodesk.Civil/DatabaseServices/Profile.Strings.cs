@@ -73,10 +73,10 @@ namespace Autodesk.Civil.DatabaseServices
             element.SetAttributeValue("Style", Alignment.NameOf(StyleId));
             element.SetAttributeValue("Layer", Alignment.NameOf(LayerId));
             foreach (var tangent in EntityList.OfType<ProfileTangent>())
-                element.Add(new XElement("Tangent", new XAttribute("From", Text(tangent.ThroughPoint1Station, tangent.ThroughPoint1Elevation)),
-                    new XAttribute("To", Text(tangent.ThroughPoint2Station, tangent.ThroughPoint2Elevation))));
+                element.Add(new XElement("Tangent", new XAttribute("From", Alignment.Text(new Point2d(tangent.ThroughPoint1Station, tangent.ThroughPoint1Elevation))),
+                    new XAttribute("To", Alignment.Text(new Point2d(tangent.ThroughPoint2Station, tangent.ThroughPoint2Elevation)))));
             foreach (var pvi in PVIList)
-                element.Add(new XElement("PVI", new XAttribute("At", Text(pvi.Station, pvi.Elevation))));
+                element.Add(new XElement("PVI", new XAttribute("At", Alignment.Text(new Point2d(pvi.Station, pvi.Elevation)))));
         }
 
         internal override void ReadFrom(XElement element)
@@ -96,11 +96,6 @@ namespace Autodesk.Civil.DatabaseServices
         {
             StyleId = Alignment.Find(document.Styles.ProfileStyles, (string)element.Attribute("Style"));
             LayerId = Alignment.Find((LayerTable)Database.LayerTableId.Object, (string)element.Attribute("Layer"));
-        }
-
-        private static string Text(double station, double elevation)
-        {
-            return station.ToString("R", CultureInfo.InvariantCulture) + "," + elevation.ToString("R", CultureInfo.InvariantCulture);
         }
 
         private static Point2d Point(XElement e, string name)
