@@ -3,7 +3,5 @@ namespace REX.DBridgeRoadDataModel.ProfileRoad { }
 namespace REX.DBridgeContinuousGirders.Main.ViewModel.Parts.Married { }
 namespace REX.DBridgeContinuousGirders.Main.ViewModel.Parts.OnePiece { }
 namespace REX.DBridgeContinuousGirders.Main.ViewModel.Parameters { }
-namespace CommonConverters.Extensions { }
 namespace CommandHandlers { }
 namespace REX.Controls.WPF.ViewModels { }
-namespace REX.DBridgesBeamsGirder.Main.ViewModel { }
