@@ -3,5 +3,6 @@ namespace REX.DBridgeRoadDataModel.ProfileRoad { }
 namespace REX.DBridgeContinuousGirders.Main.ViewModel.Parts.Married { }
 namespace REX.DBridgeContinuousGirders.Main.ViewModel.Parts.OnePiece { }
 namespace REX.DBridgeContinuousGirders.Main.ViewModel.Parameters { }
+namespace CommonConverters.Extensions { }
 namespace CommandHandlers { }
 namespace REX.Controls.WPF.ViewModels { }
