@@ -6,4 +6,3 @@ namespace REX.DBridgeContinuousGirders.Main.ViewModel.Parameters { }
 namespace CommonConverters.Extensions { }
 namespace CommandHandlers { }
 namespace REX.Controls.WPF.ViewModels { }
-namespace REX.DBridgesBeamsGirder.Main.ViewModel { }
