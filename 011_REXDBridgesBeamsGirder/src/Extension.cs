@@ -38,9 +38,9 @@ namespace REX.DBridgesBeamsGirder
             switch (ProductType)
             {
                 case REXInterfaceType.Revit:
-                    return new Main.Revit.ExtensionRevit(this);
+                    return new BExtensionRevitBridge(this);
                 case REXInterfaceType.Civil3D:
-                    return new Main.Civil3D.ExtensionCivil3D(this);
+                    return new BExtensionCivil3DBridge(this);
                 default:
                     return null;
             }

@@ -1,19 +1,17 @@
 using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
-using REX.Bridges.Common.Extension;
-using REX.Bridges.Common.Extension.Civil3D;
 using REX.Bridges.Common.Resources.Dialogs.Bridge;
 
-namespace REX.DBridgesBeamsGirder.Main.Civil3D
+namespace REX.Bridges.Common.Extension.Civil3D
 {
     /// <summary>
-    /// The bridge in the CAD host: its road is picked from the drawing's corridors (or read back
+    /// A bridge type in the CAD host: its road is picked from the drawing's corridors (or read back
     /// with a bridge stored in the drawing) when the extension starts, and Run builds the bridge's
     /// solids and stores its data in the drawing.
     /// </summary>
-    internal class ExtensionCivil3D : BExtensionCivil3D
+    public class BExtensionCivil3DBridge : BExtensionCivil3D
     {
-        public ExtensionCivil3D(BExtension extension)
+        public BExtensionCivil3DBridge(BExtension extension)
             : base(extension)
         {
         }
