@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using Tests.Start;
 using Xunit;
@@ -8,7 +7,7 @@ namespace Tests.BridgeTypes
     /// <summary>
     /// The bridge types started in the CAD host stand-in as the start's ribbon starts them
     /// (ExtensionRun with the module's id), on the drawing Bridge.xml (one corridor on a 200 m
-    /// alignment with a design and a ground profile). Every window is answered OK (REX_DIALOGS).
+    /// alignment with a design and a ground profile). Every window is answered OK (the session's REX_DIALOGS).
     /// </summary>
     public class CadHostBridgeTests
     {
@@ -27,26 +26,18 @@ namespace Tests.BridgeTypes
         public void ExtensionRunOffersTheDrawingsRoadForTheBridge(string module)
         {
             string drawing = File.ReadAllText(Path.Combine(CadHostSession.BinFolder, "BridgeTypes", "Bridge.xml"));
-            Environment.SetEnvironmentVariable("REX_DIALOGS", "OK");
-            try
+            using (CadHostSession host = new CadHostSession(Menu, drawing))
             {
-                using (CadHostSession host = new CadHostSession(Menu, drawing))
-                {
-                    host.Send("NETLOAD " + CadHostSession.StartDll);
-                    host.Send("ExtensionRun " + module);
-                    string output = host.End();
+                host.Send("NETLOAD " + CadHostSession.StartDll);
+                host.Send("ExtensionRun " + module);
+                string output = host.End();
 
-                    Assert.Contains("corridorCombo: Bridge road", output);
-                    Assert.Matches("corridorBaseLineCombo: .*Axis", output);
-                    Assert.Matches("corridorRegionCombo: 0 .*200", output);
-                    Assert.Contains("topologyProfileCombo: Design | Terrain", output);
-                    Assert.DoesNotContain("Error:", output);
-                    Assert.Contains("End.", output);
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("REX_DIALOGS", null);
+                Assert.Contains("corridorCombo: Bridge road", output);
+                Assert.Matches("corridorBaseLineCombo: .*Axis", output);
+                Assert.Matches("corridorRegionCombo: 0 .*200", output);
+                Assert.Contains("topologyProfileCombo: Design | Terrain", output);
+                Assert.DoesNotContain("Error:", output);
+                Assert.Contains("End.", output);
             }
         }
     }
