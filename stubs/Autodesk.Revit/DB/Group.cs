@@ -10,6 +10,9 @@ namespace Autodesk.Revit.DB
     {
         internal readonly List<ElementId> MemberIds = new List<ElementId>();
 
+        /// <summary>Removes the group (its members stay in the document) and gives the members' ids.</summary>
+        public ICollection<ElementId> UngroupMembers() { Document.Delete(Id); return MemberIds.ToList(); }
+
         internal override void WriteXml(XElement x)
         {
             base.WriteXml(x);
