@@ -617,8 +617,8 @@ namespace REX.DBridgeContinuousGirders
 
 				var superparts = _groups[0].Parts;
 
-				superparts[0].DataContext = roadVM;
-				superparts[1].DataContext = deckVM;
+				superparts[0].DataContext = deckVM;
+				superparts[1].DataContext = roadVM;
 				superparts[2].DataContext = barrierVM;
 
 				superparts[3].DataContext = new DECK(_main, PartTypeEnum.GirderSet, Texts.CurvedBridge_Part_UniformDefinition_Spans, Texts.CurvedBridge_Part_AllPartsWillBeTheSame) { UniformDefinition = true };

@@ -11,6 +11,7 @@ namespace REX.DBridgeContinuousGirders.Resources.Dialogs
         internal MainWindow(Extension extension)
         {
             Extension = extension;
+            DataContext = extension;
             InitializeComponent();
         }
 
