@@ -1,10 +1,12 @@
 // Stand-in for the extension framework (Autodesk.REX.Framework): the rest of an extension's life as the framework drives
 // it: the extension gets the context it was created with, then its main window shows its layout pages and controls
-// with OK and Cancel; OK asks whether it can run and runs it (run, results), Cancel leaves it; both end in Close.
+// with OK and Cancel; OK asks whether it can run and runs it (run, results), or, refused, shows the errors dialog and
+// leaves the main window open; Cancel leaves it; both end in Close.
 // Nobody clicks in a scripted run: with REX_DIALOGS=OK (or Cancel) in the environment every window the run shows,
-// the main window and the extension's own dialogs, is answered so once it is shown; with REX_SCREENSHOTS=<folder>
-// each is first saved there as a picture.
+// the main window and the extension's own dialogs, is answered so once it is shown (a window shown again is answered
+// Cancel, so that a refused run ends); with REX_SCREENSHOTS=<folder> each is first saved there as a picture.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -38,7 +40,10 @@ namespace Autodesk.REX.Framework
             ok.Click += (s, e) =>
             {
                 if (!extension.OnCanRun())
+                {
+                    extension.System.Errors.Show(true, form);
                     return;
+                }
                 extension.OnRun();
                 extension.OnShowResults();
                 Ran = true;
@@ -59,6 +64,7 @@ namespace Autodesk.REX.Framework
         static Timer _Timer;
         static Form _Seen;
         static Form _Answered;
+        static readonly HashSet<Form> _AnsweredBefore = new HashSet<Form>();
         static int _Count;
 
         internal static void Start()
@@ -81,6 +87,12 @@ namespace Autodesk.REX.Framework
                     return;
                 }
                 _Answered = form;
+                // A window is answered again once it is shown again: Cancel the second time, so that a refused run ends.
+                string reply = answer;
+                if (_AnsweredBefore.Add(form))
+                    form.VisibleChanged += (sender, args) => _Answered = _Answered == sender ? null : _Answered;
+                else
+                    reply = "Cancel";
                 string folder = Environment.GetEnvironmentVariable("REX_SCREENSHOTS");
                 if (!string.IsNullOrEmpty(folder))
                 {
@@ -92,17 +104,17 @@ namespace Autodesk.REX.Framework
                         picture.Save(Path.Combine(folder, (++_Count).ToString("00") + " " + form.GetType().Name + ".png"));
                     }
                 }
-                Console.WriteLine("Window: " + form.Text + " -> " + answer);
+                Console.WriteLine("Window: " + form.Text + " -> " + reply);
                 Print(form);
-                IButtonControl button = (answer == "OK" ? form.AcceptButton : form.CancelButton)
-                    ?? form.Controls.Find("Button" + answer, true).OfType<IButtonControl>().FirstOrDefault();
+                IButtonControl button = (reply == "OK" ? form.AcceptButton : form.CancelButton)
+                    ?? form.Controls.Find("Button" + reply, true).OfType<IButtonControl>().FirstOrDefault();
                 // Clicked once this tick has returned, so that windows the click opens are answered too.
                 form.BeginInvoke((MethodInvoker)delegate
                 {
                     if (button != null)
                         button.PerformClick();
                     else
-                        form.DialogResult = answer == "OK" ? DialogResult.OK : DialogResult.Cancel;
+                        form.DialogResult = reply == "OK" ? DialogResult.OK : DialogResult.Cancel;
                 });
             };
             _Timer.Start();

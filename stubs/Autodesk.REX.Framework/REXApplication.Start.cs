@@ -1,6 +1,7 @@
 // Stand-in for the extension framework (Autodesk.REX.Framework): an extension's application: Create, Show and Close drive its extension
 // in the framework's order. Show opens the main window (REXApplication.Life.cs), whose OK runs the
-// extension, then closes it.
+// extension, then closes it. Errors of a failed OnInitialize or of OnCreate show
+// the errors dialog instead, and the main window does not open.
 namespace Autodesk.REX.Framework
 {
     public partial class REXApplication : IREXApplication
@@ -37,8 +38,17 @@ namespace Autodesk.REX.Framework
                 return false;
             AttachContext(extension, context);
             if (!extension.OnInitialize())
+            {
+                if (extension.System.Errors.Is)
+                    extension.System.Errors.Show(true, REXLibrary.GetMainWindowForParent(context));
                 return false;
+            }
             extension.OnCreate();
+            if (extension.System.Errors.Is)
+            {
+                extension.System.Errors.Show(true, REXLibrary.GetMainWindowForParent(context));
+                return false;
+            }
             extension.OnCreateDialogs();
             extension.OnCreateLayout();
             extension.OnSetDialogs();

@@ -1,5 +1,7 @@
 // Stand-in for the extension framework (Autodesk.REX.Framework): the framework's command in the BIM host: starts the
 // installed module named by the journal entry "Module" on the active document, as ExtensionRun does in the CAD host.
+// The journal entry "RunContext" (New or File: a new bridge on the default road) is the run's context; without it
+// the run has none, as ExtensionRun's.
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 
@@ -23,6 +25,9 @@ namespace Autodesk.REX.Framework
             context.Control.ControlMode = REXControlMode.DEFAULT;
             context.Control.Mode = REXMode.DOCUMENT;
             REXApplication extension = application.Extension as REXApplication;
+            string runContext;
+            if (extension != null && commandData.JournalData.TryGetValue("RunContext", out runContext))
+                extension.GetExtension().ExtensionContext.Control.RunContext = runContext;
             bool ran = false;
             if (application.Extension.Create(ref context))
             {

@@ -40,5 +40,23 @@ namespace Tests.BridgeTypes
                 Assert.Contains("End.", output);
             }
         }
+
+        /// <summary>
+        /// Without a corridor the start fails (OnInitialize): the framework shows the extension's errors.
+        /// </summary>
+        [Fact]
+        public void WithoutACorridorTheErrorsDialogSaysSo()
+        {
+            string drawing = File.ReadAllText(Path.Combine(CadHostSession.BinFolder, "BridgeTypes", "Bridge.xml"));
+            using (CadHostSession host = new CadHostSession(Menu, drawing.Replace("<Corridor ", "<NoCorridor ").Replace("</Corridor>", "</NoCorridor>")))
+            {
+                host.Send("NETLOAD " + CadHostSession.StartDll);
+                host.Send("ExtensionRun DBridgesBeamsGirder");
+                string output = host.End();
+
+                Assert.Contains("Window: Errors -> OK", output);
+                Assert.Contains("Error | Extension Started Without Any Road Object Selected", output);
+            }
+        }
     }
 }
