@@ -51,6 +51,7 @@ namespace REX.Common {
       // loaded context.
       REX.LoadEngine(ref contextRef);
 
+      REXUnitsSystemType unitsSystem = REXUnitsSystemType.eMetric;
       AcadApplication acApp = Autodesk.AutoCAD.ApplicationServices.Application.AcadApplication as AcadApplication;
 
       if (acApp != null)
@@ -91,14 +92,14 @@ namespace REX.Common {
             }
           }
           contextRef.Control.UnitsSystem = ((IsMetricProject) ? REXUnitsSystemType.eMetric : REXUnitsSystemType.eImperial);
+          unitsSystem = contextRef.Control.UnitsSystem;
           contextRef.Engine.Units.UnitsSystem = contextRef.Control.UnitsSystem;
         }
       }
 
     REXController.SetProductVersion(ref contextRef, Assembly.GetExecutingAssembly().GetName().Version.Major + "." + Assembly.GetExecutingAssembly().GetName().Version.Minor); 
-    // This sets metric unconditionally after the product version, so the units detected above do
-    // not survive.
-    contextRef.Control.UnitsSystem = REXUnitsSystemType.eMetric;
+    // This reapplies the units detected above after the product version, defaulting to metric.
+    contextRef.Control.UnitsSystem = unitsSystem;
     contextRef.Engine.Units.UnitsSystem = contextRef.Control.UnitsSystem;
     
     return contextRef;
