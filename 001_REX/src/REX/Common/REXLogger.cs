@@ -160,8 +160,8 @@ namespace REX.Common {
             LogLevel = Level.ERROR;
 
             levMap = new Dictionary<Level, string>();
-            // CRITICAL has no entry, so a file write at CRITICAL throws inside LogTo and is
-            // reported to the event log instead.
+            // Every level that can reach the file has an entry.
+            levMap[Level.CRITICAL] = "[C]";
             levMap[Level.DEBUG] = "[D]";
             levMap[Level.LOG] = "[L]";
             levMap[Level.NOTICE] = "[N]";
@@ -423,11 +423,11 @@ namespace REX.Common {
             try {
                 System.Diagnostics.EventLog elog = new System.Diagnostics.EventLog();
 
-                // The source is registered only when neither the log nor the source exists;
+                // The source is registered only when it does not exist yet;
                 // registering usually needs administrator rights, and failure returns false.
-                if (System.Diagnostics.EventLog.Exists(LOG_NAME) == false && System.Diagnostics.EventLog.Exists(srcName) == false){
+                if (System.Diagnostics.EventLog.SourceExists(LOG_REX) == false){
                     System.Diagnostics.EventLog.CreateEventSource(
-                        new System.Diagnostics.EventSourceCreationData(srcName, LOG_NAME));
+                        new System.Diagnostics.EventSourceCreationData(LOG_REX, LOG_NAME));
                     elog.ModifyOverflowPolicy(System.Diagnostics.OverflowAction.OverwriteOlder, 1);
                 }
 
