@@ -71,7 +71,10 @@ namespace CorridorInterop
                             picked = null;
                         }
                         if (picked == null)
+                        {
+                            point = null;
                             break;
+                        }
                         point = new Point3D() { X = picked[0], Y = picked[1], Z = picked[2] };
                         if (pickedO != null)
                         {
