@@ -23,6 +23,7 @@ namespace CorridorInterop
                 {
                     LoadCommand();
                     Interaction.AppActivate(_ieApp.Caption);
+                    File.Delete(Path.GetDirectoryName(LandXmlPath) + "\\color.txt");
                     _eDoc.SendCommand("(PickColor " + argb + ")\n");
 
                     // The colour is read back from color.txt in the folder that holds the LandXML
