@@ -180,6 +180,8 @@ namespace CorridorInterop
             ExportResultFunc setResult = null)
         {
             FillCorridors(documentName, corridorNames, setProgress, setResult);
+            if (_landXML == null)
+                return null;
             while (_landXML.SourcePoints.Count < 2)
                 _landXML.SourcePoints.Add(new Point3D());
             FillReferencePoints(_landXML.SourcePoints[0], _landXML.SourcePoints[1], promptOriginPoint, promptRotationPoint);
@@ -207,6 +209,8 @@ namespace CorridorInterop
             ExportResultFunc setResult = null)
         {
             FillCorridor(documentName, corridorName, setProgress, setResult);
+            if (_landXML == null)
+                return null;
             while (_landXML.SourcePoints.Count < 2)
                 _landXML.SourcePoints.Add(new Point3D());
             FillReferencePoints(_landXML.SourcePoints[0], _landXML.SourcePoints[1], promptOriginPoint, promptRotationPoint);
@@ -269,6 +273,7 @@ namespace CorridorInterop
         public void FillCorridors(string promptCorridor)
         {
             var exportresult = false;
+            _landXML = null;
             try
             {
                 if (ConnectDocument(_documentName))
@@ -343,6 +348,7 @@ namespace CorridorInterop
         public void FillCorridor()
         {
             var exportresult = false;
+            _landXML = null;
             try
             {
                 Thread.Sleep(200);
@@ -442,6 +448,7 @@ namespace CorridorInterop
             }
             catch
             {
+                _landXML = null;
                 _exportResult(null);
             }
         }
