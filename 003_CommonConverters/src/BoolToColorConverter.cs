@@ -9,8 +9,8 @@ namespace CommonConverters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // The cast throws on null or a non-bool value. A new brush is made on each call.
-            if ((bool)value)
+            // Null or a non-bool value is treated as false. A new brush is made on each call.
+            if (value is bool b && b)
                 return new SolidColorBrush(Colors.LimeGreen);
             return new SolidColorBrush(Colors.Silver);
         }
