@@ -302,7 +302,7 @@ namespace CommonConverters
 
                         // The sign of the leading part applies to every following part, so "-1 ' 6
                         // \"" gives -1.5 ft.
-                        double change = res >= 0 ? 1 : -1;
+                        double change = res > 0 || (res == 0 && !parts[0].StartsWith(culture.NumberFormat.NegativeSign)) ? 1 : -1;
 
                         // Three or more tokens means either unit plus sub-value ("5 ' 6 \"") or
                         // whole plus fraction plus unit ("5 1/2 \"").
@@ -325,6 +325,11 @@ namespace CommonConverters
                                         // a valid whole number paired with the fraction.
                                         error = false;
                                     }
+                                }
+                                else
+                                {
+                                    ConvertBackSplitted(ref res, parts, change, UnitType.Unknown, culture);
+                                    output[0] = parts[1];
                                 }
                             }
                         }
@@ -388,7 +393,7 @@ namespace CommonConverters
                 // becomes 6 inches.
                 decValue *= UnitConverter.ScaleFactor(ref type, subUnit, unit);
                 if (_unitsToSplit.ContainsKey(unit))
-                    return string.Format(culture, "{0} {1} {2}", intValue, unit,
+                    return string.Format(culture, "{0}{1} {2} {3}", value < 0 && intValue == 0 ? culture.NumberFormat.NegativeSign : "", intValue, unit,
                         ConvertSplit(decValue, subUnit, type, culture, makeFraction));
                 else
                 {
@@ -418,7 +423,7 @@ namespace CommonConverters
             // Fractions are only used when makeFraction is set and the unit has a denominator
             // above 1; otherwise the value is decimal.
             if (makeFraction && Denominator(unit) > 1)
-                return ConvertWithDenominator(integer, fraction, unit, culture);
+                return ConvertWithDenominator(integer, value < 0 && integer == 0 ? -fraction : fraction, unit, culture);
             else return ConvertDecimal(value, unit, culture);
         }
 
@@ -454,12 +459,12 @@ namespace CommonConverters
             int denominator = Denominator(unit as string);
             // Rounds to the nearest step of 1/denominator. For example, 0.3 in eighths gives
             // (int)(2.9) = 2, shown as 1/4.
-            int numerator = (int)(fraction * denominator + 0.5);
+            int numerator = (int)(Math.Abs(fraction) * denominator + 0.5);
             // A remainder that rounds up to a whole unit is carried into the integer, away from
             // zero.
             if (numerator == denominator)
             {
-                integer += integer >= 0 ? 1 : -1;
+                integer += integer >= 0 && fraction >= 0 ? 1 : -1;
                 numerator = 0;
             }
             if (numerator > 0)
@@ -467,7 +472,7 @@ namespace CommonConverters
                 ReduceFraction(ref numerator, ref denominator);
                 if (integer != 0)
                     return string.Format(culture, "{0,0:0} {1}/{2} {3}", integer, numerator, denominator, unit);
-                else return string.Format(culture, "{0}/{1} {2}", numerator, denominator, unit);
+                else return string.Format(culture, "{0}{1}/{2} {3}", fraction < 0 ? culture.NumberFormat.NegativeSign : "", numerator, denominator, unit);
             }
             else return string.Format(culture, "{0,0:0} {1}", integer, unit);
         }
