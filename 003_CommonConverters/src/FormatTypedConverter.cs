@@ -543,9 +543,9 @@ namespace CommonConverters
             // actually be printed.
             var roundedValue = Math.Round(value, digits, MidpointRounding.AwayFromZero);
             var test = string.Format(culture, "{0,0:F" + digits + "}", roundedValue);
-            // The scan looks for '.' only. In a culture whose decimal separator is a comma,
-            // pointIndex is -1 and the else branch caps the output at one decimal place.
-            var pointIndex = test.IndexOf('.');
+            // The scan looks for the culture's decimal separator. When none is found, pointIndex
+            // is -1 and the else branch caps the output at one decimal place.
+            var pointIndex = test.IndexOf(culture.NumberFormat.NumberDecimalSeparator, StringComparison.Ordinal);
             if (pointIndex > 0)
             {
                 digits = Math.Min(test.Length - pointIndex - 1, digits);
@@ -634,15 +634,15 @@ namespace CommonConverters
 
         private static void ConvertBackSplitted(ref double current, string[] values, double sign, CultureInfo culture, IList<string> usedUnits, ref int type, int splitIndex = 2)
         {
-            // parts is the tail beginning at the sub-number, so parts[1] is its unit and values[1]
-            // is the outer unit that the sub-part is scaled into.
+            // parts is the tail beginning at the sub-number, so parts[1] is its unit and the token
+            // just before splitIndex is the outer unit that the sub-part is scaled into.
             string[] parts = new string[values.Length - splitIndex];
             Array.Copy(values, splitIndex, parts, 0, values.Length - splitIndex);
             if (parts.Length > 1 && !string.IsNullOrWhiteSpace(parts[1]))
             {
                 double scale = 1;
                 double part;
-                string unit = values[1];
+                string unit = values[splitIndex - 1];
 
                 if (!ProcessFraction(out part, parts[0], culture))
                 {
@@ -781,7 +781,8 @@ namespace CommonConverters
                 input = string.Empty;
                 // The last token is kept out of the loop and appended unchanged after it, so a
                 // trailing unit symbol is not altered by number normalisation.
-                for (int i = 0; i < inputList.Length - 1; i++)
+                int i = 0;
+                for (; i < inputList.Length - 1; i++)
                 {
                     CorrectNumberString(ref inputList[i], culture);
                     if (IsNumerical(out var _, inputList[i], culture))
@@ -801,7 +802,10 @@ namespace CommonConverters
                     }
                 }
 
-                input += inputList[inputList.Length - 1];
+                if (i == inputList.Length - 1)
+                {
+                    input += inputList[inputList.Length - 1];
+                }
             }
             else if (usedUnits.Count == 0)
             {
@@ -845,7 +849,7 @@ namespace CommonConverters
                 {
                     if (input.Contains(unitToSplit))
                     {
-                        input = input.Replace(unitToSplit, _mainSeparator + unitToSplit + _mainSeparator);
+                        input = string.Join(_mainSeparator, input.Split(new string[] { _mainSeparator }, StringSplitOptions.None).Select(token => usedUnits.Contains(token) ? token : token.Replace(unitToSplit, _mainSeparator + unitToSplit + _mainSeparator)));
                         corrected = true;
                     }
                 }
