@@ -329,7 +329,7 @@ namespace CommonConverters
             {
                 // The factor is scale(inUnit) / scale(outUnit), because ScaleFactor divides its
                 // third argument's factor by its second's. Example: 3 km to m gives 3 * (1000 / 1)
-                // = 3000. The delta is delta(inUnit) minus delta(outUnit) times that same factor.
+                // = 3000. The delta is delta(outUnit) minus delta(inUnit) times that same factor.
                 return value * ScaleFactor(type, outUnit, inUnit) + DeltaFactor(type, outUnit, inUnit);
             }
             else
@@ -425,7 +425,7 @@ namespace CommonConverters
                 // A missing delta counts as 0, so only offset types such as temperature give a
                 // non-zero result. When scale is passed in, it must equal ScaleFactor(type, unit,
                 // targetUnit), or the result no longer matches the scale used for the value.
-                return UnitDeltaFactor(type, targetUnit) - UnitDeltaFactor(type, unit) * (scale ?? ScaleFactor(type, unit, targetUnit));
+                return UnitDeltaFactor(type, unit) - UnitDeltaFactor(type, targetUnit) * (scale ?? ScaleFactor(type, unit, targetUnit));
             }
             else
             {
@@ -519,7 +519,7 @@ namespace CommonConverters
         /// </summary>
         public static void CopyUnit(int sourceType, int targetType, string unit, string targetBaseUnit, string name = null)
         {
-            AddUnit(targetType, unit, ScaleFactor(sourceType, targetBaseUnit, unit), DeltaFactor(sourceType, targetBaseUnit, unit), UnitAvailable(sourceType, unit), name);
+            AddUnit(targetType, unit, ScaleFactor(sourceType, targetBaseUnit, unit), DeltaFactor(sourceType, unit, targetBaseUnit), UnitAvailable(sourceType, unit), name);
         }
 
         /// <summary>
@@ -877,7 +877,7 @@ namespace CommonConverters
             // is added on top, so an offset unit needs both a scale and a delta.
             tempScaleValues.Add(("°C"), 1);
             tempScaleValues.Add(("K"), 1);
-            tempScaleValues.Add(("°F"), 1.8);
+            tempScaleValues.Add(("°F"), 1 / 1.8);
             tempDeltaValues.Add(("K"), 273.15);
             tempDeltaValues.Add(("°C"), 0);
             tempDeltaValues.Add(("°F"), 32);
