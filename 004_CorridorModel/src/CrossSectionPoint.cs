@@ -145,7 +145,7 @@ namespace CorridorModel
 
 			public int GetHashCode(CrossSectionPoint obj)
 			{
-				return obj.GetHashCode();
+				return unchecked(obj.First.GetHashCode() * 397 ^ obj.Second.GetHashCode());
 			}
 		}
 	}
