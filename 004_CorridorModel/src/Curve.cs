@@ -99,6 +99,16 @@ namespace CorridorModel
             // Delta is recomputed from the wrapped directions, replacing the value taken from the
             // element; e.g. start 10 and end 50 gives 40.
             this.Delta = this.DirEnd - this.DirStart;
+            // A change of direction that passes through north is taken the short way round,
+            // e.g. start 350 and end 20 gives 30.
+            while (this.Delta > 180)
+            {
+                this.Delta -= 360;
+            }
+            while (this.Delta <= -180)
+            {
+                this.Delta += 360;
+            }
         }
 
 
