@@ -22,8 +22,8 @@ namespace CorridorModel
         {
             Dir = entity.Dir;
             Length = entity.Length;
-            Start = entity.Start;
-            End = entity.End;
+            Start = new TextPoint2D(entity.Start);
+            End = new TextPoint2D(entity.End);
         }
 
         /// <summary>
