@@ -256,10 +256,10 @@ namespace CorridorModel
             if (this.EndStation != part.EndStation)
                 return true;
             
-            if (this.GenerationStartStation != part.GenerationStartStation)
+            if (!this.GenerationStartStation.Equals(part.GenerationStartStation))
                 return true;
             
-            if (this.GenerationEndStation != part.GenerationEndStation)
+            if (!this.GenerationEndStation.Equals(part.GenerationEndStation))
                 return true;
 
             return false;
