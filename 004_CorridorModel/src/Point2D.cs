@@ -100,7 +100,7 @@ namespace CorridorModel
                 if (this.Y == 0)
                     return 0;
                 else if (this.X == 0)
-                    return 1;
+                    return Math.Sign(this.Y);
                 else
                 {
                     // For example, (3,4) gives 4/5 = 0.8.
