@@ -73,8 +73,8 @@ namespace CorridorModel
 			}
 			// Only the last range grows, and only forward: a smaller end leaves it unchanged.
 			var partRange = part.Ranges.Last();
-			if (partRange.EndStation < end) {
-				partRange.EndStation = end;
+			if (partRange.EndStation < Math.Min(end, EndStation)) {
+				partRange.EndStation = Math.Min(end, EndStation);
 			}
 			return;
 		}
