@@ -236,7 +236,7 @@ namespace CorridorModel
                         X = p1.X + p2.X,
                         Y = p1.Y + p2.Y,
                         Z = p1.Z + p2.Z,
-                        _first = p1._first + p2._first,
+                        First = p1._first + p2._first,
                         Second = p1._second + p2._second
                     };
                 // When one operand is null, the other operand itself is returned, not a copy.
@@ -257,7 +257,7 @@ namespace CorridorModel
                         X = p1.X - p2.X,
                         Y = p1.Y - p2.Y,
                         Z = p1.Z - p2.Z,
-                        _first = p1._first - p2._first,
+                        First = p1._first - p2._first,
                         Second = p1._second - p2._second
                     };
                 return p1;
@@ -269,7 +269,7 @@ namespace CorridorModel
                     X = -p2.X,
                     Y = -p2.Y,
                     Z = -p2.Z,
-                    _first = -p2._first,
+                    First = -p2._first,
                     Second = -p2._second
                 };
             return null;
