@@ -73,6 +73,7 @@ namespace CorridorNativeFull
         private ObjectId[] codeStyleIDs;
         private ObjectId[] shapeStyleIDs;
         private ObjectId[] linkStyleIDs;
+        private Color _resolvedColor;
 
         private ExportResultFunc _exportResult = defaultResult;
         private SetProgressFunc _setProgress = defaultProgress;
@@ -157,11 +158,11 @@ namespace CorridorNativeFull
                 while (rbe.MoveNext())
                 {
                     TypedValue typedValue = rbe.Current;
-                    if (typedValue.TypeCode == (int)LispDataType.Int32)
+                    if (typedValue.TypeCode == (int)LispDataType.Int32 || typedValue.TypeCode == (int)LispDataType.Int16)
                     {
-                        // Only a 32-bit integer is read here; other argument types leave the
+                        // Only a 16 or 32-bit integer is read here; other argument types leave the
                         // setting unchanged.
-                        _generateRegionSections = (int)typedValue.Value != 0;
+                        _generateRegionSections = Convert.ToInt32(typedValue.Value) != 0;
                     }
                 }
             }
@@ -783,6 +784,10 @@ namespace CorridorNativeFull
                                 {
                                     crossSectionPoint.Index--;
                                     designShape.CrossSectionPoints.RemoveAt(newIndex - 2);
+                                    if (edgeFirst > newIndex - 2)
+                                    {
+                                        edgeFirst--;
+                                    }
                                 }
                             }
                         }
@@ -864,7 +869,7 @@ namespace CorridorNativeFull
 
         /// <summary>
         /// The colour is resolved from the subassembly, the assembly, the ACI index or the layer.
-        /// It is resolved into a local copy, so the caller's colour is not changed.
+        /// The resolved colour is stored in _resolvedColor for the caller to read.
         /// </summary>
         private void UpdateColorSource(Color color, CalculatedSubentity entity, Subassembly subassembly, Assembly assembly)
         {
@@ -899,6 +904,7 @@ namespace CorridorNativeFull
                     }
                 }
             }
+            _resolvedColor = color;
         }
 
         private bool ProcessShapeColor(CalculatedShape myShape, ShapeStyle style, IEnumerable<string> codes, ref int bColorARGB, ref int fColorARGB, Subassembly subassembly, Assembly assembly)
@@ -913,6 +919,7 @@ namespace CorridorNativeFull
                     {
                         var color = style.GetDisplayStylePlan(ShapeDisplayStyleType.AreaFill).Color;
                         UpdateColorSource(color, myShape, subassembly, assembly);
+                        color = _resolvedColor;
                         if (color != null)
                         {
                             bColorARGB = fColorARGB = color.ColorValue.ToArgb();
@@ -1097,6 +1104,7 @@ namespace CorridorNativeFull
                     {
                         var color = style.GetDisplayStylePlan().Color;
                         UpdateColorSource(color, myLink, subassembly, assembly);
+                        color = _resolvedColor;
                         if (color != null)
                         {
                             colorARGB = color.ColorValue.ToArgb();
@@ -1681,6 +1689,10 @@ namespace CorridorNativeFull
                 Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Window.Visible = true;
 
                 PromptPointResult firstPoint = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor.GetPoint("Select first source reference point.");
+                if (firstPoint.Status != PromptStatus.OK)
+                {
+                    return;
+                }
                 var firstPointRes = firstPoint.Value;
                 Point3D firstPointModelPoint = new Point3D { X = firstPointRes.X, Y = firstPointRes.Y, Z = firstPointRes.Z };
                 // The first two source points are replaced on repeated calls, not appended.
@@ -1694,6 +1706,10 @@ namespace CorridorNativeFull
                 }
                 
                 PromptPointResult secondPoint = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor.GetPoint("Select second source reference point.");
+                if (secondPoint.Status != PromptStatus.OK)
+                {
+                    return;
+                }
                 var secondPointRes = secondPoint.Value;
                 Point3D secondPointModelPoint = new Point3D { X = secondPointRes.X, Y = secondPointRes.Y, Z = secondPointRes.Z };
                 if (_landXML.SourcePoints.Count < 2)
