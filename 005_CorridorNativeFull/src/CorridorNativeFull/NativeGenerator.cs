@@ -75,7 +75,7 @@ namespace CorridorNativeFull
                     Start = CreateTextPoint2D(baseline.StationOffsetElevationToXYZ(xyzStart), entity.StartPoint),
                     End = CreateTextPoint2D(baseline.StationOffsetElevationToXYZ(xyzEnd), entity.EndPoint),
                     PI = CreateTextPoint2D(baseline.StationOffsetElevationToXYZ(xyzPi), piPoint),
-                    Center = CreateTextPoint2D(new Point3d(), entity.CenterPoint),
+                    Center = CreateTextPoint2D(new Point3d(entity.CenterPoint.X, entity.CenterPoint.Y, 0), entity.CenterPoint),
                 };
 
                 while (curve.DirStart < 0) curve.DirStart += 360;
@@ -84,10 +84,12 @@ namespace CorridorNativeFull
                 while (curve.DirEnd < 0) curve.DirEnd += 360;
                 while (curve.DirEnd >= 360) curve.DirEnd -= 360;
 
-                // Delta is replaced by the difference of the normalized directions, so the value
-                // converted from entity.Delta above does not survive. For example, 30 and 75 give
-                // 45. The sign follows the order of subtraction, so the result can be negative.
+                // Delta is replaced by the difference of the normalized directions, taken the short
+                // way round so that its sign follows the turn: 350 and 20 give 30, 20 and 350 give
+                // -30.
                 curve.Delta = curve.DirEnd - curve.DirStart;
+                while (curve.Delta > 180) curve.Delta -= 360;
+                while (curve.Delta <= -180) curve.Delta += 360;
 
                 return curve;
             }
@@ -135,7 +137,7 @@ namespace CorridorNativeFull
                     Start = CreateTextPoint2D(baseline.StationOffsetElevationToXYZ(xyzStart), entity.StartPoint),
                     End = CreateTextPoint2D(baseline.StationOffsetElevationToXYZ(xyzEnd), entity.EndPoint),
                     PI = CreateTextPoint2D(baseline.StationOffsetElevationToXYZ(xyzPi), entity.PIPoint),
-                    Center = CreateTextPoint2D(new Point3d(), entity.CenterPoint),
+                    Center = CreateTextPoint2D(new Point3d(entity.CenterPoint.X, entity.CenterPoint.Y, 0), entity.CenterPoint),
                 };
 
                 while (curve.DirStart < 0) curve.DirStart += 360;
@@ -145,6 +147,8 @@ namespace CorridorNativeFull
                 while (curve.DirEnd >= 360) curve.DirEnd -= 360;
 
                 curve.Delta = curve.DirEnd - curve.DirStart;
+                while (curve.Delta > 180) curve.Delta -= 360;
+                while (curve.Delta <= -180) curve.Delta += 360;
 
                 return curve;
             }
