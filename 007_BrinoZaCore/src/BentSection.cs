@@ -170,9 +170,9 @@ namespace BrinoZa.Core
             foreach (var p in shape.Points)
             {
                 var pt = GetGlobalPoint(p);
-                // referenceBack already points backward, so subtracting it moves layer1 forward by
+                // referenceBack already points backward, so adding it moves layer1 back by
                 // BackThickness along the tangent.
-                layer1.Add(pt - referenceBack);
+                layer1.Add(pt + referenceBack);
                 layer2.Add(pt + referenceFront);
             }
             layers.Add(layer1);
