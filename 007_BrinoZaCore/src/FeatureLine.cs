@@ -122,13 +122,15 @@ namespace BrinoZa.Core
             {
                 _measureRef[i] *= scale;
                 var point = new XYZ(_xValuesRef[i], _yValuesRef[i], _zValuesRef[i]);
-                // The splines are not rebuilt here, so interpolation keeps returning the
-                // untransformed coordinates until they are.
+                // The splines are rebuilt after the loop from the transformed coordinates.
                 XYZ.Transform(point, matrix);
                 _xValuesRef[i] = point.X;
                 _yValuesRef[i] = point.Y;
                 _zValuesRef[i] = point.Z;
             }
+            _xValues = CubicSpline.InterpolateAkima(_measureRef, _xValuesRef);
+            _yValues = CubicSpline.InterpolateAkima(_measureRef, _yValuesRef);
+            _zValues = CubicSpline.InterpolateAkima(_measureRef, _zValuesRef);
         }
     }
 }
