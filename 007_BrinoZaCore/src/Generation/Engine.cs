@@ -31,8 +31,8 @@ namespace BrinoZa.Core.Generation
         }
 
         /// <summary>
-        /// Nothing runs unless EvaluateExecution returns true; every exception is swallowed, so a
-        /// failed run leaves no error for the caller.
+        /// Nothing runs unless EvaluateExecution returns true; exceptions other than those from
+        /// superstructure or substructure generation reach the caller.
         /// </summary>
         public void Generate(RoadPart roadPart, T descriptor, Point3D center, Action<int> totalAction, Action<string> incrementAction)
         {
@@ -76,7 +76,7 @@ namespace BrinoZa.Core.Generation
             }
             catch
             {
-                // ignored
+                throw;
             }
         }
 
