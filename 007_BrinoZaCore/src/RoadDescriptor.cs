@@ -76,13 +76,14 @@ namespace BrinoZa.Core
         }
 
         /// <summary>
-        /// VerticalOffset is not scaled here, unlike the height and side offsets.
+        /// VerticalOffset is scaled here, like the height and side offsets.
         /// </summary>
         public override void Scale(double scale)
         {
             Height *= scale;
             LeftOffset *= scale;
             RightOffset *= scale;
+            VerticalOffset *= scale;
             base.Scale(scale);
         }
         #endregion Methods
