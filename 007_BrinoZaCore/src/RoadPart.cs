@@ -139,7 +139,7 @@ namespace BrinoZa.Core
         {
             var bent = CreateBentSection(station, skewAngle);
 
-            _piers.Add(bent);
+            Piers.Add(bent);
 
             return bent;
         }
@@ -152,7 +152,7 @@ namespace BrinoZa.Core
         {
             var bent = CreateBentSection(station, skewAngle);
 
-            _piers.Insert(i, bent);
+            Piers.Insert(i, bent);
 
             return bent;
         }
@@ -201,7 +201,15 @@ namespace BrinoZa.Core
 
         public List<BentSection> Piers
         {
-            get { return _piers; }
+            // The list is made on first use, so a bent can be added before any piers were generated.
+            get
+            {
+                if (_piers == null)
+                {
+                    _piers = new List<BentSection>();
+                }
+                return _piers;
+            }
             protected set { _piers = value; }
         }
 
@@ -497,6 +505,8 @@ namespace BrinoZa.Core
             }
             StartSection *= scale;
             EndSection *= scale;
+            StartAbutmentStation *= scale;
+            EndAbutmentStation *= scale;
             BaseLine.Scale(scale);
             LeftLine.Scale(scale);
             RightLine.Scale(scale);
