@@ -57,19 +57,19 @@ namespace BrinoZa.Core
         /// </summary>
         public void Clear()
         {
-            if (_piers != null)
-            {
-                foreach (var pier in _piers.Where(pier => pier.Descriptor is PierDescriptor).ToArray())
-                {
-                    _piers.Remove(pier);
-                }
-            }
-
             if (_spans != null)
             {
                 foreach (var span in _spans.Where(span => (span.NextPier != null && span.NextPier.Descriptor is PierDescriptor) || (span.PreviousPier != null && span.PreviousPier.Descriptor is PierDescriptor)).ToArray())
                 {
                     _spans.Remove(span);
+                }
+            }
+
+            if (_piers != null)
+            {
+                foreach (var pier in _piers.Where(pier => pier.Descriptor is PierDescriptor).ToArray())
+                {
+                    _piers.Remove(pier);
                 }
             }
 
@@ -181,9 +181,9 @@ namespace BrinoZa.Core
                 span.Scale(scale);
             }
 
-            // ContinuousBridgeSpan may be null after IsContinuous is set false, and Scale then
-            // throws.
-            ContinuousBridgeSpan.Scale(scale);
+            // ContinuousBridgeSpan may be null after IsContinuous is set false, and is then
+            // skipped.
+            ContinuousBridgeSpan?.Scale(scale);
         }
 
         /// <summary>
