@@ -116,13 +116,13 @@ namespace BrinoZa.Core
             {
                 // Gives the direction angle in the plane, measured from the X axis. For (1,1,0) it
                 // gives asin(1/√2) = π/4. For (-1,1,0) the mirror step gives π − π/4 = 3π/4.
-                var res = Y != 0.0 ? (X != 0.0 ? Math.Asin(Y / Length) : Math.Sign(Y) * Pi * 0.5) : 0.0;
+                var res = Y != 0.0 ? (X != 0.0 ? Math.Asin(Y / Length2D) : Math.Sign(Y) * Pi * 0.5) : 0.0;
                 if (!(X < 0.0)) return res;
                 return Pi - res;
             }
         }
 
-        [XmlIgnore] public double SinGamma => Y == 0.0 ? 0.0 : Y / Length;
+        [XmlIgnore] public double SinGamma => Y == 0.0 ? 0.0 : Y / Length2D;
 
         public static XYZ operator +(XYZ x, XYZ y)
         {
