@@ -797,10 +797,8 @@ namespace REX.DBridgeContinuousGirders.Main
 
 			if (_complete)
 			{
-				// The default c comes from the roadway height and must be set before UpdateC,
-				// because the b range depends on c.
-				SetDefaultC();
-
+				// The b range depends on c, so it is rebuilt from the current c. The default c
+				// from the roadway height is applied only on a reshape, in SetDefaultValues.
 				UpdateC();
 			}
 		}
@@ -1007,6 +1005,11 @@ namespace REX.DBridgeContinuousGirders.Main
 				DS.ValueInner = length / 15;
 				DE.ValueInner = length / 15;
 			}
+
+			// The default c comes from the roadway height and must be set before UpdateC,
+			// because the b range depends on c.
+			if (reshape && _complete)
+				SetDefaultC();
 
 			// The values above were written before their min/max limits were recomputed. These
 			// calls rebuild the b range, the visibility and the width/height limits for the
