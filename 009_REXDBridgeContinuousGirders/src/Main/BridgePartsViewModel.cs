@@ -532,13 +532,12 @@ namespace REX.DBridgeContinuousGirders.Main
 
 		public void UpdateRange()
 		{
-			_endIndex = _parts.Count;
+			_endIndex = _parts.Count - 1;
 			// Starting from _startIndex, drops tabs from the end until their summed ListWidth
 			// fits, always leaving at least two tabs. Example: widths 50,50,50 with ListWidth 120
-			// give 150, then drop one to get 100, so _endIndex ends at 2. The first subtraction
-			// reads Parts[Count] (one past the end), so this relies on the loop not running in a
-			// way that reaches that index.
-			for (double num = Parts.SkipWhile((BridgePartViewModel arg, int idx) => idx < _startIndex).Sum((BridgePartViewModel item) => item.ListWidth); num > ListWidth && _endIndex > _startIndex + 1; num -= Parts[_endIndex].ListWidth)
+			// give 150, then drop one to get 100, so _endIndex ends at 1. Each subtraction
+			// reads the tab that was just dropped from the window.
+			for (double num = Parts.SkipWhile((BridgePartViewModel arg, int idx) => idx < _startIndex).Sum((BridgePartViewModel item) => item.ListWidth); num > ListWidth && _endIndex > _startIndex + 1; num -= Parts[_endIndex + 1].ListWidth)
 			{
 				_endIndex--;
 			}
