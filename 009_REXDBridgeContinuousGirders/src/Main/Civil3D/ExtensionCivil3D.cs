@@ -181,7 +181,7 @@ namespace REX.DBridgeContinuousGirders.Main.Civil3D
         }
 
         /// <summary>
-        /// Generation failures are swallowed; the finally block always signals the end and closes
+        /// Generation failures are reported to the user; the finally block always signals the end and closes
         /// the progress window on its own dispatcher.
         /// </summary>
         public void Generate(Action<int> totalAction, Action<string> incrementAction, Action endAction)
@@ -201,8 +201,20 @@ namespace REX.DBridgeContinuousGirders.Main.Civil3D
                     gen.Generate(ThisMainExtension.Main.Bridge.RoadPartInstance, ThisMainExtension.Main.Descriptor as CivilBridgeDescriptor, origo, totalAction, incrementAction);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                var dispatcher = _civilDispather;
+                if (dispatcher != null)
+                {
+                    dispatcher.Invoke(() =>
+                    {
+                        MessageBox.Show(ex.Message, Texts.CurvedBridge_LoadCorridor_Warning);
+                    });
+                }
+                else
+                {
+                    MessageBox.Show(ex.Message, Texts.CurvedBridge_LoadCorridor_Warning);
+                }
             }
             finally
             {
