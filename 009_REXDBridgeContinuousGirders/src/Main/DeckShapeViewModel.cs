@@ -205,7 +205,7 @@ namespace REX.DBridgeContinuousGirders.Main
 					case HaunchType.Angle:
 						// Upper widths are derived from the haunch width and, for the angle shape,
 						// from hmin and the angle; the straight shape leaves them unchanged.
-						Haunch.UpperLeftWidth = Haunch.UpperRightWidth = Haunch.MinimumHeight / Math.Atan(A.ValueInner) + Haunch.Width * 0.5;
+						Haunch.UpperLeftWidth = Haunch.UpperRightWidth = Haunch.MinimumHeight / Math.Tan(A.ValueInner) + Haunch.Width * 0.5;
 						break;
 					case HaunchType.SimpleAngle:
 						Haunch.UpperLeftWidth = Haunch.UpperRightWidth = Haunch.Hf + Haunch.Width * 0.5;
@@ -257,7 +257,7 @@ namespace REX.DBridgeContinuousGirders.Main
 									case HaunchType.Angle:
 										// Only a change of the angle refreshes the upper widths
 										// here; edits to hmin or w alone do not recompute them.
-										haunch.UpperLeftWidth = haunch.UpperRightWidth = haunch.MinimumHeight / Math.Atan(A.ValueInner) + haunch.Width * 0.5;
+										haunch.UpperLeftWidth = haunch.UpperRightWidth = haunch.MinimumHeight / Math.Tan(A.ValueInner) + haunch.Width * 0.5;
 										break;
 									case HaunchType.SimpleAngle:
 										haunch.UpperLeftWidth = haunch.UpperRightWidth = haunch.Hf + haunch.Width * 0.5;
@@ -303,7 +303,7 @@ namespace REX.DBridgeContinuousGirders.Main
 				switch (haunch.Type)
 				{
 					case HaunchType.Angle:
-						A.ValueInner = Math.Tan(haunch.MinimumHeight / (haunch.UpperRightWidth - haunch.Width * 0.5));
+						A.ValueInner = Math.Atan(haunch.MinimumHeight / (haunch.UpperRightWidth - haunch.Width * 0.5));
 						break;
 					case HaunchType.SimpleAngle:
 						break;
