@@ -1117,13 +1117,13 @@ namespace REX.DBridgeContinuousGirders.Main
             if (_activeStart)
             {
                 UpdateRangesStart();
-                // Symmetry 1 takes the left branch and everything else above 0 the right one. In
-                // span mode 2 and 5 also go right.
+                // Symmetry 1 and 2 take the left branch and everything else above 0 the right one.
+                // In span mode 5 also goes right.
                 if (Spacing.SelectedIndex == 1) UpdateGirderSpacingSideStart();
                 else
                 if (Symmetry.SelectedIndex == 0) UpdateSideSpacingsStart();
                 else
-                    if (Symmetry.SelectedIndex < 2) UpdateN_LD_Start();
+                    if (Symmetry.SelectedIndex < 3) UpdateN_LD_Start();
                     else UpdateN_RD_Start();
                 // With one girder there is no spacing, so both the support spacing and s are
                 // hidden.
@@ -1138,7 +1138,7 @@ namespace REX.DBridgeContinuousGirders.Main
                 else
                 if (Symmetry.SelectedIndex == 0) UpdateSideSpacingsEnd();
                 else
-                    if (Symmetry.SelectedIndex < 2) UpdateN_LD_End();
+                    if (Symmetry.SelectedIndex < 3) UpdateN_LD_End();
                     else UpdateN_RD_End();
                 SDE.Visible = N.Value > 1;
                 if (Spacing.SelectedIndex == 0)
@@ -1372,9 +1372,9 @@ namespace REX.DBridgeContinuousGirders.Main
         /// </summary>
         private void UpdateGirderSpacingSideStart()
         {
-            // (width − left − right) / (cos(angle) · n). Example: (1000 − 100 − 100) / (1 · 4) =
-            // 200. The divisor uses n, not n − 1.
-            double d = (WDS.ValueInner - LDS.ValueInner - RDS.ValueInner) / (Math.Cos(StartPier.PierNode.Bent.Angle) * N.Value);
+            // (width − left − right) / (cos(angle) · (n − 1)). Example: (1000 − 100 − 100) / (1 · 3) =
+            // 266.7. The divisor uses n − 1, the number of gaps.
+            double d = (WDS.ValueInner - LDS.ValueInner - RDS.ValueInner) / (Math.Cos(StartPier.PierNode.Bent.Angle) * (N.Value - 1));
             SDS.ValueInner = d;
         }
 
@@ -1383,7 +1383,7 @@ namespace REX.DBridgeContinuousGirders.Main
         /// </summary>
         private void UpdateGirderSpacingSideEnd()
         {
-            double d = (WDE.ValueInner - LDE.ValueInner - RDE.ValueInner) / (Math.Cos(EndPier.PierNode.Bent.Angle) * N.Value);
+            double d = (WDE.ValueInner - LDE.ValueInner - RDE.ValueInner) / (Math.Cos(EndPier.PierNode.Bent.Angle) * (N.Value - 1));
             SDE.ValueInner = d;
         }
 
