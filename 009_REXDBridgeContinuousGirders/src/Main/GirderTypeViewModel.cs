@@ -842,9 +842,9 @@ namespace REX.DBridgeContinuousGirders.Main
                     case "w2":
                         girderShape.LowerWidth = W2.ValueInner;
                         break;
-                    // The key is capitalised, unlike the "w3" name the web parameter is registered
+                    // The key matches the "w3" name the web parameter is registered
                     // with.
-                    case "W3":
+                    case "w3":
                         girderShape.Thickness3 = W3.ValueInner;
                         break;
                     case "h1":
