@@ -179,9 +179,9 @@ namespace REX.DBridgeContinuousGirders.Main
             Unit = unit;
             MinValueInner = minValueInner;
             MaxValueInner = maxValueInner;
-            // Value, not ValueInner, is assigned, so the argument is treated as a display value
-            // and divided by the scale.
-            Value = valueInner;
+            // ValueInner is assigned, so the argument is treated as a model value
+            // and stored without scaling.
+            ValueInner = valueInner;
         }
 
         #endregion
