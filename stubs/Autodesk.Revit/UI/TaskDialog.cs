@@ -11,5 +11,10 @@ namespace Autodesk.Revit.UI
             Console.WriteLine("{0}: {1} [{2}] -> {3}", title, mainInstruction, buttons, defaultButton);
             return defaultButton;
         }
+
+        public static TaskDialogResult Show(string title, string mainInstruction)
+        {
+            return Show(title, mainInstruction, TaskDialogCommonButtons.Close, TaskDialogResult.Close);
+        }
     }
 }

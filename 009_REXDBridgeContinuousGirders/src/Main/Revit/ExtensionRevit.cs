@@ -90,8 +90,8 @@ namespace REX.DBridgeContinuousGirders.Main.Revit
         static protected string _defaultUnit = "ft";
 
         /// <summary>
-        /// Every failure during generation is swallowed; the finally block still hides the progress
-        /// bar so it never stays open.
+        /// Every failure during generation is reported to the user; the finally block still hides the
+        /// progress bar so it never stays open.
         /// </summary>
         public override void OnRun()
         {
@@ -126,8 +126,9 @@ namespace REX.DBridgeContinuousGirders.Main.Revit
 
                 bridgeGenerator.Generate(ThisMainExtension.Main.Bridge.RoadPartInstance, ThisMainExtension.Main.Descriptor, origin);
             }
-            catch
+            catch (Exception ex)
             {
+                TaskDialog.Show(REX.DBridgeContinuousGirders.Resources.Strings.Texts.CurvedBridge_ProgressHeader, ex.Message);
             }
             finally
             {
@@ -313,8 +314,9 @@ namespace REX.DBridgeContinuousGirders.Main.Revit
                     ThisExtension.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                TaskDialog.Show(Texts.CurvedBridge_LoadCorridor_Warning, ex.Message);
             }
             finally
             {
