@@ -406,6 +406,10 @@ namespace REX.DBridgeContinuousGirders.Main
               UpdateDictionary(parameter.ClearSymbol, group.Name, ((parameter as ParameterUIntViewModel).Value));
             else if (parameter is ParameterBoolViewModel)
               UpdateDictionary(parameter.ClearSymbol, group.Name, ((parameter as ParameterBoolViewModel).Value));
+            else if (parameter is ParameterEnumViewModel)
+              UpdateDictionary(parameter.ClearSymbol, group.Name, parameter.Value as Enum);
+            else if (parameter is ParameterVariantsViewModel)
+              UpdateDictionary<object>(parameter.ClearSymbol, group.Name, parameter.Value);
             else if (parameter.Value is string)
               UpdateDictionary(parameter.ClearSymbol, group.Name, parameter.Value as string);
             else if (parameter.Value is double)
