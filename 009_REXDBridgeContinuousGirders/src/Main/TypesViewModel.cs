@@ -139,11 +139,11 @@ namespace REX.DBridgeContinuousGirders.Main
             get { return _selectedType; }
             set
             {
-                if (_selectedType != value)
+                // A null value is ignored, so a type stays selected.
+                if (value != null && _selectedType != value)
                 {
                     // A type that is not in this list is matched by image or by description, so a
-                    // type taken from another part can select its equivalent here. If value is
-                    // null, this line throws.
+                    // type taken from another part can select its equivalent here.
                     if (_types.Contains(value))
                     {
                         _selectedType = value;
@@ -179,6 +179,7 @@ namespace REX.DBridgeContinuousGirders.Main
             _name = source.Name;
             _parent = parent;
             _enabled = _defaultEnabled = enabled;
+            _visible = visible;
 
             // Shares the source's TypeViewModel items rather than copying them, so their Visible
             // flags are shared too.
