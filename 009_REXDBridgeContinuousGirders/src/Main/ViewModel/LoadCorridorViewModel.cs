@@ -545,6 +545,7 @@ namespace REX.DBridgeContinuousGirders.Main.ViewModel
                         OnPropertyChanged("Baselines");
 
                         SelectedBaseline = null;
+                        _selectedCorridor = null;
 
                         OnPropertyChanged("BaselinesEnabled");
 
@@ -588,16 +589,15 @@ namespace REX.DBridgeContinuousGirders.Main.ViewModel
 
                         if (value != null)
                         {
-                            // Alignments read earlier are reused; only when none match are they
+                            // Alignments read earlier are reused; those not yet cached are
                             // taken from the LandXML model and cached in _loadedAlignments.
-                            var alignments = _loadedAlignments.Where(item => value.AlignmentIDs.Contains(item.ID));
-
-                            if (alignments == null || alignments.Count() == 0)
+                            if (LandXml != null)
                             {
-                                alignments = LandXml.Alignments.CoreCollection.Where(item => value.AlignmentIDs.Contains(item.ID));
-
-                                _loadedAlignments.AddRange(alignments);
+                                _loadedAlignments.AddRange(LandXml.Alignments.CoreCollection.Where(item => value.AlignmentIDs.Contains(item.ID)
+                                    && !_loadedAlignments.Select(loaded => loaded.ID).Contains(item.ID)).ToList());
                             }
+
+                            var alignments = _loadedAlignments.Where(item => value.AlignmentIDs.Contains(item.ID));
 
                             foreach (Alignment alignment in alignments)
                             {
