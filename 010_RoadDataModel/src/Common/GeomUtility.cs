@@ -394,8 +394,13 @@ namespace RoadDataModel.Common
 
             double angle = AngleBetweenVect(line, line0);
             // The sign of the 2D cross product gives clockwise from +Y as positive and
-            // counterclockwise as negative; a result of exactly pi keeps sign 0 and returns 0.
+            // counterclockwise as negative; when the sign is 0 the unsigned angle is returned, so due
+            // south gives pi.
             double sign = Math.Sign((line.X * line0.Y - line.Y * line0.X));
+            if (sign == 0)
+            {
+                return angle;
+            }
             return angle * sign;
         }
 
