@@ -240,9 +240,9 @@ namespace RoadDataModel.Common
         {
             if (phi != 0)
             {
-                // The angle passed to the quaternion is the running total _phi in degrees, not
-                // just this step.
-                _matrix.Rotate(new Quaternion(new Vector3D(0, 0, 1), (_phi += phi * AngleScale)));
+                // The running total _phi is kept in degrees; the quaternion gets only this step.
+                _phi += phi * AngleScale;
+                _matrix.Rotate(new Quaternion(new Vector3D(0, 0, 1), phi * AngleScale));
             }
         }
 
@@ -259,7 +259,8 @@ namespace RoadDataModel.Common
                 // perpendicular to the point direction. The default point gives (0, -1, 0). A
                 // point with x = y = 0 gives a zero axis, which Quaternion rejects.
                 Vector3D vect = Vector3D.CrossProduct(new Vector3D(point.X, point.Y, 0), new Vector3D(point.X, point.Y, 1));
-                Rotation(vect, (_theta += theta * AngleScale));
+                _theta += theta * AngleScale;
+                Rotation(vect, theta * AngleScale);
             }
         }
 
@@ -353,9 +354,13 @@ namespace RoadDataModel.Common
             //  вращаем,
             if (angle != 0)
             {
-                // Opposite vectors (180°) give a zero cross product, and the quaternion cannot be
-                // built from it.
+                // Opposite vectors (180°) give a zero cross product, so an axis perpendicular to
+                // the source vector is used instead.
                 Vector3D normal = Vector3D.CrossProduct(v1, v2);
+                if (normal.LengthSquared == 0)
+                    normal = Vector3D.CrossProduct(v1, new Vector3D(1, 0, 0));
+                if (normal.LengthSquared == 0)
+                    normal = Vector3D.CrossProduct(v1, new Vector3D(0, 1, 0));
                 Rotation(normal, angle);
             }
             // масштабируем
@@ -395,7 +400,7 @@ namespace RoadDataModel.Common
                 Point3D sourceVector = source[i] - sr1;
                 Point3D destinationVector = destination[i] - dst1;
                 // Вычисляем вращения в 3D-пространстве
-                Vector3D v1 = new Vector3D(sourceVector.X, sourceVector.Y, sourceVector.Z);
+                Vector3D v1 = _matrix.Transform(new Vector3D(sourceVector.X, sourceVector.Y, sourceVector.Z));
                 Vector3D v2 = new Vector3D(destinationVector.X, destinationVector.Y, destinationVector.Z);
                 double angle = Vector3D.AngleBetween(v1, v2);
                 // Вычисляем компоненты поворотов
@@ -473,7 +478,8 @@ namespace RoadDataModel.Common
                     {
                         if (vertexBegin.X == point.X)
                             return true;
-                        I++;
+                        if (vertexBegin.X > point.X)
+                            I++;
                     }
                     else
                     {
