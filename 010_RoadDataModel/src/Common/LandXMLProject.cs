@@ -584,6 +584,7 @@ namespace RoadDataModel.Common
                     // the assignment below would then throw.
                     int index = SelectedAlignmentParts.IndexOf(trim.AlignmentPart);
                     SelectedAlignmentParts[index] = Roads[trim.RoadId].Alignments[trim.AlignmentId].TrimAlignment(trim.StartLength.Value, trim.EndLength.Value);
+                    trim.AlignmentPart = SelectedAlignmentParts[index];
                 }
 
                 return true; // all ok
@@ -696,7 +697,7 @@ namespace RoadDataModel.Common
                 }
 
                 // check for negative part: error
-                if (alignmentStart > alignmentEnd)
+                if (trimDesc.StartLength.Value > trimDesc.EndLength.Value)
                 {
                     UserMessage error = new UserMessage(Texts.ER_StartLargerThanEnd,
                                         new MessageParam(Roads[trimDesc.RoadId].Name),
@@ -1072,10 +1073,10 @@ namespace RoadDataModel.Common
                         element.Rotate(angle, basePoint);
                     }
                 }
+            }
 
-                // This loop sits inside the loop over roads. Selected parts, the topography reset
-                // and the surface points are therefore processed once per road. With two roads,
-                // every surface is rotated twice.
+                // This loop runs after the loop over roads, so selected parts, the topography
+                // reset and the surface points are processed once.
                 foreach (AlignmentPart align in SelectedAlignmentParts)
                 {
                     foreach (IHorizontalElement el in align.HorizontalProfile)
@@ -1106,7 +1107,6 @@ namespace RoadDataModel.Common
 
                     surf.Points = newSurfaceVertices;
                 }
-            }
         }
 
         private void FindCenterCoordinates()
