@@ -60,6 +60,10 @@ namespace RoadDataModel.Common
                 projectDescription.RoadIndex = -1;
                 Alignment alignment = (Alignment)null;
                 projectDescription.AlignmentIndex = -1;
+                projectDescription.VerticalProfileIndex = -1;
+                projectDescription.VerticalProfileGruupIndex = -1;
+                projectDescription.TopologyProfileIndex = -1;
+                projectDescription.TopologyProfileGroupIndex = -1;
                 for (int index1 = 0; index1 < newProject.Roads.Count; ++index1)
                 {
                     if (newProject.Roads[index1].Name == alignmentPart.ParentAlignment.ParentRoad.Name)
