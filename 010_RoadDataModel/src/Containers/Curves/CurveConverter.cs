@@ -80,12 +80,12 @@ namespace RoadDataModel.Containers.Curves
                 0d,
                 line.StartLength,
                 direction);
-            hcurve.Direction = RoadDataModel.Curves.Common.CoordGeomCurve.CurveDirection.LEFT;
+            hcurve.Direction = direction;
             hcurve.Radius = spiralDist / 2d;
 
-            // Takes the first of the candidate centres.
+            // The first candidate centre lies left of the chord, the second right of it.
             var centerPoints = hcurve.FindCenterPoints();
-            var centerPoint = centerPoints[0];
+            var centerPoint = direction == RoadDataModel.Curves.Common.CoordGeomCurve.CurveDirection.RIGHT ? centerPoints[1] : centerPoints[0];
             
             hcurve.Center = centerPoint;
             hcurve.Length = hcurve.CalculateLength();
