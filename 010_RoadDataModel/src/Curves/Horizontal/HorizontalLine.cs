@@ -143,6 +143,8 @@ namespace RoadDataModel.Curves.Horizontal
                 EndPoint = GeomUtility.MovePoint(EndPoint, tmp, (newLength - Length));
                 Length = GeomUtility.GetLength(StartPoint, EndPoint);
                 EndLength = StartLength + Length;
+                StartPoint.Length = this.StartLength;
+                EndPoint.Length = this.EndLength;
             }
             else
             {
@@ -150,6 +152,8 @@ namespace RoadDataModel.Curves.Horizontal
                 StartPoint = GeomUtility.MovePoint(StartPoint, tmp, (newLength - Length));
                 Length = GeomUtility.GetLength(StartPoint, EndPoint);
                 StartLength = EndLength - Length;
+                StartPoint.Length = this.StartLength;
+                EndPoint.Length = this.EndLength;
             }
         }
 
