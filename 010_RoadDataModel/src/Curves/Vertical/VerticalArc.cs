@@ -109,7 +109,7 @@ namespace RoadDataModel.Curves.Vertical
                 EndPoint.X = newLength + StartPoint.X;
                 double moveValue = (newLength - oldLength) /2;                
                 Center.X = Center.X + moveValue;
-                Radius = Radius + GeomUtility.GetLength(Center, StartPoint);
+                Radius = GeomUtility.GetLength(Center, StartPoint);
                 Length = EndPoint.X - StartPoint.X;
             }
             else
