@@ -60,11 +60,11 @@ namespace RoadDataModel.Curves.Vertical
         }
 
         /// <summary>
-        /// Returns the coefficients {k, -1, b} of the line k·x - y + b = 0, where k = 2·a·point.X.
+        /// Returns the coefficients {k, -1, b} of the line k·x - y + b = 0, where k = 2·a·(point.X - p).
         /// </summary>
         public override double[] GetTangentParameters(SpaceXYZ point)
         {
-            var tangA = 2 * ParabolicDescription.a * point.X;
+            var tangA = 2 * ParabolicDescription.a * (point.X - ParabolicDescription.p);
             var tangB = point.Y - tangA * point.X;
             return new double[] {tangA, -1, tangB};
         }
