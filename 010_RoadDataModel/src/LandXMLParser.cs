@@ -80,14 +80,13 @@ namespace RoadDataModel
             /// <param name="nsManager">manager for accessing XML namespaces</param>
             public LandXMLUnitsHepler(XmlElement element, XmlNamespaceManager nsManager, List<UserMessage> Warnings)
             {
-                // SelectSingleNode returns null when the file has no Units element, so the
-                // HasChildNodes check below throws in that case; only an Units element that is
-                // present but empty reaches the warning branch.
+                // SelectSingleNode returns null when the file has no Units element; that case and
+                // an Units element that is present but empty both reach the warning branch.
                 XmlNode unitsNode = element.SelectSingleNode(".//A:Units", nsManager);
 
                 // Only the first child of Units is examined; if it is neither Imperial nor Metric,
                 // all three units keep their default enum value and no warning is added.
-                if (unitsNode.HasChildNodes)
+                if (unitsNode != null && unitsNode.HasChildNodes)
                 {
                     var unitNode = unitsNode.FirstChild;
 
@@ -727,9 +726,8 @@ namespace RoadDataModel
             HorizontalLine horLine = new HorizontalLine(start, end, length, start_Length);
 
             string dir = this.GetAttributeValue(lineNode, "dir");
-            // The direction is read through ParseDouble, so it is scaled by the linear unit factor
-            // just like a length.
-            horLine.Dir = this.ParseDouble(dir);
+            // The direction is an angle, so it is read without linear unit conversion.
+            horLine.Dir = this.InternalParseDouble(dir);
 
             return horLine;
         }
@@ -871,9 +869,9 @@ namespace RoadDataModel
             arc.Center = center;
             arc.PI = pi;
             arc.Rot = GetAttributeValue(curveNode, "rot");
-            // Directions use ParseDouble as well, so they are scaled by the linear unit factor.
-            arc.DirStart = this.ParseDouble(GetAttributeValue(curveNode, "dirStart"));
-            arc.DirEnd = this.ParseDouble(GetAttributeValue(curveNode, "dirEnd"));
+            // Directions are angles, so they are read without linear unit conversion.
+            arc.DirStart = this.InternalParseDouble(GetAttributeValue(curveNode, "dirStart"));
+            arc.DirEnd = this.InternalParseDouble(GetAttributeValue(curveNode, "dirEnd"));
             arc.Chord = this.ParseDouble(GetAttributeValue(curveNode, "chord"));
 
             // GetAttributeValue returns an empty string for a missing crvType; Enum.Parse throws

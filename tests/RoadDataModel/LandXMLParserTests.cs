@@ -61,12 +61,14 @@ namespace Tests.Road
         }
 
         [Fact]
-        public void FileWithoutUnitsEndsInErrors()
+        public void FileWithoutUnitsIsReadInMetresWithWarning()
         {
             var parser = RoadXml.Load(RoadXml.Road.Replace("<Units><Metric linearUnit='meter'", "<Unit><Metric linearUnit='meter'").Replace("</Units>", "</Unit>"), out LandXMLProject project, out bool loaded);
 
-            Assert.False(loaded);
-            Assert.Single(parser.Errors);
+            Assert.True(loaded);
+            Assert.Empty(parser.Errors);
+            Assert.Equal(RoadDataModel.Resources.Strings.Texts.WA_NoUnits, parser.Warnings.Single().Message);
+            Assert.Equal(307.0796327, project.Roads[0].Alignments[0].Length, 6);
         }
 
         internal static void AssertXY(double x, double y, SpaceXYZ p)
