@@ -828,7 +828,7 @@ namespace RoadDataModel.Road
             double startLength = element.StartLength;
             double length = element.Length;
 
-            double extensionLength = targetLength;
+            double extensionLength = targetLength - (startLength - HorizontalProfile[0].StartLength);
             if (element is Curves.Horizontal.HorizontalArc)
             {
                 Curves.Horizontal.HorizontalArc arc = element as Curves.Horizontal.HorizontalArc;
