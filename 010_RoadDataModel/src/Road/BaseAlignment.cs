@@ -216,7 +216,7 @@ namespace RoadDataModel.Road
             }
 
             // calculate z position, if needed
-            if (verticalProfile != null)
+            if (verticalProfile != null && resultPoint != null)
             {
                 // Z is set to null first, so a station outside the vertical profile keeps no
                 // height from the horizontal lookup.
