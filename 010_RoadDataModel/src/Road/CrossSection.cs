@@ -631,13 +631,13 @@ namespace RoadDataModel.Road
             SpaceXYZ pointBeforeCrossSection = null;
 
             // The position in FullCrossSections decides where the second sample is taken. Every
-            // section but the last samples 0.05 ahead of its station, and the last samples 0.05
-            // behind. For Sta 100 the chord runs from 100 to 100.05, or from 99.95 to 100 for the
-            // last section.
+            // section but the last samples 0.05 ahead of its station, and the last of several
+            // samples 0.05 behind. For Sta 100 the chord runs from 100 to 100.05, or from 99.95 to
+            // 100 for the last section.
             int nCrossSectionPos = crosssections.IndexOf(this);
             int maxCrossSectionPos = crosssections.Count - 1;
 
-            if (nCrossSectionPos < maxCrossSectionPos)
+            if (nCrossSectionPos < maxCrossSectionPos || maxCrossSectionPos == 0)
             {
                 // The center itself is one end of the chord, so the chord direction starts at the
                 // section.
@@ -941,8 +941,6 @@ namespace RoadDataModel.Road
             // change notifications when a listener is attached.
             this.LeftOffset *= transformation.ScaleFactor;
             this.RightOffset *= transformation.ScaleFactor;
-            this.LeftWidth *= transformation.ScaleFactor;
-            this.RightWidth *= transformation.ScaleFactor;
 
             // The station is scaled as well, so afterwards CompareTo and Equals work on the scaled
             // station.
