@@ -1420,6 +1420,7 @@ namespace RoadDataModel.Road
             }
             else
             {
+                found = null;
                 if (nextIndex > -1)
                     next = FullCrossSections[nextIndex];
 
