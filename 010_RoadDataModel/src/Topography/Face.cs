@@ -61,11 +61,13 @@ namespace RoadDataModel.Topography
         {
             if (EdgePoints != null)
             {
-                foreach (TopographyPoint point in EdgePoints)
+                for (int i = 0; i < EdgePoints.Count; i++)
                 {
-                    // TopographyPoint is a struct, so this call works on the copy held by the loop
-                    // variable.
+                    // TopographyPoint is a struct, so the transformed copy is stored back into the
+                    // list.
+                    TopographyPoint point = EdgePoints[i];
                     point.Transform(transformation);
+                    EdgePoints[i] = point;
                 }
             }
         }
