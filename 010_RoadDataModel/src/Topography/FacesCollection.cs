@@ -64,7 +64,7 @@ namespace RoadDataModel.Topography
 
             // Joins the two indices into a key such as "12". It assumes each index is a single
             // digit.
-            string index = index1.ToString() + index2.ToString();
+            string index = (index1 + 1).ToString() + (index2 + 1).ToString();
 
             switch (index)
             {
