@@ -53,7 +53,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
             }
             var deck = GetElementOrDefault<BMassDeck>(set.FrontStation);
             // When FailAllValidations is set, the deck error is always reported and the method
-            // carries on so that every later check also runs.
+            // carries on so that every later check that does not need the deck also runs.
             if (deck == null || BElementValidator2.FailAllValidations)
             {
                 errors++;
@@ -71,8 +71,11 @@ namespace REX.DBridgesBeamsGirder.Bridge
             }
 
             // The girder set must fit between the deck's left and right alignment offsets.
-            errors += ValidateSpannedElementSet(set, messages, parameter,
-                                                deck.LeftAlignmentOffset, deck.RightAlignmentOffset, false);
+            if (deck != null)
+            {
+                errors += ValidateSpannedElementSet(set, messages, parameter,
+                                                    deck.LeftAlignmentOffset, deck.RightAlignmentOffset, false);
+            }
             
 
             double frontSupportLimit;
