@@ -575,8 +575,8 @@ namespace REX.DBridgesBoxGirder.Bridge
                 if (i!=0)
                 {
                     analyticalCurves.Add(DrawingAnalyticalWeb(i, crossSection, analyticalTopCenterPointOne, analyticalTopCenterPointTwo));
-                    analyticalPoints.Add(analyticalCurves[analyticalCurves.Count-1].Start.RotateX(-crossSection.AngleBottom));
-                    analyticalPoints.Add(analyticalCurves[analyticalCurves.Count - 1].End.RotateX(-crossSection.AngleBottom));
+                    analyticalPoints.Add(analyticalCurves[analyticalCurves.Count-1].Start);
+                    analyticalPoints.Add(analyticalCurves[analyticalCurves.Count - 1].End);
                 }
             }
             //correct the height with the surfaceOffset
