@@ -816,7 +816,6 @@ namespace REX.DBridgesCivilStrings.Main.Civil3D
                 newAlignment.Dispose();
             }
 
-            db.Dispose();
         }
 
         private void SwepLayoutProfile(Alignment oldAlignment, Alignment newAlignment, Transaction ts)
@@ -843,8 +842,15 @@ namespace REX.DBridgesCivilStrings.Main.Civil3D
                         }
                     }
 
-                    // Throws when the existing alignment has no layout profile, because toP is
-                    // still null.
+                    // When the existing alignment has no layout profile, one is created for it.
+                    if (toP == null)
+                    {
+                        ObjectId newPId = Profile.CreateByLayout(GetLayoutProfileName(), oldAlignment.Id,
+                            oldAlignment.LayerId, fromP.StyleId,
+                            CivilDocumentRef.Settings.GetSettings<SettingsProfile>().StyleSettings.ProfileLabelSetId.Value);
+                        toP = ts.GetObject(newPId, OpenMode.ForWrite) as Profile;
+                    }
+
                     toP.Entities.Clear();
                     foreach (ProfileEntity pe in fromP.Entities)
                     {
@@ -910,8 +916,11 @@ namespace REX.DBridgesCivilStrings.Main.Civil3D
             }
 
             oldProfiles.Dispose();
-            // Throws when the alignment has no profiles, because toP is then null.
-            toP.Dispose();
+            // toP is null when the alignment has no profiles.
+            if (toP != null)
+            {
+                toP.Dispose();
+            }
         }
 
         private static void SwepEntities(Alignment oldAlignment, Alignment newAlignment)
