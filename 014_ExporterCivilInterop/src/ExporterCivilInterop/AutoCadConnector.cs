@@ -75,8 +75,8 @@ namespace ExporterCivilInterop
         }
 
         /// <summary>
-        /// Runs NETLOAD on the given assembly path through the command line. The path is not
-        /// backslash-doubled here, unlike in InvokeCommand.
+        /// Runs NETLOAD on the given assembly path through the command line. The path is
+        /// backslash-doubled here, as in InvokeCommand.
         /// </summary>
         public bool LoadComponent( string componentAssemblyLocation )
         {
@@ -88,7 +88,7 @@ namespace ExporterCivilInterop
                     aDoc = ioApp.ActiveDocument;
                     if ( aDoc != null )
                     {
-                        string command = string.Format( "(command \"NETLOAD\" \"{0}\")\n", EscapeQuotes( componentAssemblyLocation ) );
+                        string command = string.Format( "(command \"NETLOAD\" \"{0}\")\n", EscapeQuotes( componentAssemblyLocation == null ? null : componentAssemblyLocation.Replace("\\", "\\\\") ) );
                         aDoc.SendCommand( command );
                         Thread.Sleep( 100 );
                         succ = true;
