@@ -144,8 +144,8 @@ namespace REX.AREXC3DStart
                 this.customizationSection = new CustomizationSection();
                 this.customizationSection.MenuGroupName = "REX_Extensions";
 
-                // Only the first workspace marked as default is used. OnEndUI and RemoveRibbon
-                // read workspaceDefault without a null check, so the loaded menu must have a
+                // Only the first workspace marked as default is used. OnEndUI reads
+                // workspaceDefault without a null check, so the loaded menu must have a
                 // default workspace.
                 foreach (Workspace ws in this.customizationSectionMain.Workspaces)
                 {
@@ -563,9 +563,12 @@ namespace REX.AREXC3DStart
         /// </summary>
         public void RemoveRibbon()
         {
+            if (this.customizationSectionMain == null)
+                return;
+
             int index = 0;
 
-            while (index >= 0)
+            while (index >= 0 && this.workspaceDefault != null)
             {
                 index = -1;
 
