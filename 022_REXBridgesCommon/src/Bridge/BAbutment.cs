@@ -1400,8 +1400,8 @@ namespace REX.Bridges.Common.Bridge
 
     /// <summary>
     /// Builds one closed four-line outline in plan. With false it is the bearing wall, between the
-    /// front face and -BentDistance. With true it is the back wall, between -BentDistance and the
-    /// back face.
+    /// front face and the split BentDistance from the station. With true it is the back wall,
+    /// between that split and the back face.
     /// </summary>
     private IList<BCurve> GetWallCurvesHorizontal(bool backWallDrowing)
     {
@@ -1414,10 +1414,15 @@ namespace REX.Bridges.Common.Bridge
       var point3 = this.CrossSection.Transform(new BXyz(this.tempBackPoint, -this.RightWidth, 0));
       BXyz point1, point4, point5, point7;
 
+      // Local X of the split between the bearing wall and the back wall, on the back-face side.
+      var splitPoint = -this.BentDistance;
+      if (BEx.Contains(this.Side, BElementSides.Back))
+        splitPoint = -splitPoint;
+
       if (leftWingWallAngle == 0)
       {
         point1 = this.CrossSection.Transform(new BXyz(this.tempFrontPoint, this.LeftWidth, 0));
-        point7 = this.CrossSection.Transform(new BXyz(-this.BentDistance, this.LeftWidth, 0));
+        point7 = this.CrossSection.Transform(new BXyz(splitPoint, this.LeftWidth, 0));
       }
       else
       {
@@ -1425,22 +1430,22 @@ namespace REX.Bridges.Common.Bridge
         // wall's side edge therefore shifts sideways but keeps its length along the station.
         RotationPointXY = GetRotationPointXY(this.tempFrontPoint, this.LeftWidth, leftWingWallAngle, this.tempBackPoint, this.LeftWidth);
         point1 = this.CrossSection.Transform(new BXyz(this.tempFrontPoint, RotationPointXY[1], 0));
-        RotationPointXY = GetRotationPointXY(-this.BentDistance, this.LeftWidth, leftWingWallAngle, this.tempBackPoint, this.LeftWidth);
-        point7 = this.CrossSection.Transform(new BXyz(-this.BentDistance, RotationPointXY[1], 0));
-        point7 = this.CrossSection.Transform(new BXyz(-this.BentDistance, RotationPointXY[1], 0));
+        RotationPointXY = GetRotationPointXY(splitPoint, this.LeftWidth, leftWingWallAngle, this.tempBackPoint, this.LeftWidth);
+        point7 = this.CrossSection.Transform(new BXyz(splitPoint, RotationPointXY[1], 0));
+        point7 = this.CrossSection.Transform(new BXyz(splitPoint, RotationPointXY[1], 0));
       }
 
       if (rightWingWallAngle == 0)
       {
         point4 = this.CrossSection.Transform(new BXyz(this.tempFrontPoint, -this.RightWidth, 0));
-        point5 = this.CrossSection.Transform(new BXyz(-this.BentDistance, -this.RightWidth, 0));
+        point5 = this.CrossSection.Transform(new BXyz(splitPoint, -this.RightWidth, 0));
       }
       else
       {
         RotationPointXY = GetRotationPointXY(this.tempFrontPoint, -this.RightWidth, rightWingWallAngle, this.tempBackPoint, -this.RightWidth);
         point4 = this.CrossSection.Transform(new BXyz(this.tempFrontPoint, RotationPointXY[1], 0));
-        RotationPointXY = GetRotationPointXY(-this.BentDistance, -this.RightWidth, rightWingWallAngle, this.tempBackPoint, -this.RightWidth);
-        point5 = this.CrossSection.Transform(new BXyz(-this.BentDistance, RotationPointXY[1], 0));
+        RotationPointXY = GetRotationPointXY(splitPoint, -this.RightWidth, rightWingWallAngle, this.tempBackPoint, -this.RightWidth);
+        point5 = this.CrossSection.Transform(new BXyz(splitPoint, RotationPointXY[1], 0));
       }
 
       var curveHorizontalCollection = new List<BCurve>();
