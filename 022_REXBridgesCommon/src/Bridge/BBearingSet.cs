@@ -40,9 +40,9 @@ namespace REX.Bridges.Common.Bridge
 
             BearingPedestalMinHeight = DefaultBearingPedestalMinHeight;
             // The set stores the pedestal's full width, while each pedestal stores two
-            // half-widths. Adding Width1 of one pedestal to Width2 of another gives the full width
-            // only because all pedestals are built with equal halves.
-            BearingPedestalWidth = m_BearingPedestals[0].Width1 + m_BearingPedestals[1].Width2;
+            // half-widths. Both halves are taken from the first pedestal, the only one that keeps
+            // its own default sizes.
+            BearingPedestalWidth = m_BearingPedestals[0].Width1 + m_BearingPedestals[0].Width2;
 
             BearingPedestalDepth1 = m_BearingPedestals[0].Depth1;
             BearingPedestalDepth2 = m_BearingPedestals[0].Depth2;
