@@ -978,6 +978,7 @@ namespace REX.Bridges.Common.Bridge
             UpdateAllBearingSetParameters();
 
             Parent.CategoriesChanged += OnParentCategoriesChanged;
+            Parent.PropertyChanged += Parent_PropertyChanged;
         }
 
         private void UpdateAllBearingSetParameters()
@@ -1011,9 +1012,10 @@ namespace REX.Bridges.Common.Bridge
             }
             else if (e.DataChangeType == DBridgeDataChangeType.Parameter)
             {
-                if (e.Parameter.BridgeName == "Bearings_NBearings" ||
+                if (AsIBElementWithFirst.CopyFromFirst &&
+                    (e.Parameter.BridgeName == "Bearings_NBearings" ||
                     e.Parameter.BridgeName == "Bearings_NBearings1" ||
-                    e.Parameter.BridgeName == "Bearings_NBearings2")
+                    e.Parameter.BridgeName == "Bearings_NBearings2"))
                 {
                     CopySpecialNBearings();
                 }
@@ -1130,6 +1132,11 @@ namespace REX.Bridges.Common.Bridge
         /// </summary>
         protected virtual void OnFirstParentCategoriesChanged(object sender, ListChangedEventArgs e)
         {
+            if (e.ListChangedType == ListChangedType.ItemDeleted || e.NewIndex < 0)
+            {
+                return;
+            }
+
             BElementCategory categoryChanged = (AsIBElementWithFirst.FirstElement as BBearings).Parent.Categories[e.NewIndex];
 
             bool newCategoryInFirstBearings = false;
