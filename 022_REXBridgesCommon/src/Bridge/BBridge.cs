@@ -392,8 +392,8 @@ namespace REX.Bridges.Common.Bridge
                 // After a successful validation, a cut-out station that equals the road's own
                 // station within station precision is dropped, so the property falls back to the
                 // live road value.
-                if (!BComparer.Equals(RoadStartStation, RoadWrapper.GetRoadStartStation(), this.Extension.UnitsBridge.PrecisionStation)) { _RoadStartStation = null; }
-                if (!BComparer.Equals(RoadEndStation, RoadWrapper.GetRoadEndStation(), this.Extension.UnitsBridge.PrecisionStation)) { _RoadEndStation = null; }
+                if (BComparer.Equals(RoadStartStation, RoadWrapper.GetRoadStartStation(), this.Extension.UnitsBridge.PrecisionStation)) { _RoadStartStation = null; }
+                if (BComparer.Equals(RoadEndStation, RoadWrapper.GetRoadEndStation(), this.Extension.UnitsBridge.PrecisionStation)) { _RoadEndStation = null; }
             }
 
             return b;
@@ -694,8 +694,8 @@ namespace REX.Bridges.Common.Bridge
 
                 var crossSectionBack = set.BackCrossSection;
                 ElementDistanceParameter = set.BackElementDistanceParameter;
-                // Both the front and the back checks pass FrontSupport.
-                tmpNumOfssages += ValidateOnSupportElementSet(set, setDescription, ElementDistanceParameter, NOfElementsParameter, ElementWidthParameter, set.FrontSupport, errorMessages);
+                // The back check passes BackSupport.
+                tmpNumOfssages += ValidateOnSupportElementSet(set, setDescription, ElementDistanceParameter, NOfElementsParameter, ElementWidthParameter, set.BackSupport, errorMessages);
             }
 
             return tmpNumOfssages;
