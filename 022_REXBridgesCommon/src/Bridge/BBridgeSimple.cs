@@ -912,6 +912,8 @@ namespace REX.Bridges.Common.Bridge
                 {
                     if (Piers.Count == 1)
                         newPier.AsIBElementWithFirst.IsFirst = true;
+                    else if (e.NewIndex == 0)
+                        SetFirstPier(newPier, false);
                     // This links a new pier to Piers[0] and copies that pier's data into it. When
                     // the new pier is Piers[0] itself, the call does nothing.
                     SetFirstPierOnPier(Piers[0], newPier, true);
