@@ -1204,6 +1204,7 @@ namespace REX.Bridges.Common.Bridge
             // whatever GetAllParametersCore now returns.
             foreach (IBParameter parameter in GetAllParametersCore())
             {
+                parameter.ValueChanged -= new EventHandler(OnParameterValueChanged);
                 parameter.ValueChanged += new EventHandler(OnParameterValueChanged);
             }
 
