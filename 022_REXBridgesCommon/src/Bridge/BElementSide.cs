@@ -197,10 +197,9 @@ namespace REX.Bridges.Common.Bridge
         #region BackVertical
 
         /// <summary>
-        /// Just the Vertical bit with no Back bit, so BackVertical equals Vertical and compares
-        /// equal to it.
+        /// Back | Vertical, so BackVertical is distinct from Vertical.
         /// </summary>
-        BackVertical = Vertical,
+        BackVertical = Back | Vertical,
 
         #endregion
 
