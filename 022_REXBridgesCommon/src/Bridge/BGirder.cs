@@ -96,8 +96,13 @@ namespace REX.Bridges.Common.Bridge
       if (Categories.Contains(BElementCategory.Girder.HeightType.ConstantHeight))
         return Height;
 
-      double frontHeight   = FrontHeight;
-      double backHeight    = BackHeight;
+      // These profiles are driven by a single Height, so the front and back parameters are not
+      // active for them.
+      var singleHeight = Categories.Contains(BElementCategory.Girder.HeightType.VariableHeight_FiveLinearSegments) ||
+                         Categories.Contains(BElementCategory.Girder.HeightType.VariableHeight_TwoArcBeam) ||
+                         Categories.Contains(BElementCategory.Girder.HeightType.VariableHeight_OneCurveBeam);
+      double frontHeight   = singleHeight ? Height : FrontHeight;
+      double backHeight    = singleHeight ? Height : BackHeight;
       // The span is taken as the straight chord between the end points, so any curvature of the
       // girder axis is ignored here.
       double distance      = (BackPoint - FrontPoint).Length;
