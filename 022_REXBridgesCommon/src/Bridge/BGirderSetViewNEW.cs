@@ -49,17 +49,17 @@ namespace REX.Bridges.Common.Bridge
 
 		private void SetParameterTexts()
 		{
-			m_GirderDistanceAtSpanParameterCore.Text = Strings.Bridge.BParameterName_GirderDistanceOnSpan;
-			m_FrontGirderLeftOffsetParameterCore.Text = Strings.Bridge.BParameterName_FrontLeftGirderOffset;
-			m_FrontGirderLeftOffsetParameterCore.Symbol = Strings.BParameterSymbol.LeftmostElementOffsetOnFrontSupport;
-			m_FrontGirderRightOffsetParameterCore.Text = Strings.Bridge.BParameterName_FrontRightGirderOffset;
-			m_FrontGirderRightOffsetParameterCore.Symbol = Strings.BParameterSymbol.RightmostElementOffsetOnFrontSupport;
-			m_BackGirderLeftOffsetParameterCore.Text = Strings.Bridge.BParameterName_BackLeftGirderOffset;
-			m_BackGirderLeftOffsetParameterCore.Symbol = Strings.BParameterSymbol.LeftmostElementOffsetOnBackSupport;
-			m_BackGirderRightOffsetParameterCore.Text = Strings.Bridge.BParameterName_BackRightGirderOffset;
-			m_BackGirderRightOffsetParameterCore.Symbol = Strings.BParameterSymbol.RightmostElementOffsetOnBackSupport;
-			m_FrontGirderDistanceAtSupportParameterCore.Text = Strings.Bridge.BParameterName_FrontGirderDistance;
-			m_BackGirderDistanceAtSupportParameterCore.Text = Strings.Bridge.BParameterName_BackGirderDistance;
+			GirderDistanceAtSpanParameterCore.Text = Strings.Bridge.BParameterName_GirderDistanceOnSpan;
+			FrontGirderLeftOffsetParameterCore.Text = Strings.Bridge.BParameterName_FrontLeftGirderOffset;
+			FrontGirderLeftOffsetParameterCore.Symbol = Strings.BParameterSymbol.LeftmostElementOffsetOnFrontSupport;
+			FrontGirderRightOffsetParameterCore.Text = Strings.Bridge.BParameterName_FrontRightGirderOffset;
+			FrontGirderRightOffsetParameterCore.Symbol = Strings.BParameterSymbol.RightmostElementOffsetOnFrontSupport;
+			BackGirderLeftOffsetParameterCore.Text = Strings.Bridge.BParameterName_BackLeftGirderOffset;
+			BackGirderLeftOffsetParameterCore.Symbol = Strings.BParameterSymbol.LeftmostElementOffsetOnBackSupport;
+			BackGirderRightOffsetParameterCore.Text = Strings.Bridge.BParameterName_BackRightGirderOffset;
+			BackGirderRightOffsetParameterCore.Symbol = Strings.BParameterSymbol.RightmostElementOffsetOnBackSupport;
+			FrontGirderDistanceAtSupportParameterCore.Text = Strings.Bridge.BParameterName_FrontGirderDistance;
+			BackGirderDistanceAtSupportParameterCore.Text = Strings.Bridge.BParameterName_BackGirderDistance;
 		}
 
 		protected override void OnCreating()
