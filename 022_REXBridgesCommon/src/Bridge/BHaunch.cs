@@ -621,7 +621,7 @@ namespace REX.Bridges.Common.Bridge
                     var angle = Element.Categories.Contains(BElementCategory.Haunch.Type.AngleOnly)
                                     ? this.Extension.UnitsBridge.AsInterfaceLength(Element.HaunchAngle) : 0;
                     var heightWithAngle = Element.Categories.Contains(BElementCategory.Haunch.Type.AngleAndStraight)
-                                    ? this.Extension.UnitsBridge.AsInterfaceLength(Element.HaunchAngle) : 0;
+                                    ? this.Extension.UnitsBridge.AsInterfaceLength(Element.HeightWithAngle) : 0;
                     // 하중이 아닐경우에는 각도가 없어야 함
                     if (Element.Categories.Contains(BElementCategory.Haunch.Type.Straight))
                     {
