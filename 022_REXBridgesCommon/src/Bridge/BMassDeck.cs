@@ -468,11 +468,11 @@ namespace REX.Bridges.Common.Bridge
 		{
 			base.BElementCategoryChangedInternal(args);
 
-			// A reset carries no item index, so Categories[args.NewIndex] is read only for other
-			// change types.
+			// A reset carries no item index, and a deletion's index no longer fits the list, so
+			// Categories[args.NewIndex] is read only for other change types.
 			if (args.ListChangedType != ListChangedType.Reset)
 			{
-				object newItem = Categories[args.NewIndex];
+				object newItem = args.ListChangedType == ListChangedType.ItemDeleted ? null : Categories[args.NewIndex];
 				// ConstantHeight is checked first, so it wins over Flat or VariableHeight when
 				// both are present. If none of the three is present, the slope category is left as
 				// it is.
