@@ -968,7 +968,6 @@ namespace REX.Bridges.Common.Bridge
 			int halfOfSet2NBearings;
 
 			// The pedestal set decides how the bearing count of set 1 is split into two halves.
-			// Only the half used for set 2 is taken from it here.
 			_bearingPedestalSet1.CalculateHalfsNBearings(
 				_bearingSet1.NOfElements, out halfOfSet1NBearings, out halfOfSet2NBearings);
 
@@ -988,6 +987,11 @@ namespace REX.Bridges.Common.Bridge
 			LeftmostBearingOffset1Parameter.Value = offset;
 			RightmostBearingOffset2Parameter.Value = offset2;
 			LeftmostBearingOffset2Parameter.Value = _bearingSet1.ElementDistance / 2;
+
+			// Set 1 keeps the other half of the bearings and becomes the left set.
+			NBearings1 = halfOfSet1NBearings;
+			_bearingSet1.Side = BElementSide.Left;
+			_bearingPedestalSet1.Side = BElementSide.Left;
 		}
 
 		#endregion
