@@ -198,6 +198,11 @@ namespace REX.Bridges.Common.Bridge
         private double? _UndoValue;
 
         /// <summary>
+        /// Informacja czy wartość undo została ustawiona
+        /// </summary>
+        private bool _UndoValueSet;
+
+        /// <summary>
         /// Tekst undo w przypadku wartości typu string
         /// </summary>
         private string _UndoTextValue;
@@ -545,12 +550,12 @@ namespace REX.Bridges.Common.Bridge
 
             IComparable icomparable = value as IComparable;
 
-            // Plain comparables are compared in reverse order (other against this), so the sign is
-            // the opposite of this.Value.CompareTo(other). Parameters of a different T fall
-            // through and compare as equal.
+            // Plain comparables are converted to double where possible and compared against this
+            // value. Parameters of a different T fall through and compare as equal.
             if (icomparable != null && !(value is IBParameter))
             {
-                result = icomparable.CompareTo(this.Value);
+                IConvertible convertible = value as IConvertible;
+                result = convertible != null ? this.Value.CompareTo(convertible.ToDouble(null)) : -icomparable.CompareTo(this.Value);
                 return result;
             }
 
@@ -640,12 +645,19 @@ namespace REX.Bridges.Common.Bridge
         {
             if (e.Cancelled)
             {
-                // With no undo value recorded (an unset value, or one changed only through
-                // TextValue), a cancel restores nothing and sends no change notification.
-                if (this._UndoValue != null)
+                // With no undo value recorded, a cancel restores nothing and sends no change
+                // notification.
+                if (this._UndoValueSet || this._UndoTextValueSet)
                 {
-                    this._Value = this._UndoValue;
-                    this._TextValue = this._UndoTextValue;
+                    if (this._UndoValueSet)
+                    {
+                        this._Value = this._UndoValue;
+                    }
+
+                    if (this._UndoTextValueSet)
+                    {
+                        this._TextValue = this._UndoTextValue;
+                    }
 
                     // Restoring a value calls NotifyParameterChanged directly, without
                     // OnValueChanged. Bound edit-box and combo-box items are not refreshed, and
@@ -653,6 +665,7 @@ namespace REX.Bridges.Common.Bridge
                     this.Element.NotifyParameterChanged(this);
 
                     this._UndoValue = null;
+                    this._UndoValueSet = false;
                     this._UndoTextValue = null;
                     this._UndoTextValueSet = false;
                 }
@@ -660,6 +673,7 @@ namespace REX.Bridges.Common.Bridge
             else
             {
                 this._UndoValue = null;
+                this._UndoValueSet = false;
                 this._UndoTextValue = null;
                 this._UndoTextValueSet = false;
 
@@ -1021,6 +1035,7 @@ namespace REX.Bridges.Common.Bridge
         public virtual void ResetUndoValue()
         {
             this._UndoValue = null;
+            this._UndoValueSet = false;
         }
 
         public bool ReadOnly
@@ -1133,16 +1148,6 @@ namespace REX.Bridges.Common.Bridge
                 // units.
                 if (this.UnitType.Equals(BUnitType.Text))
                 {
-                    // The text is stored and validated once before the transaction starts. The
-                    // comparison further down then sees the old and new text as equal, so the
-                    // guarded block does not run again.
-                    this._TextValue = value;
-
-                    if (this.UserTextValidation(value, null))
-                    {
-                        this.OnValueChanged();
-                    }
-
                     Extension.Transaction.Start(this);
                     bool cancelled = false;
 
@@ -1151,6 +1156,7 @@ namespace REX.Bridges.Common.Bridge
                     if (!this._UndoTextValueSet)
                     {
                         this._UndoTextValue = this._TextValue;
+                        this._UndoTextValueSet = true;
 
                         Extension.Transaction.Ended += this.OnTransactionEnded;
 
@@ -1351,11 +1357,12 @@ namespace REX.Bridges.Common.Bridge
 
                     // Only the first assignment in a transaction records the undo value, so a
                     // cancel restores the state from before the transaction, not the one before
-                    // the last edit. A null _Value is stored as null, and OnTransactionEnded skips
-                    // restoring when the undo value is null.
-                    if (!_UndoValue.HasValue)
+                    // the last edit. A null _Value is stored as null, and a cancel restores it as
+                    // an unset value.
+                    if (!_UndoValueSet)
                     {
                         _UndoValue = _Value;
+                        _UndoValueSet = true;
                     }
 
                     // The handler is attached on every assignment that passes the equality check.
