@@ -154,10 +154,10 @@ namespace REX.Bridges.Common.Bridge
             BXyz normPointOtBottom = pointOtBottom / pointOtBottom.Length;
 
             BXyz firstColumnPosition = pointOtL +
-                (normPointOtBottom * leftmostPointOffset1 / Math.Cos(-crossSection.AngleRight));
+                (normPointOtBottom * leftmostPointOffset1 / Math.Cos(-crossSection.AngleLeft));
 
             BXyz lastColumnPosition = pointOtAl -
-                (normPointOtBottom * rightmostPointOffset1 / Math.Cos(-crossSection.AngleRight)) -
+                (normPointOtBottom * rightmostPointOffset1 / Math.Cos(-crossSection.AngleLeft)) -
                 firstColumnPosition;
 
             int lastDivideByN = (noOfPointsNeeded1 > 1) ? (noOfPointsNeeded1 - 1) : 2;
@@ -184,10 +184,10 @@ namespace REX.Bridges.Common.Bridge
             pointOtBottom = pointOtR - pointOtL;
             normPointOtBottom = pointOtBottom / pointOtBottom.Length;
 
-            firstColumnPosition = pointOtL + (normPointOtBottom * leftmostPointOffset2 / Math.Cos(-crossSection.AngleLeft));
+            firstColumnPosition = pointOtL + (normPointOtBottom * leftmostPointOffset2 / Math.Cos(-crossSection.AngleRight));
 
             lastColumnPosition = pointOtR -
-                (normPointOtBottom * rightmostPointOffset2 / Math.Cos(-crossSection.AngleLeft)) -
+                (normPointOtBottom * rightmostPointOffset2 / Math.Cos(-crossSection.AngleRight)) -
                 firstColumnPosition;
 
             lastDivideByN = (noOfPointsNeeded2 > 1) ? (noOfPointsNeeded2 - 1) : 2;
