@@ -214,9 +214,9 @@ namespace REX.Bridges.Common.Bridge
                     new EventHandler<BElementParameterChangedEventArgs>(this.OnFrontSupportParameterChanged);
 
 
-            // Setting Station does nothing, because its setter is empty. FrontStation is actually
-            // set by CalculateFrontStation below.
-            this.Station = this.FrontSupport.Station;
+            // Front station is first copied from the support, then recomputed with the offset by
+            // CalculateFrontStation below. During initialization only the copy takes effect.
+            this.FrontStation = this.FrontSupport.Station;
             this.FrontSkewAngle = this.FrontSupport.SkewAngle;
 
             // Subscribing after the handler is created and after the skew is copied means the
