@@ -1165,7 +1165,7 @@ namespace REX.Bridges.Common.Bridge
 		#endregion
 
         /// <summary>
-        /// The slope is stored as the arctangent of the cross-section angle and is set only for
+        /// The slope is stored as the tangent of the cross-section angle and is set only for
         /// two-slope supports; the derived hook still runs for every category.
         /// </summary>
         protected void CalculateLeftSlope()
@@ -1175,7 +1175,7 @@ namespace REX.Bridges.Common.Bridge
 
             if (this.Categories.Contains(BElementCategory.Slope.Sub.TwoSlopes))
             {
-                this.LeftSlope = Math.Atan(crossSection.AngleLeft);
+                this.LeftSlope = Math.Tan(crossSection.AngleLeft);
             }
 
             OnCalculateLeftSlope();
@@ -1188,7 +1188,7 @@ namespace REX.Bridges.Common.Bridge
 
             if (this.Categories.Contains(BElementCategory.Slope.Sub.TwoSlopes))
             {
-                this.RightSlope = Math.Atan(crossSection.AngleRight);
+                this.RightSlope = Math.Tan(crossSection.AngleRight);
             }
 
             OnCalculateRightSlope();
