@@ -86,7 +86,7 @@ namespace REX.Bridges.Common.Bridge.Revit
 
         public abstract class Pier
         {
-            public static BDefaultPathRevit OneSlopeOneBent = new BDefaultPathRevit("Pier\\OneSlope1Bent\\Metric\\M_Bent_slope_modified", "Pier\\OneSlope1Bent\\I_Bent_slope_modified");
+            public static BDefaultPathRevit OneSlopeOneBent = new BDefaultPathRevit("Pier\\OneSlope1Bent\\Metric\\M_Bent_slope_modified", "Pier\\OneSlope1Bent\\Imperial\\I_Bent_slope_modified");
             public static BDefaultPathRevit TwoSlopesOneBent = new BDefaultPathRevit("Pier\\TwoSlopes1Bent\\Metric\\M_Pier_two_slopes_cap", "Pier\\TwoSlopes1Bent\\Imperial\\I_Pier_two_slopes_cap");
             public static BDefaultPathRevit NoSlopeOneBent = new BDefaultPathRevit("Pier\\NoSlope1Bent\\Metric\\M_Pier_rectangular_cap", "Pier\\NoSlope1Bent\\Imperial\\I_Pier_rectangular_cap");
         }
