@@ -228,7 +228,7 @@ namespace REX.Bridges.Common.Bridge.Revit
                         // The first loft is created solid and the others as voids. A failed loft
                         // is reported, and its profiles are drawn as model curves so the sections
                         // can still be seen.
-                        try { if (joinGeometry) { combinableElements.Append(massFamilyDocument.FamilyCreate.NewLoftForm((i == 0), referencesForCrossSection)); } }
+                        try { combinableElements.Append(massFamilyDocument.FamilyCreate.NewLoftForm((i == 0), referencesForCrossSection)); }
                         catch (Exception)
                         {
                             this.Extension.Errors.AddRevitWasUnableToCreateLoftFormFor(Element.Name);
@@ -300,6 +300,7 @@ namespace REX.Bridges.Common.Bridge.Revit
                 catch
                 {
                     treNewLoft?.RollBack();
+                    combinableElement = null;
                 }
             }
 
