@@ -136,9 +136,9 @@ namespace REX.Bridges.Common.Collections
                 // This is base.RemoveItem, so the removal raises no ItemDeleted notification and
                 // cannot be cancelled.
                 base.RemoveItem(IndexOf(item));
-                // This is the overridden InsertItem, so the move also raises ItemAdded. A handler
-                // can cancel at this point, after the item has already been removed.
-                InsertItem(newIndex, item);
+                // This is base.InsertItem, so the reinsert raises no ItemAdded notification and
+                // cannot be cancelled once the item has been removed.
+                base.InsertItem(newIndex, item);
                 // newIndex applies to the list after the removal. Moving down shifts the later
                 // items up by one.
                 OnListChanged(System.ComponentModel.ListChangedType.ItemMoved, 0, 0, item);
