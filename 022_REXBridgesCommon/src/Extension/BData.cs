@@ -406,7 +406,10 @@ namespace REX.Bridges.Common.Extension
         {
             if (Bridge != null)
             {
-                ExtensionData.DeleteBridge();
+                if (ExtensionData != null)
+                {
+                    ExtensionData.DeleteBridge();
+                }
                 Bridge = null;
                 Serialize(BDataSerializationType.RoadAndBridge);
             }
