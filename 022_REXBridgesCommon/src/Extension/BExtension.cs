@@ -1590,7 +1590,11 @@ namespace REX.Bridges.Common.Extension
                 bool isValid = !calculationFailed;
                 // The non-short-circuit or makes ValidateBridge run even after a failed
                 // calculation, so its element messages are still collected.
-                if (!bridge.ValidateBridge() | calculationFailed)
+                if (bridge == null)
+                {
+                    isValid = false;
+                }
+                else if (!bridge.ValidateBridge() | calculationFailed)
                 {
                     isValid = false;
                     // Earlier errors are replaced by the element messages, each tagged with its
