@@ -60,6 +60,7 @@ namespace REX.Bridges.Common.Extension
             {
                 IsStartedCore = false;
                 cancel = cancel | IsCancelled;
+                IsCancelledCore = false;
                 if (EndedCore != null)
                 {
                     EndedCore(this, new BExtensionTransactionEndedEventArgs(cancel));
