@@ -535,6 +535,11 @@ namespace REX.Bridges.Common.Extension.Civil3D
                 ocollection.Add((DBObject)polyline);
                 DBObjectCollection rocol = Region.CreateFromCurves(ocollection);
                 Region reg = rocol[0] as Region;
+                using (Transaction eraseTransaction = database.TransactionManager.StartTransaction())
+                {
+                    eraseTransaction.GetObject(polyline.ObjectId, OpenMode.ForWrite).Erase();
+                    eraseTransaction.Commit();
+                }
                 DisposeCollection(ocollection);
                 ocollection.Dispose();
                 rocol.Dispose();
@@ -627,10 +632,10 @@ namespace REX.Bridges.Common.Extension.Civil3D
             rotations = new Point3d(rotations.X, 0.0 - rotations.Y, rotations.Z);
             entityForRotation.TransformBy(Matrix3d.Rotation(rotations.X, Vector3d.ZAxis, new Point3d(0.0, 0.0, 0.0)));
             Vector3d newYAxis = Vector3d.YAxis;
-            newYAxis.TransformBy(Matrix3d.Rotation(rotations.X, Vector3d.ZAxis, new Point3d(0.0, 0.0, 0.0)));
+            newYAxis = newYAxis.TransformBy(Matrix3d.Rotation(rotations.X, Vector3d.ZAxis, new Point3d(0.0, 0.0, 0.0)));
             entityForRotation.TransformBy(Matrix3d.Rotation(rotations.Y, newYAxis, new Point3d(0.0, 0.0, 0.0)));
             Vector3d newZAxis = Vector3d.ZAxis;
-            newZAxis.TransformBy(Matrix3d.Rotation(rotations.Y, newYAxis, new Point3d(0.0, 0.0, 0.0)));
+            newZAxis = newZAxis.TransformBy(Matrix3d.Rotation(rotations.Y, newYAxis, new Point3d(0.0, 0.0, 0.0)));
             entityForRotation.TransformBy(Matrix3d.Rotation(rotations.Z, newZAxis, new Point3d(0.0, 0.0, 0.0)));
             entityForRotation.TransformBy(Matrix3d.Displacement(displacement));
         }
@@ -642,7 +647,7 @@ namespace REX.Bridges.Common.Extension.Civil3D
         /// </summary>
         public Entity CreateCrossSectionForHaunch(double width, double height, double angleSlope, double angleSide, double sizeFilled, double offsetTop, double offsetSide, Point3d rotations, Vector3d displacement)
         {
-            if (width <= 0.0 || height <= 0.0 || sizeFilled < 0.0 || angleSide < 0.0 || (angleSide != 0.0 && (angleSide + Math.Abs(angleSlope) > 0.0 || angleSide - Math.Abs(angleSlope) > 0.0)))
+            if (width <= 0.0 || height <= 0.0 || sizeFilled < 0.0 || angleSide < 0.0 || (angleSide != 0.0 && (angleSide + Math.Abs(angleSlope) >= 1.5707963267948966 || angleSide - Math.Abs(angleSlope) <= 0.0)))
             {
                 Extension.Errors.ShowErrorInDebug("Incoret values of dimensions for hunch.");
                 return null;
@@ -685,7 +690,7 @@ namespace REX.Bridges.Common.Extension.Civil3D
                 polyline.AddVertexAt(polyline.NumberOfVertices, new Point2d(half_width + vert1, height + side_height1 - sizeFilled), 0.0, 0.0, 0.0);
                 polyline.AddVertexAt(polyline.NumberOfVertices, new Point2d(half_width + vert1 + sizeFilled, height + side_height1), 0.0, 0.0, 0.0);
                 polyline.AddVertexAt(polyline.NumberOfVertices, new Point2d(0.0 - half_width - vert2 - sizeFilled, height - side_height2), 0.0, 0.0, 0.0);
-                polyline.AddVertexAt(polyline.NumberOfVertices, new Point2d(0.0 - half_width - vert2, height + side_height2 - sizeFilled), 0.0, 0.0, 0.0);
+                polyline.AddVertexAt(polyline.NumberOfVertices, new Point2d(0.0 - half_width - vert2, height - side_height2 - sizeFilled), 0.0, 0.0, 0.0);
             }
             else
             {
