@@ -9,6 +9,8 @@ namespace Autodesk.Revit.DB
 
         public abstract Curve CreateTransformed(Transform transform);
 
+        public abstract Curve CreateReversed();
+
         /// <summary>The reference other elements use to point at this curve (set when a model curve holds it).</summary>
         public Reference Reference { get; internal set; }
     }

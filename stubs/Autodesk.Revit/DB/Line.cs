@@ -15,5 +15,6 @@ namespace Autodesk.Revit.DB
         public XYZ Direction { get { return (_End - _Start).Normalize(); } }
         public XYZ Origin { get { return _Start; } }
         public override Curve CreateTransformed(Transform t) { return CreateBound(t.OfPoint(_Start), t.OfPoint(_End)); }
+        public override Curve CreateReversed() { return CreateBound(_End, _Start); }
     }
 }

@@ -380,8 +380,7 @@ namespace REX.Bridges.Common.Extension.Revit
                     subTransaction.Start("Transaction - CreateFamilyDocumentCoreLoft");
 
                 var tempCurvesList = new List<CurveArray>();
-                // The road height is 0.1 when no settings are loaded. The loft call below reads
-                // ExtensionSettings with no null check.
+                // The road height is 0.1 when no settings are loaded.
                 double roadHeight = 0.1;
                 if (Extension.ExtensionSettings != null)
                     roadHeight = Extension.ExtensionSettings.RoadHeight;
@@ -440,9 +439,10 @@ namespace REX.Bridges.Common.Extension.Revit
                 }
                 try
                 {
-                    // The loft is made only when JoinGeometry is set. When it is not set, only the
-                    // profile model curves are kept in the family.
-                    if (Extension.ExtensionSettings.JoinGeometry)
+                    // The loft is made only when JoinGeometry is set (as it is by default when no
+                    // settings are loaded). When it is not set, only the profile model curves are
+                    // kept in the family.
+                    if (Extension.ExtensionSettings == null || Extension.ExtensionSettings.JoinGeometry)
                         familyItemFactory.NewLoftForm(true, referenceArrayArray);
                 }
                 catch (Exception x)
@@ -853,9 +853,8 @@ namespace REX.Bridges.Common.Extension.Revit
             {
                 var newCurve = curve0;
                 // Each curve is compared with the end of the previously placed curve. When its
-                // start does not meet that end, it is rebuilt reversed as a straight Line, so an
-                // arc in a loop would come back as a chord.
-                if (!curve0.GetEndPoint(0).IsAlmostEqualTo(currCurve.GetEndPoint(1))) newCurve = Line.CreateBound(curve0.GetEndPoint(1), curve0.GetEndPoint(0));
+                // start does not meet that end, it is reversed, keeping its shape.
+                if (!curve0.GetEndPoint(0).IsAlmostEqualTo(currCurve.GetEndPoint(1))) newCurve = curve0.CreateReversed();
                 currCurve = newCurve; cList.Add(newCurve);
             }
             return cList;
@@ -874,18 +873,28 @@ namespace REX.Bridges.Common.Extension.Revit
                 cList.Add(currCurve);
                 curves.Remove(currCurve);
                 // Chains connected curves into closed loops. The loop only moves forward when some
-                // curve touches the current one. If none does, currCurve stays the same, is
-                // removed again with no effect, and the loop never ends while curves remain.
+                // curve touches the current one. If none does, the open chain is dropped and a
+                // new chain starts from the next remaining curve.
                 while (curves.Count > 0)
                 {
+                    var connected = false;
                     foreach (var curve in curves)
                     {
                         if (curve.IsConnected(currCurve, tolerance))
                         {
                             currCurve = curve;
                             cList.Add(currCurve);
+                            connected = true;
                             break;
                         }
+                    }
+                    if (!connected)
+                    {
+                        cList = new List<Curve>();
+                        currCurve = curves[0];
+                        cList.Add(currCurve);
+                        curves.Remove(currCurve);
+                        continue;
                     }
                     curves.Remove(currCurve);
                     // A chain closes once it holds at least three curves and the newest one
