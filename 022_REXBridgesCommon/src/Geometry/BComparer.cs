@@ -177,11 +177,11 @@ public abstract class BComparer
         }
 
         /// <summary>
-        /// The hash is taken from the exact value, while Equals uses a tolerance.
+        /// The hash is constant, since Equals uses a tolerance and any values may chain to equality.
         /// </summary>
         public int GetHashCode(double value)
         {
-            return value.GetHashCode();
+            return 0;
         }
 
         public double Round(double value)
@@ -212,7 +212,7 @@ public abstract class BComparer
 
         public int GetHashCode(double value)
         {
-            return value.GetHashCode();
+            return 0;
         }
 
         public double Round(double value)
