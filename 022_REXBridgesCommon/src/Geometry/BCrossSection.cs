@@ -215,7 +215,7 @@ public class BCrossSection : BPlane
                Rotate(new BXyz(1, 0, 0), new BXyz(crossSection.TransformationVector)))
     {
         _Station = crossSection.Sta;
-        _SkewAngle = crossSection.RotationAngleRad - Math.PI / 2;
+        _SkewAngle = GetSkewAngle(crossSection);
         _Height = height;
 
         _PointLeft = new BXyz(crossSection.LeftPoint);
