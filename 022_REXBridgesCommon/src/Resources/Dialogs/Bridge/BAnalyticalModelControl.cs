@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.Windows.Forms;
 
 using REX.Bridges.Common.Bridge;
@@ -484,7 +485,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
                     bearing = 0;
                     // Both boxes are filled with "0" in the constructor, so an empty box falls
                     // back to 0 instead of failing to parse.
-                    if (!string.IsNullOrEmpty(bEditBox2.Text)) { bearing = Convert.ToDouble(bEditBox2.Text); }
+                    if (!string.IsNullOrEmpty(bEditBox2.Text)) { bearing = Convert.ToDouble(bEditBox2.Text, CultureInfo.InvariantCulture); }
                     // The bearing is entered in degrees and converted to radians before the
                     // cross-section is requested.
                     bearing = (bearing * Math.PI) / 180;
@@ -494,7 +495,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
                 #region  Distance
                 {
                     distance = 0;
-                    if (!string.IsNullOrEmpty(bEditBox1.Text)) { distance = Convert.ToDouble(bEditBox1.Text); }
+                    if (!string.IsNullOrEmpty(bEditBox1.Text)) { distance = Convert.ToDouble(bEditBox1.Text, CultureInfo.InvariantCulture); }
 
                 }
                 #endregion
