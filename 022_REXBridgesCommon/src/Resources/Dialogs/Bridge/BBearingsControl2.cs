@@ -61,9 +61,10 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
                     SelectTab(elementControl);
                     return true;
                 }
+                // Also false when no fallback control was found.
+                return false;
             }
-            // Also false when no fallback control was found.
-            return false;
+            return true;
         }
 
         public override BBindingList<BBearingGroup> Elements
