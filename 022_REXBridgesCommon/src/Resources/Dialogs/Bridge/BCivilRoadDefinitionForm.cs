@@ -239,12 +239,12 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
                     if (mainProfileId != item.ObjectId && item.DisplayName == ExistingProjectDescription.TopoProfileName)
                     {
                         this.topologyProfileCombo.SelectedItem = item;
-                        break;
+                        return;
                     }
                 }
             }
 
-            // The first profile whose id differs from the baseline's design profile is then
+            // Otherwise, the first profile whose id differs from the baseline's design profile is
             // selected. The design profile itself is never picked here, and if it is the only
             // profile, nothing from this loop is selected.
             if (this.topologyProfileCombo.Items.Count > 0)
