@@ -265,6 +265,22 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
     {
       EditBox.ReadOnly = Parameter.ReadOnly;
     }
+
+    protected override void OnHandleCreated(EventArgs e)
+    {
+      base.OnHandleCreated(e);
+
+      // The form is only known once the row has been placed on it.
+      if (Parameter != null && ExtensionForm != null)
+      {
+        ErrorProvider provider = ExtensionForm.ErrorProvider;
+        provider.SetIconAlignment(EditBox, ErrorIconAlignment.MiddleLeft);
+        provider.SetIconPadding(EditBox, -provider.Icon.Width);
+        provider.SetError(EditBox, Parameter.ErrorText);
+
+        ExtensionForm.ToolTip.SetToolTip(EditBox, Parameter.ToolTipText);
+      }
+    }
     #endregion
 
     #region Properties
