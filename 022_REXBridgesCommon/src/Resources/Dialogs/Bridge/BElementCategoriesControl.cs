@@ -56,6 +56,10 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
         {
             // Clearing raises a Reset that empties Controls, so the next refresh rebuilds every
             // picker for the new element.
+            foreach (BElementCategoryControl categoryControl in CategoryControlsCore)
+            {
+                categoryControl.Dispose();
+            }
             CategoryControlsCore.Clear();
 
             if (PrevElement != null)
