@@ -161,6 +161,16 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _Element != null)
+            {
+                _Element.InvalidCategoriesChanged -= new ListChangedEventHandler(_Element_InvalidCategoriesChanged);
+                _Element.CategoriesChanged -= new ListChangedEventHandler(_Element_CategoriesChanged);
+            }
+            base.Dispose(disposing);
+        }
+
         public virtual BImageComboBox<BElementCategory> ImageComboBox
         {
             get { return _ImageComboBox; }
