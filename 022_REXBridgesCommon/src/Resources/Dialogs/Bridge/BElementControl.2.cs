@@ -43,7 +43,12 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
       BeginUpdate();
 
       Text = Element != null ? Element.Name : null;
-      // Element is read here without a null check, so this method expects a non-null element.
+      if (Element == null)
+      {
+        EndUpdate(true);
+        return;
+      }
+      // Element is non-null from here on.
       Element.NameChanged += new EventHandler(OnElementNameChanged);
 
       base.OnElementChanged();
@@ -129,7 +134,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
 
     private void SetEnabledOnMoreParametersLink()
     {
-      if (Element.HasMoreParameters)
+      if (Element != null && Element.HasMoreParameters)
       {
         LinkLabelsControlCore.MoreParametersLinkLabelEnabled = true;
       }
