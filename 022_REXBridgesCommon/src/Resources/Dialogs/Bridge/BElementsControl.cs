@@ -270,8 +270,16 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
 
 		private void OnDisposed(object sender, EventArgs e)
 		{	
-			// Only drops the map entries; the tab controls themselves are disposed with the tab
-			// panel.
+			// Unhooks the events and drops the map entries; the tab controls themselves are
+			// disposed with the tab panel.
+			Extension.Data.BridgeChanged -= OnExtensionDataBridgeChanged;
+			Extension.Data.BridgeChanging -= OnExtensionDataBridgeChanging;
+
+			if (Bridge != null && Elements != null)
+			{
+				Elements.ListChanged -= OnElementsListChanged;
+			}
+
 			ElementControls.Clear();
 		}
 
