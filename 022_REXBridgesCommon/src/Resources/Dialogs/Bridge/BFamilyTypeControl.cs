@@ -96,7 +96,9 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
                 
                 if (FamilyTypeNameComboBoxCore.DataSource != familyTypeNames)
                 {
+                    _CategoriesChanging = true;
                     FamilyTypeNameComboBoxCore.DataSource = familyTypeNames;
+                    _CategoriesChanging = false;
                     // With one type or none there is nothing to choose, so the list stays
                     // disabled.
                     FamilyTypeNameComboBoxCore.Enabled = familyTypeNames.Count > 1;
@@ -121,7 +123,8 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
 
         protected virtual void OnFamilyTypeNameComboBoxSelectedIndexChanged(object sender, EventArgs e)
         {
-            OnFamilyTypeNameChanged();
+            if (!_CategoriesChanging)
+                OnFamilyTypeNameChanged();
         }
 
 
