@@ -150,7 +150,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
         /// <summary>
         /// Rebuilds the item strings. Numeric items, or numeric DisplayMember values, are converted
         /// from base to display units and formatted. Other items use their formatted ToString text.
-        /// Text is saved first and restored before the items are replaced, so the current entry
+        /// Text is saved first and restored after the items are replaced, so the current entry
         /// survives the rebuild. Numeric items require Extension to be set.
         /// </summary>
         protected virtual void RefreshItemsCore()
@@ -200,8 +200,8 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
                 }
                 #endregion
                 #region Text, SetItemsCore(items)
-                Text = text;
                 SetItemsCore(items);
+                Text = text;
                 #endregion
             }
         }
