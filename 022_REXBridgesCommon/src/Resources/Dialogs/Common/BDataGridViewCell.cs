@@ -170,6 +170,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
             set
             {
                 _ReadOnlyBackColor = value;
+                _ReadOnlyCellStyleCore = null;
             }
         }
 
@@ -183,6 +184,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
             set
             {
                 _ReadOnlyForeColor = value;
+                _ReadOnlyCellStyleCore = null;
             }
         }
 
@@ -199,6 +201,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
 			set
 			{
 				_ReadOnlySelectionBackColor = value;
+				_ReadOnlyCellStyleCore = null;
 			}
 		}
 
@@ -212,12 +215,13 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
 			set
 			{
 				_ReadOnlySelectionForeColor = value;
+				_ReadOnlyCellStyleCore = null;
 			}
 		}
 
 		/// <summary>
-		/// Built once from the cell's own Style on first use; later changes to the read-only colour
-		/// properties do not reach this cached copy until Paint rebuilds it.
+		/// Built from the cell's own Style on first use; setting a read-only colour property clears
+		/// this cached copy so it is rebuilt with the new colour.
 		/// </summary>
 		protected virtual DataGridViewCellStyle ReadOnlyCellStyleCore
         {
