@@ -193,12 +193,12 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
         bool IDataGridViewEditingControl.EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
         {
             if (
-                (keyData & Keys.Up) == Keys.Up
-                || (keyData & Keys.Down) == Keys.Down
-                || (keyData & Keys.End) == Keys.End
-                || (keyData & Keys.Home) == Keys.Home
-                || (keyData & Keys.Left) == Keys.Left
-                || (keyData & Keys.Right) == Keys.Right)
+                (keyData & Keys.KeyCode) == Keys.Up
+                || (keyData & Keys.KeyCode) == Keys.Down
+                || (keyData & Keys.KeyCode) == Keys.End
+                || (keyData & Keys.KeyCode) == Keys.Home
+                || (keyData & Keys.KeyCode) == Keys.Left
+                || (keyData & Keys.KeyCode) == Keys.Right)
             {
                 if ((keyData & Keys.Alt) != Keys.Alt)
                 {
