@@ -35,7 +35,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
 			}
 			set
 			{
-				this.Value = this.ParseFormattedValue(value);
+				this.Value = value is bool ? value : this.ParseFormattedValue(value);
 			}
 		}
 
@@ -225,7 +225,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
 				this.RadioButtonState &= ~RadioButtonStates.Hot;
 				this.RadioButtonState |= BDataGridViewRadioButtonCell.RadioButtonStates.Pressed;
 				bool @checked = this.Checked;
-				this.SetValue(e.RowIndex, this.RadioButtonColumn.UncheckOnSecondClick ? !@checked : @checked);
+				this.SetValue(e.RowIndex, this.RadioButtonColumn.UncheckOnSecondClick ? !@checked : true);
 			}
 		}
 
