@@ -135,6 +135,10 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
 		{
 			base.OnResize(e);
 			// The scaled bitmap depends on the control size, so it is rebuilt after a resize.
+			if (this._SizedImageCore != null)
+			{
+				this._SizedImageCore.Dispose();
+			}
 			this._SizedImageCore = null;
 		}
 
