@@ -128,8 +128,8 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
         /// The grid exists only when there is more than one image. The top padding is rebuilt from
         /// ImagePaddingTop each time, not from the current padding, so repeated calls do not keep
         /// adding height. Example with the default 96x96 size and 4 margin: each cell is 104
-        /// square. With Width 424 and a horizontal padding of 0, 4 images take 416/420 of a row,
-        /// which rounds up to 1 row. That gives a grid 104 high and a top padding of
+        /// square. With Width 424, 420 pixels hold 4 columns, so 4 images fill exactly
+        /// 1 row. That gives a grid 104 high and a top padding of
         /// ImagePaddingTop + 104.
         /// </summary>
         protected virtual void PresetBoundsAndPadding()
@@ -138,7 +138,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
             {
                 int itemWidth = ThumbnailSize.Width + ThumbnailMargin.Horizontal;
                 int itemHeight = ThumbnailSize.Height + ThumbnailMargin.Vertical;
-                double horizontalRowCount = (double)(itemWidth * Images.Count) / (Width - 4 - ImagePadding.Horizontal);
+                double horizontalRowCount = (double)Images.Count / System.Math.Max(1, (Width - 4) / itemWidth);
                 int boundsHeight = itemHeight * (int)System.Math.Ceiling(horizontalRowCount);
                 ThumbnailBoundsCore = new Rectangle(ImagePadding.Left + 2, ImagePaddingTop + 2, Width - 4, boundsHeight);
                 // Pushes the main picture down below the thumbnail grid.
@@ -169,7 +169,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
                 int itemHeight = ThumbnailSize.Height + ThumbnailMargin.Vertical;
                 int pointX = point.X - ThumbnailBounds.X;
                 int pointY = point.Y - ThumbnailBounds.Y;
-                int columnCount = ThumbnailBounds.Width / itemWidth;
+                int columnCount = System.Math.Max(1, ThumbnailBounds.Width / itemWidth);
                 int columnIndex = pointX / itemWidth;
                 int rowIndex = pointY / itemHeight;
                 result = rowIndex * columnCount + columnIndex;
@@ -190,7 +190,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
             {
                 int itemWidth = ThumbnailSize.Width + ThumbnailMargin.Horizontal;
                 int itemHeight = ThumbnailSize.Height + ThumbnailMargin.Vertical;
-                int columnCount = ThumbnailBounds.Width / itemWidth;
+                int columnCount = System.Math.Max(1, ThumbnailBounds.Width / itemWidth);
                 int pointX = (index % columnCount) * itemWidth;
                 int pointY = (index / columnCount) * itemHeight;
                 result = new Rectangle(pointX + ThumbnailBounds.Left + ThumbnailMargin.Left,
