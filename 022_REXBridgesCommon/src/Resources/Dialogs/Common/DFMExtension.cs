@@ -66,8 +66,8 @@ namespace REX.Bridges.Common.Resources.Dialogs.Common
                         break;
                 }
             }
-            // The power argument is not passed on; 1 is always used.
-            dfm.ThisExtension.DFM.AddUnitObject(myUnitObject, unitType, 1);
+            // The power argument is passed on as given.
+            dfm.ThisExtension.DFM.AddUnitObject(myUnitObject, unitType, power);
 
             if(restorePrevType) {
                 dfm.ThisExtension.Context.Product.Type = REXInterfaceType.REX_FERIX;
