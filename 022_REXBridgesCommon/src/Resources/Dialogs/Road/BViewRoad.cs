@@ -763,7 +763,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Road
                 }
                 else
                 // Posun pohledu.
-                if (e.Button == System.Windows.Forms.MouseButtons.Middle)
+                if (e.Button == System.Windows.Forms.MouseButtons.Middle && this.convCoord != null)
                 {
                     // Panning shifts both limits by the land distance between the previous and
                     // current cursor positions, so the grabbed point follows the cursor.
@@ -1024,7 +1024,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Road
                 this.panelCanvas.Cursor = Cursors.Default;
 
                 // Zoom to area only happens when the rubber band has nonzero width and height.
-                if (this.mouseSelect && e.Button == MouseButtons.Left && this.mouseStart.X != this.mouseEnd.X && this.mouseStart.Y != this.mouseEnd.Y)
+                if (this.mouseSelect && this.convCoord != null && e.Button == MouseButtons.Left && this.mouseStart.X != this.mouseEnd.X && this.mouseStart.Y != this.mouseEnd.Y)
                 {
                     this.mouseSelect = false;
 
@@ -1410,11 +1410,11 @@ namespace REX.Bridges.Common.Resources.Dialogs.Road
                 double maxViewX = convCoord.LandMax.X;
                 double maxViewY = convCoord.LandMax.Y;
 
-                // With both limits positive, the offset is -0.2 of the extent for scale 1.2.
+                // The offset is -0.2 of the extent for scale 1.2.
                 // Example: X from 100 to 300 gives offSetX = -40, so ScaleIn yields 140 to 260 and
                 // ScaleOut 60 to 340.
-                double offSetX = (Math.Abs(maxViewX) - Math.Abs(minViewX)) * (1 - scale);
-                double offSetY = (Math.Abs(maxViewY) - Math.Abs(minViewY)) * (1 - scale);
+                double offSetX = (maxViewX - minViewX) * (1 - scale);
+                double offSetY = (maxViewY - minViewY) * (1 - scale);
 
                 SpaceXYZ min = new SpaceXYZ();
                 SpaceXYZ max = new SpaceXYZ();
@@ -1521,6 +1521,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Road
 
                         double sta;
                         List<SpaceXYZ> lstSpc = new List<SpaceXYZ>();
+                        BindingList<CrossSection> lstCrn = new BindingList<CrossSection>();
                         List<double?> lstAngle = new List<double?>();
                         double[] d = null;
 
@@ -1539,6 +1540,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Road
                             {
                                 if (spzCrs.HorizontalSegment != null)
                                     d = spzCrs.HorizontalSegment.GetTangentParameters(spzCrs);
+                                lstCrn.Add(cs);
                                 lstSpc.Add(spzCrs);
 
                                 if (d != null && d.Length == 3)
@@ -1552,6 +1554,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Road
                         IsCorrectSpaceXYZ(lstSpc);
                         if (shape.ListSpaceXYZ != null)
                         {
+                            shape.ListCrossSection = lstCrn;
                             shape.ListSpaceXYZ = lstSpc;
                             shape.AngleTangent = lstAngle;
                             shape.SpaceXYZMax = SpaceXYZExtremum(shape.ListSpaceXYZ, true);
@@ -1804,15 +1807,20 @@ namespace REX.Bridges.Common.Resources.Dialogs.Road
 
             double sta;
             List<SpaceXYZ> lSpaceNotNull = new List<SpaceXYZ>();
+            BindingList<CrossSection> lstCrn = new BindingList<CrossSection>();
 
             foreach (CrossSection cs in _alignment.PureCrossSectionsList)
             {
                 sta = cs.Sta;
                 SpaceXYZ spzCrs = _alignment.GetPointAtLength(sta);
                 if (spzCrs != null)
+                {
+                    lstCrn.Add(cs);
                     lSpaceNotNull.Add(spzCrs);
+                }
             }
 
+            shape.ListCrossSection = lstCrn;
             shape.ListSpaceXYZ = lSpaceNotNull;
             if (shape.ListSpaceXYZ != null)
             {
@@ -2880,6 +2888,12 @@ namespace REX.Bridges.Common.Resources.Dialogs.Road
                     string name = item.Name != null ? item.Name : "P" + pierCount.ToString();
                     G.DrawString(name, Font, brushMarker, item.ScreenXYStart.X, item.ScreenXYStart.Y);
                 }
+                else if (item.MarkerType == Marker.MarkerTypeEnum.Trim)
+                {
+                    G.DrawLine(penMarker, item.ScreenXYStart, item.ScreenXYEnd);
+                    if (item.Name != null)
+                        G.DrawString(item.Name, Font, brushMarker, item.ScreenXYStart.X, item.ScreenXYStart.Y);
+                }
                 else if (item.MarkerType == Marker.MarkerTypeEnum.Circle)
                 {
                     int length = Math.Abs((int)item.Length);
@@ -3452,9 +3466,9 @@ namespace REX.Bridges.Common.Resources.Dialogs.Road
                             // In elevation the marker point becomes (station, height), the same
                             // axes the elevation shapes use. Without a height or vertical segment,
                             // the screen point stays (0, 0) and rv keeps its default.
+                            rv = localizate.VerticalSegment.GetTangentParameters(localizate);
                             localizate = new SpaceXYZ((double)_station, (double)localizate.Z, 0);
                             pointScreen = convCoord.LandToView(localizate);
-                            rv = localizate.VerticalSegment.GetTangentParameters(localizate);
                         }
                     }
 
