@@ -265,12 +265,12 @@ namespace REX.Bridges.Common.Utilities
 
 		public static bool IsFront(this BElementSide side)
 		{
-			return !((side & BElementSide.Front) == BElementSide.Front);
+			return (side & BElementSide.Front) == BElementSide.Front;
 		}
 
 		public static bool IsBack(this BElementSide side)
 		{
-			return !((side & BElementSide.Back) == BElementSide.Back);
+			return (side & BElementSide.Back) == BElementSide.Back;
 		}
 
 		public static BElementCategory Find(this IEnumerable<BElementCategory> categories, Type type)
@@ -467,7 +467,7 @@ namespace REX.Bridges.Common.Utilities
 				contains = dictionary.ContainsKey(name);
 
 				if (contains)
-					contains = dictionary[name].GetType().IsAssignableFrom(type);
+					contains = type.IsAssignableFrom(dictionary[name].GetType());
 			}
 
 			return contains;
@@ -769,7 +769,6 @@ namespace REX.Bridges.Common.Utilities
 				var value = field.GetValue(o);
 				var validation = value as UserValidation;
 
-				validation(2, unitObjectExtensionControl);
 				return validation;
 			}
 
