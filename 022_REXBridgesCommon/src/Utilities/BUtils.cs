@@ -18,7 +18,7 @@ namespace REX.Bridges.Common.Utilities
         /// </summary>
         public static IEnumerable<string> GetAlphaIndex()
         {
-            for (var i = 'A'; i < 'Z'; i++)
+            for (var i = 'A'; i <= 'Z'; i++)
             {
                 yield return Char.ConvertFromUtf32(i);
             }
