@@ -1139,11 +1139,11 @@ namespace BrinoZa.Components.Viewer
                 double minY = this.convCoord.LandMin.Y;
                 double maxX = this.convCoord.LandMax.X;
                 double maxY = this.convCoord.LandMax.Y;
-                // deltaX is −0.2 times the gap between the absolute values of the extremes.
+                // deltaX is −0.2 times the width of the visible range.
                 // Example: for 0–100, zoom in gives 20–80 and zoom out gives −20–120. The Z of 1.0
                 // set below is not used by SetLandMinMax.
-                double deltaX = (Math.Abs(maxX) - Math.Abs(minX)) * (1.0 - scale);
-                double deltaY = (Math.Abs(maxY) - Math.Abs(minY)) * (1.0 - scale);
+                double deltaX = (maxX - minX) * (1.0 - scale);
+                double deltaY = (maxY - minY) * (1.0 - scale);
                 BrinoZa.Components.Viewer.Data.SpaceXYZ newMin = new BrinoZa.Components.Viewer.Data.SpaceXYZ();
                 BrinoZa.Components.Viewer.Data.SpaceXYZ newMax = new BrinoZa.Components.Viewer.Data.SpaceXYZ();
                 if (scaleType == ScaleEnum.ScaleOut)
@@ -1228,7 +1228,7 @@ namespace BrinoZa.Components.Viewer
                         shape = new Shape(roadIndex, roadName, alignIndex, alignName, Shape.ShapeTypeEnum.CrossSection);
                         if (alignIndex < this.listColor.Count)
                             shape.ShapeColor = this.listColor[alignIndex];
-                        shape.ListCrossSection = alignment.PureCrossectionsList;
+                        BindingList<BrinoZa.Components.Viewer.Data.CrossSection> shownSections = new BindingList<BrinoZa.Components.Viewer.Data.CrossSection>();
 
                         List<BrinoZa.Components.Viewer.Data.SpaceXYZ> points = new List<BrinoZa.Components.Viewer.Data.SpaceXYZ>();
                         List<double?> angles = new List<double?>();
@@ -1246,6 +1246,7 @@ namespace BrinoZa.Components.Viewer
                                 if (point.HorizontalSegment != null)
                                     tangent = point.HorizontalSegment.GetTangentParameters(point);
                                 points.Add(point);
+                                shownSections.Add(crossSection);
                                 // Only a three-element tangent result is used. The angle, in
                                 // radians, is the negated arctangent of element 0 over element 1;
                                 // element 1 of zero gives ±π/2.
@@ -1258,6 +1259,7 @@ namespace BrinoZa.Components.Viewer
                         this.IsCorrectSpaceXYZ(points);
                         if (shape.ListSpaceXYZ != null)
                         {
+                            shape.ListCrossSection = shownSections;
                             shape.ListSpaceXYZ = points;
                             shape.AngleTangent = angles;
                             shape.SpaceXYZMax = this.SpaceXYZExtremum(shape.ListSpaceXYZ, true);
@@ -2043,7 +2045,10 @@ namespace BrinoZa.Components.Viewer
             // give 50 ticks, so the step becomes 1000 / 30 ≈ 33.3, which is no longer a round
             // number.
             if (Math.Ceiling((landMax.X - index * stepX) / stepX) > 30.0)
+            {
                 stepX = (landMax.X - index * stepX) / 30.0;
+                index = Math.Truncate(landMin.X / stepX);
+            }
             // Ticks start at a whole multiple of the step taken with Math.Truncate, which rounds
             // toward zero. A minimum of 45 with step 20 starts at 40, left of the visible range. A
             // minimum of −45 starts at −40, inside it.
@@ -2061,7 +2066,10 @@ namespace BrinoZa.Components.Viewer
             list = new List<BrinoZa.Components.Viewer.Data.SpaceXYZ>();
             index = Math.Truncate(landMin.Y / stepY);
             if (Math.Ceiling((landMax.Y - index * stepY) / stepY) > 30.0)
+            {
                 stepY = (landMax.Y - index * stepY) / 30.0;
+                index = Math.Truncate(landMin.Y / stepY);
+            }
             while (index * stepY < landMax.Y)
             {
                 value = index * stepY;
@@ -2959,21 +2967,28 @@ namespace BrinoZa.Components.Viewer
                 double azimuthRad = 0.0;
                 double angleTangent = 0.0;
                 BrinoZa.Components.Viewer.Data.SpaceXYZ center = localizate.Clone();
+                double[] tangent = null;
                 if (viewDirection == ViewDirection.Plane && center.HorizontalSegment != null)
                 {
                     screenCenter = this.convCoord.LandToView(center);
-                    center.HorizontalSegment.GetTangentParameters(center);
+                    tangent = center.HorizontalSegment.GetTangentParameters(center);
                 }
                 else if (viewDirection == ViewDirection.Elevation && center.VerticalSegment != null)
                 {
+                    center.VerticalSegment.GetTangentParameters(center);
                     center = new BrinoZa.Components.Viewer.Data.SpaceXYZ(station, (double)center.Z, 0.0, "");
                     screenCenter = this.convCoord.LandToView(center);
-                    center.VerticalSegment.GetTangentParameters(center);
                 }
                 // The azimuth in degrees becomes radians with the sign flipped. Example: 90° →
                 // −π/2.
                 azimuthRad = Math.PI * azimunth / -180.0;
                 angleTangent = 0.0;
+                if (angleType != Marker.AngleType.Azimunth && tangent != null && tangent.Length == 3)
+                {
+                    angleTangent = -Math.Atan(tangent[0] / tangent[1]);
+                    if (angleType == Marker.AngleType.SkewAngle)
+                        angleTangent += Math.PI * skewAngle / -180.0;
+                }
 
                 // Red and 5 px are the defaults, used for Abutment, Free and None.
                 Color color = Color.Red;
