@@ -45,9 +45,9 @@ namespace BrinoZa.Components.Viewer.Data
             double cur_length = start;
             List<SpaceXYZ> res = new List<SpaceXYZ>();
             // перебираем все кусочки и вычленем нужные
-            int i = 0;
+            int i = (int)(start - this.Start);
             // One cross section is taken per whole unit of length, so index i assumes sections
-            // spaced one unit apart from index 0; a range of 10.5 reads sections 0 to 10.
+            // spaced one unit apart with index 0 at Start; a range of 10.5 from Start reads sections 0 to 10.
             while ((cur_length) < end)
             {
                 // Throws ArgumentOutOfRangeException if the range holds more units than there are
