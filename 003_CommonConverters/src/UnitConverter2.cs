@@ -439,7 +439,7 @@ namespace CommonConverters
             string baseUnit = _baseUnits[type];
             if (baseUnit != targetUnit)
             {
-                return UnitDeltaFactor(type, targetUnit) - UnitDeltaFactor(type, baseUnit) * (scale ?? ScaleFactor(type, baseUnit, targetUnit));
+                return UnitDeltaFactor(type, baseUnit) - UnitDeltaFactor(type, targetUnit) * (scale ?? ScaleFactor(type, baseUnit, targetUnit));
             }
             else
             {
