@@ -399,8 +399,8 @@ namespace CommonConverters
                         }
 
                         // The sign is taken from the leading number and applied to every later
-                        // part, so "-5 ' 6 \"" adds -6 inches.
-                        double sign = doubleValue >= 0 ? 1 : -1;
+                        // part, so "-5 ' 6 \"" adds -6 inches and "-0 ' 6 \"" gives -0.5 ft.
+                        double sign = doubleValue > 0 || (doubleValue == 0 && !values[0].StartsWith(_minusMark)) ? 1 : -1;
                         if (values.Length > 2 && !string.IsNullOrWhiteSpace(values[2]))
                         {
                             // When the second token is a recognised unit, the input is read as
