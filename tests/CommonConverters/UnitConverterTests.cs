@@ -35,5 +35,12 @@ namespace Tests.Converters
             Assert.Equal((int)UnitType.Unknown, type);
             Assert.Equal(UnitType.Unknown, UnitConverter.ValueType("furlong"));
         }
+
+        [Fact]
+        public void ConvertsTemperaturesWithTheirOffsets()
+        {
+            Assert.Equal(212, UnitConverter2.ConvertUnit(100, (int)UnitType.Temperature, "°C", "°F"), 9);
+            Assert.Equal(273.15, UnitConverter2.ConvertUnit(0, (int)UnitType.Temperature, "°C", "K"), 9);
+        }
     }
 }
