@@ -413,8 +413,13 @@ namespace RoadDataModel.Common
         public static double OrientedAngleBetweenVect(SpaceXYZ Vect1, SpaceXYZ Vect2)
         {
             double angle = AngleBetweenVect(Vect1, Vect2);
-            // Collinear vectors give sign 0, so opposite vectors return 0 rather than pi.
+            // Collinear vectors give sign 0; the unsigned angle is then returned, so opposite
+            // vectors give pi.
             double sign = Math.Sign((Vect2.X * Vect1.Y - Vect2.Y * Vect1.X));
+            if (sign == 0)
+            {
+                return angle;
+            }
             return sign * angle;
         }
 
