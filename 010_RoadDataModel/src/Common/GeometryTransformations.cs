@@ -410,6 +410,10 @@ namespace RoadDataModel.Common
                 if (angle != 0)
                 {
                     Vector3D normal = Vector3D.CrossProduct(v1, v2);
+                    if (normal.LengthSquared == 0)
+                        normal = Vector3D.CrossProduct(v1, new Vector3D(1, 0, 0));
+                    if (normal.LengthSquared == 0)
+                        normal = Vector3D.CrossProduct(v1, new Vector3D(0, 1, 0));
                     // One rotation per point pair is appended, so later pairs rotate the result of
                     // earlier ones.
                     Rotation(normal, angle);
