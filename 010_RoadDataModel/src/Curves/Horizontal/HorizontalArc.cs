@@ -144,10 +144,11 @@ namespace RoadDataModel.Curves.Horizontal
             else
             {
                 // Keeps the last newLength of the arc: a 100 long arc trimmed to 30 starts at 70
-                // from the old start. The point's Length station is not updated here.
+                // from the old start.
                 StartPoint = GetCenterCoordinates(Length - newLength);
                 Length = newLength;
                 StartLength = EndLength - Length;
+                StartPoint.Length = StartLength;
             }
         }
 
