@@ -812,9 +812,8 @@ namespace RoadDataModel
             spiral.Rot = spiralNode.Attributes["rot"].Value;
             spiral.TanLong = this.ParseDouble(GetAttributeValue(spiralNode, "tanLong"));
             spiral.TanShort = this.ParseDouble(GetAttributeValue(spiralNode, "tanShort"));
-            // Theta is an angle but goes through ParseDouble, so with a non-meter linear unit it
-            // is multiplied by that unit's factor.
-            spiral.Theta = this.ParseDouble(GetAttributeValue(spiralNode, "theta"));
+            // Theta is an angle, so it is read without linear unit conversion.
+            spiral.Theta = this.InternalParseDouble(GetAttributeValue(spiralNode, "theta"));
             spiral.TotalX = this.ParseDouble(GetAttributeValue(spiralNode, "totalX"));
             spiral.TotalY = this.ParseDouble(GetAttributeValue(spiralNode, "totalY"));
 
@@ -889,8 +888,8 @@ namespace RoadDataModel
             }
 
             // These attributes are optional and read silently; a missing one parses as -1 before
-            // unit conversion, not as zero.
-            arc.Delta = this.ParseDouble(GetAttributeValueSilent(curveNode, "delta"));
+            // unit conversion, not as zero. Delta is an angle and is not converted.
+            arc.Delta = this.InternalParseDouble(GetAttributeValueSilent(curveNode, "delta"));
             arc.External = this.ParseDouble(GetAttributeValueSilent(curveNode, "external"));
             arc.MidOrd = this.ParseDouble(GetAttributeValueSilent(curveNode, "midOrd"));
             // The radius alone uses the diameter unit; the other curve lengths use the linear
