@@ -166,9 +166,11 @@ namespace RoadDataModel.Topography
             // Transform points
             if (Points != null)
             {
-                foreach (TopographyPoint point in Points)
+                for (int i = 0; i < Points.Count; i++)
                 {
+                    TopographyPoint point = Points[i];
                     point.Transform(transformation);
+                    Points[i] = point;
                 }
             }
             
