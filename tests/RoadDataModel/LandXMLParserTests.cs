@@ -71,6 +71,15 @@ namespace Tests.Road
             Assert.Equal(307.0796327, project.Roads[0].Alignments[0].Length, 6);
         }
 
+        [Fact]
+        public void StationPastTheElementsGivesNoPointAlsoWithAProfile()
+        {
+            RoadXml.Load(RoadXml.Road.Replace("length='307.0796327'", "length='310'"), out LandXMLProject project, out bool loaded);
+
+            Alignment axis = project.Roads[0].Alignments[0];
+            Assert.Null(axis.GetPointAtLength(309, axis.VerticalProfile[0].ProfileAlignments[0].VerticalProjection));
+        }
+
         internal static void AssertXY(double x, double y, SpaceXYZ p)
         {
             Assert.Equal(x, p.X, 3);
