@@ -418,7 +418,10 @@ namespace REX.Bridges.Common.Extension
         {
             if (Road != null)
             {
-                ExtensionData.DeleteRoad();
+                if (ExtensionData != null)
+                {
+                    ExtensionData.DeleteRoad();
+                }
                 Road = null;
             }
         }
