@@ -19,8 +19,8 @@ namespace BrinoZa.Components.Viewer
 			base.SetStyle(ControlStyles.UserPaint, true);
 			this.Resize += this.Form1_Resize;
 			// Layout fields are derived here from the initial client size, and Resize recomputes
-			// them. Pixel data is only rebuilt by SetDataCrossSection, so a resize alone does not
-			// rescale the drawing.
+			// them. Pixel data is only rebuilt by SetDataCrossSection, which Resize also calls
+			// with the current data.
 			this.screenSize = base.ClientRectangle.Size;
 			this.padding = new Point(20, 20);
 			this.screenW = this.screenSize.Width - 2 * this.padding.X;
@@ -63,6 +63,7 @@ namespace BrinoZa.Components.Viewer
 			this.padding = new Point(10, 18);
 			this.screenW = this.screenSize.Width - 2 * this.padding.X;
 			this.pointBaseDim = new Point(this.padding.X, this.screenSize.Height - 3 * this.padding.Y);
+			this.SetDataCrossSection(this.dataW1, this.dataW2, this.dataS1, this.dataS2, this.dataOffSet);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
@@ -153,8 +154,13 @@ namespace BrinoZa.Components.Viewer
 			graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
 			AdjustableArrowCap adjustableArrowCapOneArrow = new AdjustableArrowCap(6f, 6f, false);
+			if (this.penDimensionOneArrow != null)
+			{
+				this.penDimensionOneArrow.Dispose();
+			}
 			this.penDimensionOneArrow = new Pen(Color.Black, 1f);
 			this.penDimensionOneArrow.CustomStartCap = adjustableArrowCapOneArrow;
+			adjustableArrowCapOneArrow.Dispose();
 
 			// Converts the atan result from radians to degrees so it can feed Matrix.RotateAt. A
 			// vertical segment (equal X) divides by zero, which gives an infinite value and an
