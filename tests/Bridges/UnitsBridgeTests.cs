@@ -1,6 +1,8 @@
 using REX.Bridges.Common.Bridge;
 using REX.Bridges.Common.Extension;
 using REX.Bridges.Common.Geometry;
+using REX.Bridges.Common.Resources.Dialogs.Common;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Tests.Bridges
@@ -20,6 +22,19 @@ namespace Tests.Bridges
 
             Assert.Equal("125.3 cm", BParameter<IBLength>.DisplayFormatValue(extension, 1.2534));
             Assert.Equal(1.25, extension.UnitsBridge.FromDisplay(125, BUnitType.Length), 9);
+        }
+
+        /// <summary>
+        /// A digit typed into the grid's unit combo editor stays in the editor; only the arrow,
+        /// Home and End keys go to the grid.
+        /// </summary>
+        [Fact]
+        public void GridComboEditorKeepsTypedDigits()
+        {
+            IDataGridViewEditingControl editor = new BDataGridViewComboBoxEditingControl<double>();
+
+            Assert.True(editor.EditingControlWantsInputKey(Keys.D7, false));
+            Assert.False(editor.EditingControlWantsInputKey(Keys.Right, false));
         }
     }
 }
