@@ -374,12 +374,12 @@ namespace REX.Bridges.Common.Bridge
       {
         if (deck.Categories.Contains(BElementCategory.BElementCategory.Deck.Type.ConstantHeight) || deck.Categories.Contains(BElementCategory.BElementCategory.Deck.Type.VariableHeight))
         {
-          this.BackWallLeftSlope = Math.Atan(crossSection.AngleLeft);
+          this.BackWallLeftSlope = Math.Tan(crossSection.AngleLeft);
           return;
         }
       }
 
-      this.BackWallLeftSlope = Math.Atan(crossSection.AngleBottom);
+      this.BackWallLeftSlope = Math.Tan(crossSection.AngleBottom);
     }
 
     protected void CalculateBackWallRightSlope()
@@ -390,13 +390,13 @@ namespace REX.Bridges.Common.Bridge
       {
         if (deck.Categories.Contains(BElementCategory.BElementCategory.Deck.Type.ConstantHeight) || deck.Categories.Contains(BElementCategory.BElementCategory.Deck.Type.VariableHeight))
         {
-          this.BackWallRightSlope = Math.Atan(crossSection.AngleRight);
+          this.BackWallRightSlope = Math.Tan(crossSection.AngleRight);
           return;
         }
       }
 
       // The bottom angle is negated on the right, so the two sides mirror each other.
-      this.BackWallRightSlope = -Math.Atan(crossSection.AngleBottom);
+      this.BackWallRightSlope = -Math.Tan(crossSection.AngleBottom);
     }
 
     /// <summary>
