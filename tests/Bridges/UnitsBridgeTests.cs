@@ -36,5 +36,17 @@ namespace Tests.Bridges
             Assert.True(editor.EditingControlWantsInputKey(Keys.D7, false));
             Assert.False(editor.EditingControlWantsInputKey(Keys.Right, false));
         }
+
+        /// <summary>
+        /// A parameter orders against plain numbers as its value does, whole numbers included.
+        /// </summary>
+        [Fact]
+        public void ParameterComparesWithPlainNumbers()
+        {
+            var parameter = new BParameter<IBLength>(null, "Width", null, 2.0, "Width");
+
+            Assert.True(parameter.CompareTo(1.5) > 0);
+            Assert.True(parameter.CompareTo(3) < 0);
+        }
     }
 }
