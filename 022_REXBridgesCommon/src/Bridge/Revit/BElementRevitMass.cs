@@ -114,7 +114,7 @@ namespace REX.Bridges.Common.Bridge.Revit
             BSpannedElement spannedElement = Element;
             BMassElement massElement = Element;
 
-            bool joinGeometry = this.Extension.ExtensionSettings.JoinGeometry;
+            bool joinGeometry = this.Extension.ExtensionSettings == null || this.Extension.ExtensionSettings.JoinGeometry;
             bool ok = true;
 
             // A transaction is opened only when the document is not already inside one, since a
