@@ -22,8 +22,8 @@ namespace CorridorModel
             _points.Add(new TextPoint2D());
         }
         /// <summary>
-        /// Copy constructor; the four points are assigned over the slots made by the default
-        /// constructor, so the copy shares the same TextPoint2D references as the source.
+        /// Copy constructor; the four points are copied into the slots made by the default
+        /// constructor, so transforming the copy leaves the source's points alone.
         /// </summary>
         public Curve(Curve entity)
             : this()
@@ -39,10 +39,10 @@ namespace CorridorModel
             this.Chord = entity.Chord;
             this.Rot = entity.Rot;
             this.CrvType = entity.CrvType;
-            this.Start = entity.Start;
-            this.End = entity.End;
-            this.PI = entity.PI;
-            this.Center = entity.Center;
+            this.Start = new TextPoint2D(entity.Start);
+            this.End = new TextPoint2D(entity.End);
+            this.PI = new TextPoint2D(entity.PI);
+            this.Center = new TextPoint2D(entity.Center);
         }
         public Curve(dynamic entity, dynamic baseline, dynamic profile)
             : this()
