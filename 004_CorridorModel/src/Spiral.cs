@@ -20,7 +20,7 @@ namespace CorridorModel
 		{
 			// Copy constructor
 			// Use like this --> Spiral spiralCopy = new Spiral(spiral)
-			// Not a deep copy (still references the same points)
+			// The points are copied, so transforming the copy leaves the source's points alone
 			Length = entity.Length;
 			TanShort = entity.TanShort;
 			TanLong = entity.TanLong;
@@ -31,9 +31,9 @@ namespace CorridorModel
 			RadiusEnd = entity.RadiusEnd;
 			Rot = entity.Rot;
 			SpiType = entity.SpiType;
-			Start = entity.Start;
-			End = entity.End;
-			PI = entity.PI;
+			Start = new TextPoint2D(entity.Start);
+			End = new TextPoint2D(entity.End);
+			PI = new TextPoint2D(entity.PI);
 		}
 		public Spiral(dynamic entity, dynamic baseline, dynamic profile) : this()
 		{
