@@ -92,7 +92,7 @@ namespace CorridorModel
 							X = p1.X + p2.X,
 							Y = p1.Y + p2.Y,
 							Z = p1.Z + p2.Z,
-							_first = p1._first + p2._first,
+							First = p1._first + p2._first,
 							Second = p1._second + p2._second
 						} : p1;
 			}
@@ -107,21 +107,21 @@ namespace CorridorModel
 						X = p1.X - p2.X,
 						Y = p1.Y - p2.Y,
 						Z = p1.Z - p2.Z,
-						_first = p1._first - p2._first,
+						First = p1._first - p2._first,
 						Second = p1._second - p2._second
 					}
 					: p1;
 			}
 			// Null minus a point negates it; null minus null is null.
 			return p2 != null
-				? new CrossSectionPoint {X = -p2.X, Y = -p2.Y, Z = -p2.Z, _first = -p2._first, Second = -p2._second}
+				? new CrossSectionPoint {X = -p2.X, Y = -p2.Y, Z = -p2.Z, First = -p2._first, Second = -p2._second}
 				: null;
 		}
 
 		public static CrossSectionPoint operator *(double f1, CrossSectionPoint p2)
 		{
 			return p2 != null
-				? new CrossSectionPoint {X = f1 * p2.X, Y = f1 * p2.Y, Z = f1 * p2.Z, _first = f1 * p2._first, Second = f1 * p2._second}
+				? new CrossSectionPoint {X = f1 * p2.X, Y = f1 * p2.Y, Z = f1 * p2.Z, First = f1 * p2._first, Second = f1 * p2._second}
 				: null;
 		}
 
