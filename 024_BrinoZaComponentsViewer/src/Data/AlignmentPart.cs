@@ -30,7 +30,7 @@ namespace BrinoZa.Components.Viewer.Data
 
         /// <summary>
         /// Same stepping as Alignment: null when start is greater than end, one cross section per
-        /// whole unit from index 0.
+        /// whole unit with index 0 at Start.
         /// </summary>
         public List<SpaceXYZ> GetMainAlignmentPoints(double start, double end)
         {
@@ -40,7 +40,7 @@ namespace BrinoZa.Components.Viewer.Data
             }
             double cur_length = start;
             // перебираем все кусочки и вычленем нужные
-            int i = 0;
+            int i = (int)(start - this.Start);
             List<SpaceXYZ> res = new List<SpaceXYZ>();
             while ((cur_length) < end)
             {
