@@ -1471,14 +1471,17 @@ namespace BrinoZa.Components.Viewer
             shape = new Shape(_roadID, _roadName, _alignID, alignName, Shape.ShapeTypeEnum.CrossSection);
             if (_alignID < this.listColor.Count)
                 shape.ShapeColor = this.listColor[_alignID];
-            shape.ListCrossSection = _alignment.PureCrossectionsList;
+            shape.ListCrossSection = new BindingList<BrinoZa.Components.Viewer.Data.CrossSection>();
             List<BrinoZa.Components.Viewer.Data.SpaceXYZ> points = new List<BrinoZa.Components.Viewer.Data.SpaceXYZ>();
             int index = 0;
             foreach (BrinoZa.Components.Viewer.Data.CrossSection crossSection in _alignment.PureCrossectionsList)
             {
                 BrinoZa.Components.Viewer.Data.SpaceXYZ center = _alignment.PureCrossectionsList[index].CenterPoint;
                 if (center != null)
+                {
+                    shape.ListCrossSection.Add(crossSection);
                     points.Add(center);
+                }
                 index++;
             }
             shape.ListSpaceXYZ = points;
