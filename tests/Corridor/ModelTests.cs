@@ -43,5 +43,16 @@ namespace Tests.Corridor
             Assert.Equal(20, last.Station);
             Assert.Equal(20, alignment.StationEnd);
         }
+
+        /// <summary>The pair is stored as Text only, so a sum must write its pair there too.</summary>
+        [Fact]
+        public void TheTextOfASumHoldsTheSummedPair()
+        {
+            var p1 = new TextPoint2D();
+            p1.setText(1, 2);
+            var p2 = new TextPoint2D();
+            p2.setText(3, -2);
+            Assert.Equal("4 0", (p1 + p2).Text);
+        }
     }
 }
