@@ -4,43 +4,44 @@ using System.Windows.Input;
 namespace REX.DBridgeContinuousGirders.Main
 {
     /// <summary>
-    /// ICommand that passes its parameter cast to T; a parameter of another type reaches the
-    /// delegates as null.
+    /// Класс, позволяет нормально настраивают делегатные функции ICommand
     /// </summary>
-    public class CommandHelper<T> : ICommand where T : class
+    public class CommandHelper : ICommand
     {
-        private Action<T> _execute;
-        private Func<T, bool> _canExecute;
+        // Реальная функция делегата
+        private readonly Action<object> _execute;
+        // Реальная функция делегата
+        private readonly Func<object, bool> _canExecute;
 
         private int counter;
 
-        public CommandHelper(Action<T> exe = null, Func<T, bool> canExecute = null)
+        public CommandHelper(Action<object> exe = null, Func<object, bool> canExecute = null)
         {
             _execute = exe;
             _canExecute = canExecute;
         }
 
+        #region ICommand члены
+
+
+        /// <summary>
+        /// A missing predicate means always enabled; a predicate that throws disables the command
+        /// instead of letting the exception escape.
+        /// </summary>
         bool ICommand.CanExecute(object parameter)
         {
+            bool result;
+            // Если команда / функция определена, выполните ее, в противном случае вернуть истину
             if (_canExecute != null)
-            {
-                // Any exception from the predicate disables the command instead of reaching the
-                // binding.
-                try
-                {
-                    return _canExecute(parameter as T);
-                }
-                catch
-                {
-                    return false;
-                }
-            }
-            return true;
+                try { result = _canExecute(parameter); }
+                catch { result = false; }
+            else
+                return true;
+            return result;
         }
 
         /// <summary>
-        /// Handlers are only counted, never stored or raised, so bound controls do not re-query
-        /// CanExecute after it first runs.
+        /// Handlers are only counted, never stored or invoked.
         /// </summary>
         event EventHandler ICommand.CanExecuteChanged
         {
@@ -48,12 +49,16 @@ namespace REX.DBridgeContinuousGirders.Main
             remove { counter--; }
         }
 
+        /// <summary>
+        /// With no action the command does nothing.
+        /// </summary>
         void ICommand.Execute(object parameter)
         {
+            // Если команда / функция определена, выполните ее
             if (_execute != null)
-            {
-                _execute(parameter as T);
-            }
+                _execute(parameter);
         }
+
+        #endregion
     }
 }
