@@ -1539,20 +1539,20 @@ namespace REX.Bridges.Common.Bridge
     /// Moves the x-position of the corner points of the girder to where its edges cross
     /// <paramref name="crossSection"/>.
     /// </summary>
-    protected void xxxxxxxxxx(BCrossSection crossSection,
+    protected void MoveCornersToCrossSection(BCrossSection crossSection,
                              ref BXyz leftBottomPoint, ref BXyz rightBottomPoint,
                              ref BXyz leftTopPoint, ref BXyz rightTopPoint)
     {
       // This finds up to two crossings of the section line with the four edges of the rectangle.
-      // circ records the last edge found so the second pass tries a different edge.
+      // lastEdge records the last edge found so the second pass tries a different edge.
       var points = new BXyz[2];
       var zeroPoint = new BXyz(0, 0, 0);
 
-      int circ = 0;
+      int lastEdge = 0;
 
       for (int i = 0; i < 2; i++)
       {
-        if (circ != 1)
+        if (lastEdge != 1)
         {
           points[i] = BLine.GetIntersectionXY(new BLine(leftBottomPoint, rightBottomPoint),
                                               new BLine(crossSection.PointLeft, crossSection.PointRight));
@@ -1560,40 +1560,40 @@ namespace REX.Bridges.Common.Bridge
           // edge.
           if (points[i] != zeroPoint)
           {
-            circ = 1;
+            lastEdge = 1;
             continue;
           }
         }
 
-        if (circ != 2)
+        if (lastEdge != 2)
         {
           points[i] = BLine.GetIntersectionXY(new BLine(leftBottomPoint, leftTopPoint),
                                               new BLine(crossSection.PointLeft, crossSection.PointRight));
           if (points[i] != zeroPoint)
           {
-            circ = 2;
+            lastEdge = 2;
             continue;
           }
         }
 
-        if (circ != 3)
+        if (lastEdge != 3)
         {
           points[i] = BLine.GetIntersectionXY(new BLine(rightTopPoint, rightBottomPoint),
                                               new BLine(crossSection.PointLeft, crossSection.PointRight));
           if (points[i] != zeroPoint)
           {
-            circ = 3;
+            lastEdge = 3;
             continue;
           }
         }
 
-        if (circ != 4)
+        if (lastEdge != 4)
         {
           points[i] = BLine.GetIntersectionXY(new BLine(rightTopPoint, leftTopPoint),
                                               new BLine(crossSection.PointLeft, crossSection.PointRight));
           if (points[i] != zeroPoint)
           {
-            circ = 4;
+            lastEdge = 4;
             continue;
           }
         }
