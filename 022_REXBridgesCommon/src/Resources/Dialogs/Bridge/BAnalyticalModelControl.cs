@@ -39,8 +39,8 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
         private Button btnUpDate;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label label1;
-        private REX.Bridges.Common.Resources.Dialogs.Common.BEditBox bEditBox2;
-        private REX.Bridges.Common.Resources.Dialogs.Common.BEditBox bEditBox1;
+        private REX.Bridges.Common.Resources.Dialogs.Common.BEditBox bearingEditBox;
+        private REX.Bridges.Common.Resources.Dialogs.Common.BEditBox distanceEditBox;
 
         public BAnalyticalModelControl()
             : base()
@@ -56,8 +56,8 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
             // panel, because the drawing lives there.
             ResizeRedraw = true;
 
-            bEditBox1.Text = "0";
-            bEditBox2.Text = "0";
+            distanceEditBox.Text = "0";
+            bearingEditBox.Text = "0";
 
             // A 1×1 bitmap whose single pixel is stamped at each grid point. DotColor reads and
             // writes that pixel.
@@ -485,7 +485,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
                     bearing = 0;
                     // Both boxes are filled with "0" in the constructor, so an empty box falls
                     // back to 0 instead of failing to parse.
-                    if (!string.IsNullOrEmpty(bEditBox2.Text)) { bearing = Convert.ToDouble(bEditBox2.Text, CultureInfo.InvariantCulture); }
+                    if (!string.IsNullOrEmpty(bearingEditBox.Text)) { bearing = Convert.ToDouble(bearingEditBox.Text, CultureInfo.InvariantCulture); }
                     // The bearing is entered in degrees and converted to radians before the
                     // cross-section is requested.
                     bearing = (bearing * Math.PI) / 180;
@@ -495,7 +495,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
                 #region  Distance
                 {
                     distance = 0;
-                    if (!string.IsNullOrEmpty(bEditBox1.Text)) { distance = Convert.ToDouble(bEditBox1.Text, CultureInfo.InvariantCulture); }
+                    if (!string.IsNullOrEmpty(distanceEditBox.Text)) { distance = Convert.ToDouble(distanceEditBox.Text, CultureInfo.InvariantCulture); }
 
                 }
                 #endregion
@@ -706,9 +706,9 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
             this.bPanel1 = new REX.Bridges.Common.Resources.Dialogs.Common.BPanel();
             this.bFlowLayoutPanel1 = new REX.Bridges.Common.Resources.Dialogs.Common.BFlowLayoutPanel();
             this.btnUpDate = new System.Windows.Forms.Button();
-            this.bEditBox2 = new REX.Bridges.Common.Resources.Dialogs.Common.BEditBox();
+            this.bearingEditBox = new REX.Bridges.Common.Resources.Dialogs.Common.BEditBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.bEditBox1 = new REX.Bridges.Common.Resources.Dialogs.Common.BEditBox();
+            this.distanceEditBox = new REX.Bridges.Common.Resources.Dialogs.Common.BEditBox();
             this.label1 = new System.Windows.Forms.Label();
             this.bFlowLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
@@ -723,9 +723,9 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
             // bFlowLayoutPanel1
             // 
             this.bFlowLayoutPanel1.Controls.Add(this.btnUpDate);
-            this.bFlowLayoutPanel1.Controls.Add(this.bEditBox2);
+            this.bFlowLayoutPanel1.Controls.Add(this.bearingEditBox);
             this.bFlowLayoutPanel1.Controls.Add(this.label2);
-            this.bFlowLayoutPanel1.Controls.Add(this.bEditBox1);
+            this.bFlowLayoutPanel1.Controls.Add(this.distanceEditBox);
             this.bFlowLayoutPanel1.Controls.Add(this.label1);
             resources.ApplyResources(this.bFlowLayoutPanel1, "bFlowLayoutPanel1");
             this.bFlowLayoutPanel1.Name = "bFlowLayoutPanel1";
@@ -737,60 +737,60 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
             this.btnUpDate.UseVisualStyleBackColor = true;
             this.btnUpDate.Click += new System.EventHandler(this.btnUpDate_Click);
             // 
-            // bEditBox2
+            // bearingEditBox
             // 
-            this.bEditBox2.BackColor = System.Drawing.SystemColors.Window;
-            this.bEditBox2.ColorBackgroundDisabled = System.Drawing.Color.LightGray;
-            this.bEditBox2.Complex = false;
-            this.bEditBox2.ComplexSpaceSeparator = false;
-            this.bEditBox2.ComplexUnitOnEnd = false;
-            this.bEditBox2.CorrectValue = "";
-            this.bEditBox2.DataType = REX.Controls.Common.EControlType.Double;
-            this.bEditBox2.Epsilon = 0;
-            this.bEditBox2.InvalidCharacters = "";
-            resources.ApplyResources(this.bEditBox2, "bEditBox2");
-            this.bEditBox2.MaxTokens = 0;
-            this.bEditBox2.MinTokens = 0;
-            this.bEditBox2.Name = "bEditBox2";
-            this.bEditBox2.OnDisableAction = REX.Controls.Common.EOnDisable.None;
-            this.bEditBox2.OriginalTextOnEnter = false;
-            this.bEditBox2.RangeMax = 0;
-            this.bEditBox2.RangeMin = 0;
-            this.bEditBox2.RememberCorrect = false;
-            this.bEditBox2.RoundingFractional = REX.Controls.Common.EFractialRound.None;
-            this.bEditBox2.RoundingIncrement = 1E-08;
-            this.bEditBox2.Separator = ".";
-            this.bEditBox2.ValidateOnLostFocus = true;
+            this.bearingEditBox.BackColor = System.Drawing.SystemColors.Window;
+            this.bearingEditBox.ColorBackgroundDisabled = System.Drawing.Color.LightGray;
+            this.bearingEditBox.Complex = false;
+            this.bearingEditBox.ComplexSpaceSeparator = false;
+            this.bearingEditBox.ComplexUnitOnEnd = false;
+            this.bearingEditBox.CorrectValue = "";
+            this.bearingEditBox.DataType = REX.Controls.Common.EControlType.Double;
+            this.bearingEditBox.Epsilon = 0;
+            this.bearingEditBox.InvalidCharacters = "";
+            resources.ApplyResources(this.bearingEditBox, "bearingEditBox");
+            this.bearingEditBox.MaxTokens = 0;
+            this.bearingEditBox.MinTokens = 0;
+            this.bearingEditBox.Name = "bearingEditBox";
+            this.bearingEditBox.OnDisableAction = REX.Controls.Common.EOnDisable.None;
+            this.bearingEditBox.OriginalTextOnEnter = false;
+            this.bearingEditBox.RangeMax = 0;
+            this.bearingEditBox.RangeMin = 0;
+            this.bearingEditBox.RememberCorrect = false;
+            this.bearingEditBox.RoundingFractional = REX.Controls.Common.EFractialRound.None;
+            this.bearingEditBox.RoundingIncrement = 1E-08;
+            this.bearingEditBox.Separator = ".";
+            this.bearingEditBox.ValidateOnLostFocus = true;
             // 
             // label2
             // 
             resources.ApplyResources(this.label2, "label2");
             this.label2.Name = "label2";
             // 
-            // bEditBox1
+            // distanceEditBox
             // 
-            this.bEditBox1.BackColor = System.Drawing.SystemColors.Window;
-            this.bEditBox1.ColorBackgroundDisabled = System.Drawing.Color.LightGray;
-            this.bEditBox1.Complex = false;
-            this.bEditBox1.ComplexSpaceSeparator = false;
-            this.bEditBox1.ComplexUnitOnEnd = false;
-            this.bEditBox1.CorrectValue = "";
-            this.bEditBox1.DataType = REX.Controls.Common.EControlType.Double;
-            this.bEditBox1.Epsilon = 0;
-            this.bEditBox1.InvalidCharacters = "";
-            resources.ApplyResources(this.bEditBox1, "bEditBox1");
-            this.bEditBox1.MaxTokens = 0;
-            this.bEditBox1.MinTokens = 0;
-            this.bEditBox1.Name = "bEditBox1";
-            this.bEditBox1.OnDisableAction = REX.Controls.Common.EOnDisable.None;
-            this.bEditBox1.OriginalTextOnEnter = false;
-            this.bEditBox1.RangeMax = 0;
-            this.bEditBox1.RangeMin = 0;
-            this.bEditBox1.RememberCorrect = false;
-            this.bEditBox1.RoundingFractional = REX.Controls.Common.EFractialRound.None;
-            this.bEditBox1.RoundingIncrement = 1E-08;
-            this.bEditBox1.Separator = ".";
-            this.bEditBox1.ValidateOnLostFocus = true;
+            this.distanceEditBox.BackColor = System.Drawing.SystemColors.Window;
+            this.distanceEditBox.ColorBackgroundDisabled = System.Drawing.Color.LightGray;
+            this.distanceEditBox.Complex = false;
+            this.distanceEditBox.ComplexSpaceSeparator = false;
+            this.distanceEditBox.ComplexUnitOnEnd = false;
+            this.distanceEditBox.CorrectValue = "";
+            this.distanceEditBox.DataType = REX.Controls.Common.EControlType.Double;
+            this.distanceEditBox.Epsilon = 0;
+            this.distanceEditBox.InvalidCharacters = "";
+            resources.ApplyResources(this.distanceEditBox, "distanceEditBox");
+            this.distanceEditBox.MaxTokens = 0;
+            this.distanceEditBox.MinTokens = 0;
+            this.distanceEditBox.Name = "distanceEditBox";
+            this.distanceEditBox.OnDisableAction = REX.Controls.Common.EOnDisable.None;
+            this.distanceEditBox.OriginalTextOnEnter = false;
+            this.distanceEditBox.RangeMax = 0;
+            this.distanceEditBox.RangeMin = 0;
+            this.distanceEditBox.RememberCorrect = false;
+            this.distanceEditBox.RoundingFractional = REX.Controls.Common.EFractialRound.None;
+            this.distanceEditBox.RoundingIncrement = 1E-08;
+            this.distanceEditBox.Separator = ".";
+            this.distanceEditBox.ValidateOnLostFocus = true;
             // 
             // label1
             // 
