@@ -272,7 +272,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
                 side = REX.Bridges.Common.Resources.Strings.Bridge.BElementSide_Front;
                 string type = REX.Bridges.Common.Resources.Strings.Bridge.ElementName_BBearings;
                 string bearingSetDescription = string.Format("{0} {1}", side, type);
-                BSupport currentSupp = (BSupport) group1.Support;
+                BSupport currentSupp = group1.Support;
 
                 // At a two-bent support the span starting here sits on the back half, so only that
                 // half's bearings are checked; a one-bent group is used directly.
@@ -325,7 +325,7 @@ namespace REX.DBridgesBeamsGirder.Bridge
 
                 // Validate front girder set
                 side = REX.Bridges.Common.Resources.Strings.Bridge.BElementSide_Back;
-                currentSupp = (BSupport)group2.Support;
+                currentSupp = group2.Support;
                 bearingSetDescription = string.Format("{0} {1}", side, type);
 
                 

@@ -347,8 +347,8 @@ namespace REX.Bridges.Common.Bridge
             Side = (BElementSide)info.GetValue("Side", typeof(BElementSide));
             _Station = (double)info.GetValue("Station", typeof(double));
             _index = (int)info.GetValue("Index", typeof(int));
-            Civil3DId = (int)info.GetInt32("Civil3DId");
-            RevitId = (int)info.GetInt32("RevitId");
+            Civil3DId = info.GetInt32("Civil3DId");
+            RevitId = info.GetInt32("RevitId");
 
             // The previous azimuth is read only when the serialization type includes the common
             // name. Otherwise it keeps its default of π/2. The stored value is the azimuth at save
@@ -2016,7 +2016,7 @@ namespace REX.Bridges.Common.Bridge
         {
             get
             {
-                return Bridge.GetElementCategoriesImage((BElement)this);
+                return Bridge.GetElementCategoriesImage(this);
             }
         }
         #endregion Properties.CategoriesImage    

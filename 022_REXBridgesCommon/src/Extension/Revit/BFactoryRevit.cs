@@ -1004,7 +1004,7 @@ namespace REX.Bridges.Common.Extension.Revit
             for (var i = 0; i < curvesR.Count; i++)
             {
                 var curve = curvesR[i];
-                curve = (Curve)curve.CreateTransformed(translation);
+                curve = curve.CreateTransformed(translation);
                 curvesR[i] = curve;
             }
             return curvesR.AsReadOnly();
@@ -1027,21 +1027,21 @@ namespace REX.Bridges.Common.Extension.Revit
                 for (var i = 0; i < curvesR.Count; i++)
                 {
                     var curve = curvesR[i];
-                    curve = (Curve)curve.CreateTransformed(rotation1);
+                    curve = curve.CreateTransformed(rotation1);
                     curvesR[i] = curve;
                 }
                 var rotation2 = Transform.CreateRotation(XYZ.BasisY, Math.PI / 2);
                 for (var i = 0; i < curvesR.Count; i++)
                 {
                     var curve = curvesR[i];
-                    curve = (Curve)curve.CreateTransformed(rotation2);
+                    curve = curve.CreateTransformed(rotation2);
                     curvesR[i] = curve;
                 }
                 var rotation3 = Transform.CreateRotation(XYZ.BasisZ, Math.PI);
                 for (var i = 0; i < curvesR.Count; i++)
                 {
                     var curve = curvesR[i];
-                    curve = (Curve)curve.CreateTransformed(rotation3);
+                    curve = curve.CreateTransformed(rotation3);
                     curvesR[i] = curve;
                 }
             }
@@ -1052,7 +1052,7 @@ namespace REX.Bridges.Common.Extension.Revit
                 for (var i = 0; i < curvesR.Count; i++)
                 {
                     var curve = curvesR[i];
-                    curve = (Curve)curve.CreateTransformed(rotation);
+                    curve = curve.CreateTransformed(rotation);
                     curvesR[i] = curve;
                 }
             }
@@ -1063,7 +1063,7 @@ namespace REX.Bridges.Common.Extension.Revit
                 for (var i = 0; i < curvesR.Count; i++)
                 {
                     var curve = curvesR[i];
-                    curve = (Curve)curve.CreateTransformed(rotation);
+                    curve = curve.CreateTransformed(rotation);
                     curvesR[i] = curve;
                 }
             }
@@ -1072,7 +1072,7 @@ namespace REX.Bridges.Common.Extension.Revit
                 for (var i = 0; i < curvesR.Count; i++)
                 {
                     var curve = curvesR[i];
-                    curve = (Curve)curve.CreateTransformed(rotationZ2);
+                    curve = curve.CreateTransformed(rotationZ2);
                     curvesR[i] = curve;
                 }
                 return curvesR.AsReadOnly();

@@ -118,15 +118,15 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
 
 		protected virtual BMoreParametersControl MoreParametersControlCore
 		{
-			get { return (BMoreParametersControl)_MoreParametersControlCore; }
+			get { return _MoreParametersControlCore; }
 		}
 		protected virtual BFamilyTypeControl FamilyTypeControlCore
 		{
-			get { return (BFamilyTypeControl)_FamilyTypeControlCore; }
+			get { return _FamilyTypeControlCore; }
 		}
 		protected virtual BElementFamilyImageControl FamilyImageControlCore
 		{
-			get { return (BElementFamilyImageControl)_FamilyImageControlCore; }
+			get { return _FamilyImageControlCore; }
 		}
 		#endregion // Properties
 
