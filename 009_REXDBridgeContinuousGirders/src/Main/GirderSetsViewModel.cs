@@ -1499,8 +1499,7 @@ namespace REX.DBridgeContinuousGirders.Main
         /// <returns>Returns information about the first inconsistent parameter</returns>
         protected override string ValidateParameterGroups()
         {
-            string result = base.ValidateParameterGroups();
-            return result;
+            return base.ValidateParameterGroups();
         }
 
         /// <summary>

@@ -988,8 +988,7 @@ namespace REX.Bridges.Common.Bridge
         /// </summary>
         public static double GetCrossSectionAngleRad(double skewAngle)
 		{
-			double result = skewAngle;
-			return result;
+			return skewAngle;
 		}
 
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
