@@ -1,4 +1,4 @@
-// Stand-in for the outside calculation program's DorveRix COM type library (016_DorveRix): the coclass interfaces that the interop part names but does not declare (names only).
+// Stand-in for the outside calculation program's DorveRix COM type library (Interop.DorveRix): the coclass interfaces that the interop part names but does not declare (names only).
 namespace DorveRix
 {
     public partial interface GeoBeamSupports { }

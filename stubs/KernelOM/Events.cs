@@ -1,4 +1,4 @@
-// Stand-in for the outside calculation program's KernelOM COM type library (020_KernelOM): the event source interfaces (the methods their sink helpers implement), the _Event interfaces and the handler delegates (as the sink helpers call them).
+// Stand-in for the outside calculation program's KernelOM COM type library (KernelOM): the event source interfaces (the methods their sink helpers implement), the _Event interfaces and the handler delegates (as the sink helpers call them).
 using System.Runtime.InteropServices;
 
 namespace KernelOM

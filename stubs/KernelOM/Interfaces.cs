@@ -1,4 +1,4 @@
-// Stand-in for the outside calculation program's KernelOM COM type library (020_KernelOM): the I-interfaces that the interop part names but does not declare (names only).
+// Stand-in for the outside calculation program's KernelOM COM type library (KernelOM): the I-interfaces that the interop part names but does not declare (names only).
 namespace KernelOM
 {
     public partial interface IRBestCalcParamsData { }

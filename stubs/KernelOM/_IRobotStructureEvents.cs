@@ -1,6 +1,6 @@
-// Stand-in for the outside calculation program's KernelOM COM type library (020_KernelOM): the structure's event
+// Stand-in for the outside calculation program's KernelOM COM type library (KernelOM): the structure's event
 // source interface and its ResultStatusChanged delegate. They take the part's own IRobotResultStatusType, so this
-// file is built into KernelOM (linked from 020_KernelOM/KernelOM.csproj), not into this stub project.
+// file is built into KernelOM (linked from KernelOM/KernelOM.csproj), not into this stub project.
 using System.Runtime.InteropServices;
 
 namespace KernelOM
