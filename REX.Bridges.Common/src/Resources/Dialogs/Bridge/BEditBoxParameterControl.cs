@@ -241,17 +241,25 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
 
       if (ExtensionForm != null)
       {
-        ErrorProvider provider = ExtensionForm.ErrorProvider;
-        provider.SetIconAlignment(EditBox, ErrorIconAlignment.MiddleLeft);
-        // A negative padding of one icon width places the error icon over the edit box's own left
-        // edge.
-        provider.SetIconPadding(EditBox, -provider.Icon.Width);
-        provider.SetError(EditBox, errorText);
-
-        ExtensionForm.ToolTip.SetToolTip(EditBox, toolTipText);
+        SetErrorAndToolTip(errorText, toolTipText);
       }
 
       EditBox.ReadOnly = readOnly;
+    }
+
+    /// <summary>
+    /// Shows the error and the tooltip of the edit box through the form's error provider and tooltip.
+    /// </summary>
+    private void SetErrorAndToolTip(string errorText, string toolTipText)
+    {
+      ErrorProvider provider = ExtensionForm.ErrorProvider;
+      provider.SetIconAlignment(EditBox, ErrorIconAlignment.MiddleLeft);
+      // A negative padding of one icon width places the error icon over the edit box's own left
+      // edge.
+      provider.SetIconPadding(EditBox, -provider.Icon.Width);
+      provider.SetError(EditBox, errorText);
+
+      ExtensionForm.ToolTip.SetToolTip(EditBox, toolTipText);
     }
 
     protected virtual void OnParameterVisibleChanged(object sender, EventArgs e)
@@ -273,12 +281,7 @@ namespace REX.Bridges.Common.Resources.Dialogs.Bridge
       // The form is only known once the row has been placed on it.
       if (Parameter != null && ExtensionForm != null)
       {
-        ErrorProvider provider = ExtensionForm.ErrorProvider;
-        provider.SetIconAlignment(EditBox, ErrorIconAlignment.MiddleLeft);
-        provider.SetIconPadding(EditBox, -provider.Icon.Width);
-        provider.SetError(EditBox, Parameter.ErrorText);
-
-        ExtensionForm.ToolTip.SetToolTip(EditBox, Parameter.ToolTipText);
+        SetErrorAndToolTip(Parameter.ErrorText, Parameter.ToolTipText);
       }
     }
     #endregion
