@@ -270,6 +270,20 @@ namespace RoadDataModel.Common
         }
 
         /// <summary>
+        /// The axis that turns v1 onto v2; for opposite vectors, whose cross product is zero, an
+        /// axis perpendicular to v1.
+        /// </summary>
+        private static Vector3D RotationAxis(Vector3D v1, Vector3D v2)
+        {
+            Vector3D normal = Vector3D.CrossProduct(v1, v2);
+            if (normal.LengthSquared == 0)
+                normal = Vector3D.CrossProduct(v1, new Vector3D(1, 0, 0));
+            if (normal.LengthSquared == 0)
+                normal = Vector3D.CrossProduct(v1, new Vector3D(0, 1, 0));
+            return normal;
+        }
+
+        /// <summary>
         /// Угол гамма поворота вокруг оси z лежит в диапазоне [-π, π],
         /// </summary>
         private void Rotation(double gammaAngle, double betaAngle, double alphaAngle)
@@ -356,11 +370,7 @@ namespace RoadDataModel.Common
             {
                 // Opposite vectors (180°) give a zero cross product, so an axis perpendicular to
                 // the source vector is used instead.
-                Vector3D normal = Vector3D.CrossProduct(v1, v2);
-                if (normal.LengthSquared == 0)
-                    normal = Vector3D.CrossProduct(v1, new Vector3D(1, 0, 0));
-                if (normal.LengthSquared == 0)
-                    normal = Vector3D.CrossProduct(v1, new Vector3D(0, 1, 0));
+                Vector3D normal = RotationAxis(v1, v2);
                 Rotation(normal, angle);
             }
             // масштабируем
@@ -409,11 +419,7 @@ namespace RoadDataModel.Common
                 //  вращаем,
                 if (angle != 0)
                 {
-                    Vector3D normal = Vector3D.CrossProduct(v1, v2);
-                    if (normal.LengthSquared == 0)
-                        normal = Vector3D.CrossProduct(v1, new Vector3D(1, 0, 0));
-                    if (normal.LengthSquared == 0)
-                        normal = Vector3D.CrossProduct(v1, new Vector3D(0, 1, 0));
+                    Vector3D normal = RotationAxis(v1, v2);
                     // One rotation per point pair is appended, so later pairs rotate the result of
                     // earlier ones.
                     Rotation(normal, angle);
