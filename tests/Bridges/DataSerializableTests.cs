@@ -32,6 +32,32 @@ namespace Tests.Bridges
         }
 
         /// <summary>
+        /// Data that holds an object of a type no bridge data keeps (here a file's info) is
+        /// refused with an error, not loaded.
+        /// </summary>
+        [Fact]
+        public void DataWithAnUnexpectedTypeIsRefusedWithAnError()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".rxd");
+            try
+            {
+                var saving = TestBridgeExtension.Initialized(bridgeParameters: false);
+                saving.Data.Other = new FileInfo(path);
+                Assert.True(saving.System.SaveToFile(path));
+
+                var loading = TestBridgeExtension.Initialized(bridgeParameters: false);
+
+                Assert.False(loading.System.LoadFromFile(path));
+                Assert.Equal(1, loading.Errors.Count);
+                Assert.Null(loading.Data.Other);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>
         /// A file that holds no data of this kind is refused with an error, not loaded.
         /// </summary>
         [Fact]

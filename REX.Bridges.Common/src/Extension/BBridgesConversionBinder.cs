@@ -14,7 +14,7 @@ namespace REX.Bridges.Common.Extension
 		public override Type BindToType(string assemblyName, string typeName)
 		{
 			// The checks run in order, and a later match overwrites an earlier one. When nothing
-			// matches, null is returned and the formatter falls back to its default binding.
+			// matches, BAllowedTypesBinder resolves the type and refuses any type it does not allow.
 			Type typeToDeserialize = null;
 
 			// The DLL name for bridges in Q1 2012 was: REX.Bridges.Common, Version=2012.0.0.1801, Culture=neutral, PublicKeyToken=null
@@ -37,7 +37,7 @@ namespace REX.Bridges.Common.Extension
 			if (IsDBridgeRoadDataModelAssembly(assemblyName))
 				typeToDeserialize = ((SerializationBinder)new RoadDataModel.DBridgeRoadDataModelConversionBinderToQ12013()).BindToType(assemblyName, typeName);
 
-			return typeToDeserialize;
+			return typeToDeserialize ?? new BAllowedTypesBinder().BindToType(assemblyName, typeName);
 		}
 
 		// Checks whether the assembly is the current version of REXBridgesCommon (current is assumed to be a release one)

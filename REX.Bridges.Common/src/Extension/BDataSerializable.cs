@@ -47,7 +47,7 @@ namespace REX.Bridges.Common.Extension
                 BException.ThrowArgumentExceptionStreamingContextDoesNotContainEntry("DataRef", typeof(BData));
             }
 
-            var binaryFormater = new BinaryFormatter(null, context);
+            var binaryFormater = new BinaryFormatter(null, context) { Binder = new BAllowedTypesBinder() };
             var typeToDeserialize = DataRef.DataSerializationType;
 
             if (typeToDeserialize.Contains(BDataSerializationTypes.BDataRoad))

@@ -517,7 +517,7 @@ namespace REX.Bridges.Common.Utilities
 			string name,
 			IList items)
 		{
-			var formatter = new BinaryFormatter(null, context);
+			var formatter = new BinaryFormatter(null, context) { Binder = new BAllowedTypesBinder() };
 			var count = info.GetValueOrDefault<int>(name + "Count");
 
 			if (count > 0)
@@ -594,7 +594,7 @@ namespace REX.Bridges.Common.Utilities
 			StreamingContext context,
 			string name)
 		{
-			var formatter = new BinaryFormatter(null, context);
+			var formatter = new BinaryFormatter(null, context) { Binder = new BAllowedTypesBinder() };
 			var item = info.GetValueOrDefault<string>(name);
 
 			using (var stream = new MemoryStream())

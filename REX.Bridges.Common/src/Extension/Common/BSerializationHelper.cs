@@ -19,7 +19,7 @@ namespace REX.Bridges.Common.Extension.Common
             object loadedObject = null;
             using (FileStream fs = File.OpenRead(filePath))
             {
-                BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter { Binder = new BAllowedTypesBinder() };
                 loadedObject = bf.Deserialize(fs);
             }
             return loadedObject;

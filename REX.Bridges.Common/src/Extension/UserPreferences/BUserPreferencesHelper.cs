@@ -16,7 +16,7 @@ namespace REX.Bridges.Common.Extension.UserPreferences
             BUserPreferencesSection loadedPrefs = null;
             using (FileStream fs = File.OpenRead(filePath))
             {
-                BinaryFormatter bf = new BinaryFormatter();
+                BinaryFormatter bf = new BinaryFormatter { Binder = new BAllowedTypesBinder() };
                 loadedPrefs = bf.Deserialize(fs) as BUserPreferencesSection;
                 fs.Close();
             }
