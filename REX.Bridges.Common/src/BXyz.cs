@@ -297,12 +297,12 @@ namespace REX.Bridges.Common
         }
 
         /// <summary>
-        /// Returns the component multiply with the negated vector.
+        /// Returns the component dividing of the vectors.
         /// </summary>
         /// <param name="value">The specified value</param>
         public BXyz Divide(BXyz value)
         {
-            return Multiply(value.Multiply(-1));
+            return new BXyz(X / value.X, Y / value.Y, Z / value.Z);
         }
 
         /// <summary>
