@@ -11,11 +11,11 @@ namespace REX.Bridges.Common.Geometry
         #region Constructor
 
         /// <summary>
-        /// The base curve receives 2πr as its length, the full circle, and not the span between the
-        /// two angles. With a radius of 2 it receives about 12.57.
+        /// The base curve receives the length of the span between the two angles. A quarter arc
+        /// with a radius of 2 receives about 3.14.
         /// </summary>
         public BArcFragment(BXyz mid, double radius, double startAngleRad, double endAngleRad, BXyz startpoint, BXyz endpoint)
-            : base(startpoint, endpoint, 2 * Math.PI * radius)
+            : base(startpoint, endpoint, Math.Abs(endAngleRad - startAngleRad) * radius)
         {
             this.Mid = mid;
             this.Radius = radius;
