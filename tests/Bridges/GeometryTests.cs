@@ -1,5 +1,6 @@
 using System;
 using REX.Bridges.Common;
+using REX.Bridges.Common.Bridge.Revit;
 using REX.Bridges.Common.Geometry;
 using Xunit;
 
@@ -27,6 +28,16 @@ namespace Tests.Bridges
             var arc = new BArcFragment(new BXyz(0, 0, 0), 2, 0, 0.5 * Math.PI, new BXyz(2, 0, 0), new BXyz(0, 2, 0));
 
             Assert.Equal(Math.PI, arc.Length, 9);
+        }
+
+        /// <summary>
+        /// A default family path built from no paths is empty, as the empty placeholder is.
+        /// </summary>
+        [Fact]
+        public void DefaultPathFromNoPathsIsEmpty()
+        {
+            Assert.True(BDefaultPathsRevit.Empty.IsEmpty);
+            Assert.Equal("Empty", BDefaultPathsRevit.Deck.Flat.Double.ToString());
         }
     }
 }

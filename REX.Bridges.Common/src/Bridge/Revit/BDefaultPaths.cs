@@ -11,7 +11,7 @@ namespace REX.Bridges.Common.Bridge.Revit
     public class BDefaultPathsRevit
     {
         /// <summary>
-        /// Built from two nulls, so both paths are the bare families folder rather than null.
+        /// Built from two nulls, so both paths stay null and the value is empty.
         /// </summary>
         public static readonly BDefaultPathRevit Empty = new BDefaultPathRevit(null, null);
         /// <summary>
@@ -24,7 +24,7 @@ namespace REX.Bridges.Common.Bridge.Revit
         public abstract class Abutment
         {
             /// <summary>
-            /// Built from two nulls like Empty, so both paths point at the families folder itself.
+            /// Built from two nulls like Empty, so it is empty.
             /// </summary>
             public static BDefaultPathRevit OneSlopeWithWingWalls = new BDefaultPathRevit(null, null);
             public static BDefaultPathRevit NoSlope = new BDefaultPathRevit("Abutment\\NoSlope\\Metric\\M_Abutment_basic_no_slope_no_foundation", "Abutment\\NoSlope\\Imperial\\I_Abutment_basic_no_slope_no_foundation");
@@ -77,8 +77,7 @@ namespace REX.Bridges.Common.Bridge.Revit
             {
                 public static BDefaultPathRevit Single = new BDefaultPathRevit("Deck\\Flat Single\\Metric\\M_Deck_Profile_Flat_Single", "Deck\\Flat Single\\Imperial\\I_Deck_Profile_Flat_Single");
                 /// <summary>
-                /// Built from two nulls like Empty, so both paths point at the families folder
-                /// itself.
+                /// Built from two nulls like Empty, so it is empty.
                 /// </summary>
                 public static BDefaultPathRevit Double = new BDefaultPathRevit(null, null);
             }
@@ -158,11 +157,10 @@ namespace REX.Bridges.Common.Bridge.Revit
             basePath = Path.Combine(basePath, "Bridges");
             basePath = Path.Combine(basePath, "Families");
 
-            // A null relative path is turned into an empty one, so Path.Combine returns the
-            // families folder itself. This means a built value never holds a null path, even when
-            // both arguments are null.
-            _MetricPath = Path.Combine(basePath, metricPath ?? string.Empty);
-            _ImperialPath = Path.Combine(basePath, imperialPath ?? string.Empty);
+            // A null relative path stays null, so a value built from nulls is empty like
+            // default(BDefaultPathRevit).
+            _MetricPath = metricPath == null ? null : Path.Combine(basePath, metricPath);
+            _ImperialPath = imperialPath == null ? null : Path.Combine(basePath, imperialPath);
         }
         #endregion
 
@@ -329,9 +327,8 @@ namespace REX.Bridges.Common.Bridge.Revit
             get
             {
                 // This is true when either path is null or empty. That holds for
-                // default(BDefaultPathRevit), whose fields are never set. A value built by the
-                // constructor holds combined paths, so it reports empty only if those combined
-                // paths are empty.
+                // default(BDefaultPathRevit), whose fields are never set, and for a value built
+                // from a null relative path.
                 return string.IsNullOrEmpty(_ImperialPath)
                     || string.IsNullOrEmpty(_MetricPath);
             }
@@ -339,7 +336,7 @@ namespace REX.Bridges.Common.Bridge.Revit
         #endregion
 
         /// <summary>
-        /// Built from two nulls like Empty, so it holds the families folder as both paths.
+        /// Built from two nulls like Empty, so it is empty.
         /// </summary>
         public static readonly BDefaultPathRevit Instance = new BDefaultPathRevit(null, null);
     }
