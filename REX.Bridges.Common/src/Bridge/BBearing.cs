@@ -45,6 +45,7 @@ namespace REX.Bridges.Common.Bridge
       /// <param name="context">Serialization.</param>
       public BBearing(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context): base(info, context)
       {
+         m_bearingIndex = info.GetInt32("Index");
       }
 
       protected override void OnInitialized()

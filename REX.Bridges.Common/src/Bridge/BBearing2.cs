@@ -74,6 +74,7 @@ namespace REX.Bridges.Common.Bridge
         /// <param name="context"></param>
         public BBearing2(SerializationInfo info, StreamingContext context) : base(info, context)
         {
+            m_bearingIndex = info.GetInt32("Index");
         }
 
         #endregion
@@ -230,8 +231,8 @@ namespace REX.Bridges.Common.Bridge
         {
             get
             {
-                // The index comes only from the constructor argument; nothing here recalculates
-                // it.
+                // The index comes only from the constructor argument or the saved index; nothing
+                // here recalculates it.
                 return m_bearingIndex;
             }
         }

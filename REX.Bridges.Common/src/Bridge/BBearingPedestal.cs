@@ -36,8 +36,8 @@ namespace REX.Bridges.Common.Bridge
         /// </summary>
         public BBearingPedestal(BBearingSet parentElement, int index) : base(parentElement)
         {
-            // The index is set once here and never changed by the shown code; Index and Name both
-            // read it.
+            // The index is set once here (or read back on load) and never changed by the shown
+            // code; Index and Name both read it.
             m_idx = index;
 
             // Only the widths and depths get defaults; the four heights are left to their
@@ -54,6 +54,7 @@ namespace REX.Bridges.Common.Bridge
         /// </summary>
         public BBearingPedestal(SerializationInfo info, StreamingContext context) : base(info, context)
         {
+            m_idx = info.GetInt32("Index");
         }
         #endregion
 

@@ -25,7 +25,8 @@ namespace REX.Bridges.Common.Bridge
     public class BBearingPedestal2 : BOnSupportElement, Interfaces.IBCreatableElement
     {
         /// <summary>
-        /// The index passed at construction. It is exposed as Index and appears in Name.
+        /// The index passed at construction or read back on load. It is exposed as Index and
+        /// appears in Name.
         /// </summary>
         private int m_idx;
 
@@ -64,11 +65,13 @@ namespace REX.Bridges.Common.Bridge
         }
 
         /// <summary>
-        /// Deserialization path. The defaults are not reapplied, and m_idx is not assigned here.
+        /// Deserialization path. The defaults are not reapplied; m_idx is read back from the saved
+        /// index.
         /// </summary>
         public BBearingPedestal2(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context)
         {
+            m_idx = info.GetInt32("Index");
         }
 
         protected override void OnInitialized()
