@@ -56,11 +56,11 @@ namespace REX.Bridges.Common.Bridge
             {
                 ElementsCore.AddNew();
             }
-            // Setting the count after the elements exist raises OnNElementsChanged once with the
-            // final value; _initialized is only set true after this.
-            NOfElements = initialNOfElements;
             // From here on, changes in the element count recompute spacing and side offsets.
             _initialized = true;
+            // Setting the count after the elements exist raises OnNElementsChanged once with the
+            // final value, which computes the spacing and side offsets of the new set.
+            NOfElements = initialNOfElements;
         }
         #endregion
 
