@@ -216,9 +216,8 @@ namespace BrinoZa.Core
         }
 
         /// <summary>
-        /// The first pillar descriptor serves as the template for a pillar under every bearing. It
-        /// replaces desc.Pillars with an empty list, so the input descriptor is changed by this
-        /// call.
+        /// The first pillar descriptor serves as the template for a pillar under every bearing. The
+        /// descriptor's own pillar list is left as it is.
         /// </summary>
         internal static void CreatePillarsUnderBearingsGeometry(SupportDescriptor desc, PierGeometry geometry, List<XYZ> bearings,
                                                                 BentSection bent, double foundationElevation, double pillarElevation)
@@ -226,7 +225,6 @@ namespace BrinoZa.Core
             if (desc.Pillars != null && desc.Pillars.Count > 0)
             {
                 var pillarTemplate = desc.Pillars.First();
-                desc.Pillars = new List<PillarDescriptor>();
                 foreach (var bearing in bearings)
                 {
                     double foundationHeight = pillarTemplate.Foundation != null && pillarTemplate.Foundation.Height > 0.0
