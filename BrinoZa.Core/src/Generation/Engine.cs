@@ -31,8 +31,7 @@ namespace BrinoZa.Core.Generation
         }
 
         /// <summary>
-        /// Nothing runs unless EvaluateExecution returns true; exceptions other than those from
-        /// superstructure or substructure generation reach the caller.
+        /// Nothing runs unless EvaluateExecution returns true; every exception reaches the caller.
         /// </summary>
         public void Generate(RoadPart roadPart, T descriptor, Point3D center, Action<int> totalAction, Action<string> incrementAction)
         {
@@ -59,8 +58,8 @@ namespace BrinoZa.Core.Generation
                     BridgeInstance = descriptor;
                     PreProcessing();
 
-                    // Superstructure runs before substructure; if either throws, the rest is
-                    // skipped but PostProcessing still runs.
+                    // Superstructure runs before substructure; if either throws, the rest and
+                    // PostProcessing are skipped and the exception reaches the caller.
                     try
                     {
                         GenerateSuperStructure(roadPart, descriptor, center, incrementAction);
@@ -68,7 +67,7 @@ namespace BrinoZa.Core.Generation
                     }
                     catch
                     {
-                        // ignored
+                        throw;
                     }
 
                     PostProcessing(descriptor);
