@@ -89,12 +89,12 @@ namespace BrinoZa.ViewerAdapter
                                         new PropertyMetadata(null, new PropertyChangedCallback(StaticNotify)));
 
         /// <summary>
-        /// Dependency property callbacks are static, so the change is forwarded to the control that
-        /// GetInstance returns. That is the one constructed last, not necessarily d.
+        /// Dependency property callbacks are static, so the change is forwarded to d, the control
+        /// whose property changed.
         /// </summary>
         private static void StaticNotify(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var va = ViewerAdapter.GetInstance();
+            var va = (ViewerAdapter)d;
 
             va.Notify(d, e);
         }
@@ -120,7 +120,7 @@ namespace BrinoZa.ViewerAdapter
                         break;
                 }
                 // Subscribing after the initial load means the handler sees only later changes.
-                incc.CollectionChanged += instance.coll_CollectionChanged;
+                incc.CollectionChanged += coll_CollectionChanged;
 
             }
             else if (e.NewValue is INotifyPropertyChanged && e.Property.ToString() == "AlignmentSource")
