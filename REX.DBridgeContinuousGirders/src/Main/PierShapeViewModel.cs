@@ -979,14 +979,14 @@ namespace REX.DBridgeContinuousGirders.Main
                 DN.Visible = ColumnType.SelectedIndex == 2;
                 W2N.Visible = (ColumnType.SelectedIndex != 2);
                 R2S.Visible = DS.Visible = W2S.Visible = false;
-                if (FoundationType.SelectedIndex == 1)
-                    FoundationType.SelectedType = FoundationType.Types[0];
             }
             else
             {
                 DS.Visible = ColumnType.SelectedIndex == 2;
                 W2S.Visible = (ColumnType.SelectedIndex != 2);
                 R2N.Visible = DN.Visible = W2N.Visible = false;
+                if (FoundationType.SelectedIndex == 1)
+                    FoundationType.SelectedType = FoundationType.Types[0];
             }
             SetLimitsW3((ColumnType.SelectedIndex == 2) ? D : W2);
             UpdateN_WD();
