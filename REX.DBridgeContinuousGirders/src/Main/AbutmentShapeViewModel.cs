@@ -711,9 +711,10 @@ namespace REX.DBridgeContinuousGirders.Main
 				if (_complete)
 				{
 					// Changes are written only for a visible parameter, so values in hidden groups
-					// never reach the descriptor.
+					// never reach the descriptor. The type keys "wt" and "ft" match no parameter
+					// and always pass.
 					ParameterViewModel parameter = ParameterGroups.SelectMany(item => item.Parameters).FirstOrDefault(item => item.ClearSymbol == parameterName);
-					if (parameter != null && parameter.Visible)
+					if (parameter == null || parameter.Visible)
 					{
 						AbutmentDescriptor abutment = Abutment;
 						switch (parameterName)
