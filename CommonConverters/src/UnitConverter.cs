@@ -155,22 +155,19 @@ namespace CommonConverters
             if (unit != targetUnit)
             {
                 if (type == UnitType.Unknown)
-                {
                     type = ValueType(unit, targetUnit);
-                    // A missing target defaults to "ft" for lengths and "rad" for angles. It is
-                    // filled in only on the inference path, so a caller that passes a known type
-                    // with a null target reaches a lookup on null.
-                    if (targetUnit == null)
+                // A missing target defaults to "ft" for lengths and "rad" for angles, whether the
+                // type was inferred or given by the caller.
+                if (targetUnit == null)
+                {
+                    switch(type)
                     {
-                        switch(type)
-                        {
-                            case UnitType.Length:
-                                targetUnit = "ft";
-                                break;
-                            case UnitType.Angle:
-                                targetUnit = "rad";
-                                break;
-                        }
+                        case UnitType.Length:
+                            targetUnit = "ft";
+                            break;
+                        case UnitType.Angle:
+                            targetUnit = "rad";
+                            break;
                     }
                 }
                 // Types without a factor table fall through and give 1.

@@ -37,6 +37,15 @@ namespace Tests.Converters
         }
 
         [Fact]
+        public void MissingTargetUnitDefaultsForAGivenType()
+        {
+            UnitType type = UnitType.Length;
+            Assert.Equal(UnitConverter.LengthScaleFactor("m", "ft"), UnitConverter.ScaleFactor(ref type, "m", null), 9);
+            type = UnitType.Angle;
+            Assert.Equal(UnitConverter.AngleScaleFactor("deg", "rad"), UnitConverter.ScaleFactor(ref type, "deg", null), 9);
+        }
+
+        [Fact]
         public void ConvertsTemperaturesWithTheirOffsets()
         {
             Assert.Equal(212, UnitConverter2.ConvertUnit(100, (int)UnitType.Temperature, "°C", "°F"), 9);
