@@ -80,6 +80,17 @@ namespace Tests.Road
             Assert.Null(axis.GetPointAtLength(309, axis.VerticalProfile[0].ProfileAlignments[0].VerticalProjection));
         }
 
+        [Fact]
+        public void CrossProductIsRightHanded()
+        {
+            var x = new Point3D { X = 1 };
+            var z = new Point3D { Z = 1 };
+
+            Point3D y = z ^ x;
+
+            Assert.Equal(new[] { 0.0, 1.0, 0.0 }, new[] { y.X, y.Y, y.Z });
+        }
+
         internal static void AssertXY(double x, double y, SpaceXYZ p)
         {
             Assert.Equal(x, p.X, 3);

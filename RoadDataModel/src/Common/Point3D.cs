@@ -150,10 +150,6 @@ namespace RoadDataModel.Common
             return 0.0;
         }
 
-        /// <summary>
-        /// The Y component has the opposite sign to the usual cross product (p1.Z*p2.X -
-        /// p1.X*p2.Z).
-        /// </summary>
         public static Point3D operator ^(Point3D p1, Point3D p2)
         {
             if (p1 != null)
@@ -162,7 +158,7 @@ namespace RoadDataModel.Common
                     return new Point3D()
                     {
                         X = p1.Y * p2.Z - p2.Y * p1.Z,
-                        Y = p1.X * p2.Z - p2.X * p1.Z,
+                        Y = p1.Z * p2.X - p1.X * p2.Z,
                         Z = p1.X * p2.Y - p1.Y * p2.X
                     };
                 return new Point3D();
