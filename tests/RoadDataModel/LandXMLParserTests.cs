@@ -81,6 +81,19 @@ namespace Tests.Road
         }
 
         [Fact]
+        public void ArcExtendedPastItsEndGoesOnRoundItsCentre()
+        {
+            RoadXml.Load(RoadXml.Road, out LandXMLProject project, out _);
+            var arc = (HorizontalArc)project.Roads[0].Alignments[0].HorizontalProjection[1];
+
+            // 90 degrees to 120 degrees round the centre (100,100), from (100,0).
+            arc.Extend(100 * System.Math.PI * 2 / 3, true);
+
+            AssertXY(186.60254, 150, arc.EndPoint);
+            Assert.Equal(100 + 209.4395, arc.EndPoint.Length, 4);
+        }
+
+        [Fact]
         public void CrossProductIsRightHanded()
         {
             var x = new Point3D { X = 1 };

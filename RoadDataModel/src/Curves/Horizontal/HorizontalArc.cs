@@ -121,8 +121,10 @@ namespace RoadDataModel.Curves.Horizontal
         {
             if (end)
             {
-                // EndPoint must be computed while Length still holds the old value, because
-                // GetCenterCoordinates rejects lengths past the current end.
+                // EndPoint must be computed while Length and EndPoint still hold the old values,
+                // which give the sense of the arc. GetCenterCoordinates rejects lengths past the
+                // current end, so the end station is opened up while the new point is computed.
+                EndLength = double.MaxValue;
                 EndPoint = GetCenterCoordinates(newLength);
                 Length = newLength;
                 EndLength = StartLength + Length;
