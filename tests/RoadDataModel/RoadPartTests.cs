@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Serialization;
+using RoadDataModel;
 using RoadDataModel.Common;
 using RoadDataModel.Road;
+using RoadDataModel.Serialization;
 using Xunit;
 
 namespace Tests.Road
@@ -30,6 +33,22 @@ namespace Tests.Road
             LandXMLParserTests.AssertXY(170.7107, 29.2893, p);
             Assert.Equal(101.785398, p.Z.Value, 5);
             Assert.Equal("Road 1", copy.ParentAlignment.ParentAlignment.ParentRoad.Name);
+        }
+
+        [System.Serializable]
+        private class Tagged
+        {
+            [SerializedName("Tag")]
+            public string _field = "value";
+        }
+
+        [Fact]
+        public void FieldIsStoredUnderItsTag()
+        {
+            var info = new SerializationInfo(typeof(Tagged), new FormatterConverter());
+            SerializationHelper.SerializeObjectContent(new Tagged(), typeof(Tagged), info, new StreamingContext());
+
+            Assert.Equal("value", info.GetString("Tag"));
         }
     }
 }

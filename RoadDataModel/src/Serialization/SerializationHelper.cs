@@ -62,6 +62,7 @@ namespace RoadDataModel.Serialization
                 {
                     fieldName = fieldInfo.Name;
                 }
+                return fieldName;
             }
 
             // Returns null whenever no mapped old name was found. Callers then fall back to the
