@@ -45,11 +45,7 @@ namespace Tests.Bridges
                 saving.Data.Other = new FileInfo(path);
                 Assert.True(saving.System.SaveToFile(path));
 
-                var loading = TestBridgeExtension.Initialized(bridgeParameters: false);
-
-                Assert.False(loading.System.LoadFromFile(path));
-                Assert.Equal(1, loading.Errors.Count);
-                Assert.Null(loading.Data.Other);
+                AssertLoadIsRefusedWithAnError(path);
             }
             finally
             {
@@ -67,16 +63,24 @@ namespace Tests.Bridges
             try
             {
                 File.WriteAllText(path, "not bridge data");
-                var loading = TestBridgeExtension.Initialized(bridgeParameters: false);
-
-                Assert.False(loading.System.LoadFromFile(path));
-                Assert.Equal(1, loading.Errors.Count);
-                Assert.Null(loading.Data.Other);
+                AssertLoadIsRefusedWithAnError(path);
             }
             finally
             {
                 File.Delete(path);
             }
+        }
+
+        /// <summary>
+        /// A new extension does not load the file: it lists one error and keeps no data.
+        /// </summary>
+        private static void AssertLoadIsRefusedWithAnError(string path)
+        {
+            var loading = TestBridgeExtension.Initialized(bridgeParameters: false);
+
+            Assert.False(loading.System.LoadFromFile(path));
+            Assert.Equal(1, loading.Errors.Count);
+            Assert.Null(loading.Data.Other);
         }
     }
 }
