@@ -432,5 +432,13 @@ namespace BrinoZa.Core
             Angle = section.Angle;
         }
 
+        public BentSection Clone()
+        {
+            // UpdateFrom gives the copy points of its own, so scaling it leaves this section as it is.
+            var copy = (BentSection)MemberwiseClone();
+            copy.UpdateFrom(this);
+            return copy;
+        }
+
     }
 }

@@ -224,8 +224,8 @@ namespace BrinoZa.Core
             }
 
             /// <summary>
-            /// The bent reference is shared with the source, while the support descriptor is
-            /// cloned.
+            /// The bent and the support descriptor are both copied, so scaling the copy leaves the
+            /// source as it is.
             /// </summary>
             public PierNode(PierNode source)
             {
@@ -233,7 +233,7 @@ namespace BrinoZa.Core
 
                 if (source.Bent != null)
                 {
-                    Bent = source.Bent;
+                    Bent = source.Bent.Clone();
                 }
                 else
                 {
