@@ -641,9 +641,9 @@ namespace REX.DBridgeContinuousGirders
 
 				_generator.DataContext = _main.Bridge;
 
-				// With no piers the minimum is negative infinity, so the too-small warning never
+				// With no piers the minimum is positive infinity, so the too-small warning never
 				// fires. The 2 m limit is converted into the model unit before the comparison.
-				var minimalWayWidth = roadPart.Piers.Count > 0 ? roadPart.Piers.Min(item => item.Length) : Double.NegativeInfinity;
+				var minimalWayWidth = roadPart.Piers.Count > 0 ? roadPart.Piers.Min(item => item.Length) : Double.PositiveInfinity;
 				var minimalWayWidthTool = _minimalWayWidth * UnitConverter2.ScaleFactor(1, roadPart.ModelUnit, "m");
 
 				if (minimalWayWidth < minimalWayWidthTool)
