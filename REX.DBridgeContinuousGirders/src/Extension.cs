@@ -563,13 +563,13 @@ namespace REX.DBridgeContinuousGirders
 				// shared instance of main VM loaded just once
 				if (_main == null)
 				{
-					_main = new MainViewModel(this, roadPart, ExtensionRef.BridgeDescriptor(roadPart), lengthUnit, angleUnit);
+					_main = new MainViewModel(this, roadPart, ExtensionRef?.BridgeDescriptor(roadPart) ?? new BridgeDescriptor() { Name = roadPart.Name }, lengthUnit, angleUnit);
 				}
 				else
 				{
 					_main.Parts.Clear();
 					_main.Bridge = null;
-					_main.Descriptor = ExtensionRef.BridgeDescriptor(roadPart);
+					_main.Descriptor = ExtensionRef?.BridgeDescriptor(roadPart) ?? new BridgeDescriptor() { Name = roadPart.Name };
 				}
 
 				// view models for deck
