@@ -658,8 +658,9 @@ namespace REX.DBridgeContinuousGirders
 				_main.SetUnits(UnitType.Length, lengthUnit);
 
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show(ex.Message, Texts.CurvedBridge_LoadCorridor_Warning, MessageBoxButton.OK);
 			}
 		}
 
