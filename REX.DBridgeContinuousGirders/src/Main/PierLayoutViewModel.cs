@@ -783,19 +783,15 @@ namespace REX.DBridgeContinuousGirders.Main
             _pierNode = node;
             // порядковый номер, желаемый, индекс после которого требуется вставить создаваемую опору
             var index = GetIndex();
-            // An index within the list inserts the node. Otherwise the list is padded up to the
-            // index.
+            // An index within the list inserts the node. Otherwise the node is added once at the
+            // end.
             if (index < piers.Count)
             {
                 piers.Insert(index, _pierNode);
             }
             else
             {
-                for (int idx = piers.Count; idx <= index; idx++)
-                {
-                    _pierNode = node;
-                    piers.Add(_pierNode);
-                }
+                piers.Add(_pierNode);
             }
         }
 
