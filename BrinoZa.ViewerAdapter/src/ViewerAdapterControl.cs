@@ -335,14 +335,14 @@ namespace BrinoZa.ViewerAdapter
                         break;
                     case "Stations":
                         {
-                            // The source's own list is adopted unscaled rather than copied, so a
-                            // later Clear on _alignment.stations empties the source's list too.
+                            // The source's list is copied unscaled, so a later Clear on
+                            // _alignment.stations leaves the source's list as it is.
                             // GetProperties order is not guaranteed, so when both Stations and
                             // RoadSections exist either may win. The same holds for Baseline.
                             if (itemProp.GetValue(sender, null) is List<double> temp)
                             {
                                 _alignment.stations.Clear();
-                                _alignment.stations = temp;
+                                _alignment.stations.AddRange(temp);
                             }
                         }
                         break;
@@ -392,7 +392,7 @@ namespace BrinoZa.ViewerAdapter
                             if (itemProp.GetValue(sender, null) is List<System.Windows.Media.Media3D.Point3D> temp)
                             {
                                 _alignment.alignPoints.Clear();
-                                _alignment.alignPoints = temp;
+                                _alignment.alignPoints.AddRange(temp);
                             }
                         }
                         break;
