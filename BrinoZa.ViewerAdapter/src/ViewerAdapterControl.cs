@@ -335,14 +335,14 @@ namespace BrinoZa.ViewerAdapter
                         break;
                     case "Stations":
                         {
-                            // The source's list is copied unscaled, so a later Clear on
-                            // _alignment.stations leaves the source's list as it is.
+                            // The source's list is copied and scaled like the other lengths, so a
+                            // later Clear on _alignment.stations leaves the source's list as it is.
                             // GetProperties order is not guaranteed, so when both Stations and
                             // RoadSections exist either may win. The same holds for Baseline.
                             if (itemProp.GetValue(sender, null) is List<double> temp)
                             {
                                 _alignment.stations.Clear();
-                                _alignment.stations.AddRange(temp);
+                                _alignment.stations.AddRange(temp.Select(station => station * _scale));
                             }
                         }
                         break;
@@ -392,7 +392,7 @@ namespace BrinoZa.ViewerAdapter
                             if (itemProp.GetValue(sender, null) is List<System.Windows.Media.Media3D.Point3D> temp)
                             {
                                 _alignment.alignPoints.Clear();
-                                _alignment.alignPoints.AddRange(temp);
+                                _alignment.alignPoints.AddRange(temp.Select(point => new Point3D(point.X * _scale, point.Y * _scale, point.Z * _scale)));
                             }
                         }
                         break;
