@@ -290,9 +290,9 @@ namespace BrinoZa.ViewerAdapter
                 tempStations.Add(Double.Parse(item.Split(' ')[0]) * _scale);
             }
             _alignment.stations.AddRange(tempStations);
-            _alignment.alignStart = tempStations[0]*_scale;
-            _alignment.alignEnd = tempStations[tempStations.Count - 1] * _scale;
-            _alignment.alignLenght = (_alignment.alignEnd - _alignment.alignStart) * _scale;
+            _alignment.alignStart = tempStations[0];
+            _alignment.alignEnd = tempStations[tempStations.Count - 1];
+            _alignment.alignLenght = _alignment.alignEnd - _alignment.alignStart;
         }
 
         /// <summary>
