@@ -457,7 +457,8 @@ namespace BrinoZa.ViewerAdapter
         
         private void DrawAlignment()
         {
-            // Nothing in this method redraws pier or abutment markers after ClearMarkers.
+            // ClearMarkers also removes the pier and abutment markers, so they are drawn again
+            // from the cached lists once the alignment is set.
             viewRoad.ClearData();
             viewRoad.ClearMarkers();
             List<SpaceXYZ> points = new List<SpaceXYZ>();
@@ -473,6 +474,8 @@ namespace BrinoZa.ViewerAdapter
 
             }
             viewRoad.SetListSpaceXYZ("road1", 0, "Alignment", 0, points, Plane);
+            DrawPiers();
+            DrawAbutments();
         }
     }
 }
