@@ -94,6 +94,17 @@ namespace Tests.Road
         }
 
         [Fact]
+        public void VerticalLineTurnedRightBecomesASag()
+        {
+            var line = new RoadDataModel.Curves.Vertical.VerticalLine(new SpaceXYZ(0, 0, 0), new SpaceXYZ(10, 0, 0), 0);
+
+            var arc = RoadDataModel.Containers.Curves.CurveConverter.LineToArc(line, RoadDataModel.Curves.Common.CoordGeomCurve.CurveDirection.RIGHT);
+
+            // Radius 50 on a chord of 10: the centre lies 49.7494 above the chord's middle.
+            Assert.Equal(-0.2506, arc.GetZCoordinate(5), 4);
+        }
+
+        [Fact]
         public void CrossProductIsRightHanded()
         {
             var x = new Point3D { X = 1 };

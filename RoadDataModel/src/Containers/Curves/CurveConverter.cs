@@ -120,13 +120,14 @@ namespace RoadDataModel.Containers.Curves
                 0d,
                 line.StartLength,
                 direction);
-            curve.Direction = RoadDataModel.Curves.Common.CoordGeomCurve.CurveDirection.LEFT;
+            curve.Direction = direction;
             curve.Radius = spiralDist / 2d;
 
             var centerPoints = curve.FindCenterPoints();
-            // Picks the candidate centre with the smaller Y, which is the lower one. The candidate
-            // list must hold at least two entries.
-            var centerPoint = centerPoints[0].Y > centerPoints[1].Y ? centerPoints[1] : centerPoints[0];
+            // LEFT picks the candidate centre with the smaller Y, which is the lower one, so the
+            // arc bulges up; RIGHT picks the upper one. The candidate list must hold at least two
+            // entries.
+            var centerPoint = (centerPoints[0].Y > centerPoints[1].Y) == (direction == RoadDataModel.Curves.Common.CoordGeomCurve.CurveDirection.RIGHT) ? centerPoints[0] : centerPoints[1];
 
             curve.Center = centerPoint;
             curve.Length = curve.CalculateLength();
