@@ -105,6 +105,14 @@ namespace Tests.Road
         }
 
         [Fact]
+        public void NewFaceHasNoNeighbour()
+        {
+            var faces = new RoadDataModel.Topography.FacesCollection();
+
+            Assert.Null(faces.GetNeighbour(new RoadDataModel.Topography.Face(), default(RoadDataModel.Topography.TopographyPoint), default(RoadDataModel.Topography.TopographyPoint)));
+        }
+
+        [Fact]
         public void CrossProductIsRightHanded()
         {
             var x = new Point3D { X = 1 };

@@ -44,7 +44,7 @@ namespace RoadDataModel.Topography
         {
             // A face with no neighbour indices, or one that is not a triangle, has no neighbour,
             // so null is returned.
-            if (face.Neighbours.Length == 0 || face.EdgePoints.Count != 3)
+            if (face.Neighbours == null || face.Neighbours.Length == 0 || face.EdgePoints.Count != 3)
                 return null;
 
             int index1, index2;
