@@ -1,6 +1,8 @@
 using System;
+using Autodesk.AutoCAD.Geometry;
 using REX.Bridges.Common;
 using REX.Bridges.Common.Bridge.Revit;
+using REX.Bridges.Common.Extension.Civil3D;
 using REX.Bridges.Common.Geometry;
 using Xunit;
 
@@ -38,6 +40,19 @@ namespace Tests.Bridges
         {
             Assert.True(BDefaultPathsRevit.Empty.IsEmpty);
             Assert.Equal("Empty", BDefaultPathsRevit.Deck.Flat.Double.ToString());
+        }
+
+        /// <summary>
+        /// The shaft between a pier's cap and foundation is 0.6 of the pier's whole width (left 1
+        /// and right 3 give 2.4).
+        /// </summary>
+        [Fact]
+        public void PierShaftIsSixTenthsOfTheWholeWidth()
+        {
+            var factory = new BFactoryCivil3D(TestBridgeExtension.Initialized());
+            var pier = factory.CreatePier(1, 3, 8, 1.2, 1.5, 2, 0, 0, 0, new Vector3d(0, 0, 0), 0);
+
+            Assert.Equal(2.4, pier.BooleanOperations[0].Item2.BoxSize.Y, 9);
         }
     }
 }

@@ -942,9 +942,8 @@ namespace REX.Bridges.Common.Extension.Civil3D
                 // 1.2 and foundation 1.5 give 5.3.
                 double middleHeight = height - capHeight - foundationHeight;
                 Solid3d middleBox = new Solid3d();
-                // The shaft is 0.6 of the pier depth. Its width is 0.6 * leftWidth + rightWidth,
-                // as written.
-                middleBox.CreateBox(0.6 * depth, 0.6 * leftWidth + rightWidth, middleHeight);
+                // The shaft is 0.6 of the pier depth and 0.6 of its whole width.
+                middleBox.CreateBox(0.6 * depth, 0.6 * (leftWidth + rightWidth), middleHeight);
                 ((Entity)middleBox).TransformBy(Matrix3d.Displacement(new Vector3d(0.0, 0.0, 0.0 - capHeight - middleHeight / 2.0)));
                 result.BooleanOperation(BooleanOperationType.BoolUnite, middleBox);
                 middleBox.Dispose();
