@@ -416,6 +416,7 @@ namespace REX.Bridges.Common.Bridge
                     catch
                     {
                         Bridge.ElementMessages.Add(this, null, string.Format(Resources.Strings.Bridge.ParameterNotFound, parameter.BridgeName), null);
+                        continue;
                     }
 
                     parameter.Value = value;
@@ -448,7 +449,7 @@ namespace REX.Bridges.Common.Bridge
                     catch
                     {
 
-                        // Unlike DeserializeParameters, a missing entry here leaves the
+                        // As in DeserializeParameters, a missing entry here leaves the
                         // parameter's current value untouched and moves on to the next parameter.
                         Bridge.ElementMessages.Add(this, null, string.Format(Resources.Strings.Bridge.ParameterNotFound, name), null);
                         continue;
