@@ -121,9 +121,7 @@ namespace REX.DBridgesBoxGirder.Bridge.Civil
                     if (Element.Categories.Contains(BElementCategory.Deck.Type.Flat))
                     {
                         var flatSlope = Math.Tan(crossSection.AngleBottom);
-                        // leftOverhang is passed for both overhang arguments, so the right
-                        // overhang value is not used here.
-                        entity = factoryCivil.CreateCrossSectionForGirderDeck(newLeftSideDistance, flatSlope, newRightSideDistance, -flatSlope, elementHeight, topOffset, leftOverhang, leftOverhang, thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.Flat_UsedOnlySlopeRight, slopeChanged);
+                        entity = factoryCivil.CreateCrossSectionForGirderDeck(newLeftSideDistance, flatSlope, newRightSideDistance, -flatSlope, elementHeight, topOffset, leftOverhang, rightOverhang, thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.Flat_UsedOnlySlopeRight, slopeChanged);
                         // Void depth removes the top and bottom slab thicknesses, and its top
                         // drops by thickness1 below the deck top.
                         innerEntity = factoryCivil.CreateCrossSectionForDeck(newLeftSideDistance2, flatSlope, newRightSideDistance2, -flatSlope, elementHeight - thickness1 - thickness2, topOffset - thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.Flat_UsedOnlySlopeRight, slopeChanged);
@@ -134,7 +132,7 @@ namespace REX.DBridgesBoxGirder.Bridge.Civil
                         var slopeLeft = crossSection.SlopeLeft;
                         var slopeRight = crossSection.SlopeRight;
                         slopeChanged = slopeChanged || Math.Abs(previousSlopeLeft + previousSlopeRight) >= RDMC.Constants.DeltaInDoubleComparsion;
-                        entity = factoryCivil.CreateCrossSectionForGirderDeck(newLeftSideDistance, slopeLeft, newRightSideDistance, slopeRight, elementHeight, topOffset, leftOverhang, leftOverhang, thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.InconstHeight, slopeChanged);
+                        entity = factoryCivil.CreateCrossSectionForGirderDeck(newLeftSideDistance, slopeLeft, newRightSideDistance, slopeRight, elementHeight, topOffset, leftOverhang, rightOverhang, thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.InconstHeight, slopeChanged);
                         innerEntity = factoryCivil.CreateCrossSectionForDeck(newLeftSideDistance2, slopeLeft, newRightSideDistance2, slopeRight, elementHeight - thickness1 - thickness2, topOffset - thickness1, pointCs, vectorElev, BFactoryCivil3D.DeckType.InconstHeight, slopeChanged);
                         previousSlopeLeft = slopeLeft;
                         previousSlopeRight = slopeRight;
