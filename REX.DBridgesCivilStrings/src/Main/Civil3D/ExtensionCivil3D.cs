@@ -1168,7 +1168,7 @@ namespace REX.DBridgesCivilStrings.Main.Civil3D
         {
             ObjectId plId = Profile.CreateByLayout(GetLayoutProfileName(), alignmentId, layerId, sdci.ProfileStyleId,
                 sdci.ProfileLabelSetId);
-            Profile profile = ts.GetObject(plId, OpenMode.ForRead) as Profile;
+            Profile profile = ts.GetObject(plId, OpenMode.ForWrite) as Profile;
             if (!sdci.StringData.Element.AsISupportsStringsBElement.SupportsSpecialProfiles)
             {
                 BCrossSection start, end;
