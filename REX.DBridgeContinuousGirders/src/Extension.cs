@@ -560,16 +560,19 @@ namespace REX.DBridgeContinuousGirders
 				// This is a static unit, shared by every ParameterRangedViewModel.
 				ParameterRangedViewModel.ModelLenghtUnit = roadPart.ModelUnit;
 
+				// Without a host extension the bridge starts from a plain descriptor.
+				var descriptor = ExtensionRef?.BridgeDescriptor(roadPart) ?? new BridgeDescriptor() { Name = roadPart.Name };
+
 				// shared instance of main VM loaded just once
 				if (_main == null)
 				{
-					_main = new MainViewModel(this, roadPart, ExtensionRef?.BridgeDescriptor(roadPart) ?? new BridgeDescriptor() { Name = roadPart.Name }, lengthUnit, angleUnit);
+					_main = new MainViewModel(this, roadPart, descriptor, lengthUnit, angleUnit);
 				}
 				else
 				{
 					_main.Parts.Clear();
 					_main.Bridge = null;
-					_main.Descriptor = ExtensionRef?.BridgeDescriptor(roadPart) ?? new BridgeDescriptor() { Name = roadPart.Name };
+					_main.Descriptor = descriptor;
 				}
 
 				// view models for deck
